@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog
+{
+	/// <summary>
+	/// Interaction logic for BausparAuswahlPage.xaml
+	/// </summary>
+	public partial class BausparAuswahlPage : Page
+	{
+		public BausparAuswahlPage()
+		{
+			// InitializeComponent loads the XAML markup; the page is empty, so this only applies
+			// the name Page to the instance.
+			InitializeComponent();
+		}
+	}
+}

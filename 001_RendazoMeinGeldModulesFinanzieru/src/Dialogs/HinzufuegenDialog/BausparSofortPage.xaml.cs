@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog
+{
+	/// <summary>
+	/// Interaction logic for BausparSofortPage.xaml
+	/// </summary>
+	public partial class BausparSofortPage : Page
+	{
+		public BausparSofortPage()
+		{
+			// InitializeComponent loads the XAML markup; the page declares no controls, only the
+			// name Page.
+			InitializeComponent();
+		}
+	}
+}

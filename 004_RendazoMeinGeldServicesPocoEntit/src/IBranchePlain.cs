@@ -1,0 +1,17 @@
+namespace Rendazo.MeinGeld.Services.PocoEntities
+{
+    /// <summary>
+    /// Contract for an industry record with a short code and a name.
+    /// </summary>
+    public interface IBranchePlain
+    {
+		int BrancheID { get;set; }
+		string Kuerzel { get;set; }
+		bool SetKuerzelSafe(string newContent);
+		bool SetKuerzelSafe(string newContent, bool exceptOnCut);
+		string Name { get;set; }
+		bool SetNameSafe(string newContent);
+		bool SetNameSafe(string newContent, bool exceptOnCut);
+		byte[] SSMA_TimeStamp { get;set; }
+	}
+}

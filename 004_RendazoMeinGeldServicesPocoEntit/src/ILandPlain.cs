@@ -1,0 +1,19 @@
+namespace Rendazo.MeinGeld.Services.PocoEntities
+{
+    /// <summary>
+    /// Contract for a country record, with a short code and a name, both strings.
+    /// </summary>
+    public interface ILandPlain
+    {
+        int LandID { get; set; }
+        string Kuerzel { get; set; }
+        bool SetKuerzelSafe(string newContent);
+        bool SetKuerzelSafe(string newContent, bool exceptOnCut);
+        string Name { get; set; }
+        bool SetNameSafe(string newContent);
+        bool SetNameSafe(string newContent, bool exceptOnCut);
+        byte[] SSMA_TimeStamp { get; set; }
+
+
+    }
+}
