@@ -26,6 +26,7 @@ namespace LT5Banking.Response { }
 namespace LT5Common { }
 namespace LT5Exceptions { }
 namespace Microsoft.Practices.Prism { }
+namespace Microsoft.Practices.Prism.CollectionExtensions { }
 namespace Microsoft.Practices.Prism.Commands { }
 namespace Microsoft.Practices.Prism.Modularity { }
 namespace Microsoft.Practices.Prism.Mvvm { }
@@ -37,6 +38,7 @@ namespace Rendazo.ApplicationModel.Controls { }
 namespace Rendazo.ApplicationModel.Interfaces { }
 namespace Rendazo.ApplicationModel.ModelVisualization { }
 namespace Rendazo.ApplicationModel.ObjectFactory { }
+namespace Rendazo.ApplicationModel.Path { }
 namespace Rendazo.ApplicationModel.Services { }
 namespace Rendazo.ApplicationModel.ViewToRegionBinding { }
 namespace Rendazo.ApplicationModel.Workflows { }
@@ -146,7 +148,6 @@ namespace Rendazo.MeinGeld.Services.LicenseAccess.Interfaces { }
 namespace Rendazo.MeinGeld.Services.PocoEntities { }
 namespace Rendazo.MeinGeld.Services.PocoEntities.AdditionalSets { }
 namespace Rendazo.MeinGeld.Services.PocoEntities.BankGeparsterUmsatz { }
-namespace Rendazo.MeinGeld.Services.PocoEntities.Base { }
 namespace Rendazo.MeinGeld.Services.PocoEntities.BusinessLogic.LetsTrade { }
 namespace Rendazo.MeinGeld.Services.PocoEntities.BusinessLogic.LetsTrade.AuftraegeVerwalten { }
 namespace Rendazo.MeinGeld.Services.PocoEntities.Contracts { }

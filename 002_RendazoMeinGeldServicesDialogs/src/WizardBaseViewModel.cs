@@ -48,7 +48,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs
             _dispatcherManager.BeginExecute(NavigatedCompleted, GetCurrentPage(), DispatcherPriority.ContextIdle, true);
         }
 
-        public double ScaleFactor => Einstellungen.ProgrammEinstellungen.ScaleFactor;
+        public double ScaleFactor => Configurations.Einstellungen.ProgrammEinstellungen.ScaleFactor;
 
         /// <summary>
         /// Example: a scale factor of 1.5 gives a caption height of 165.

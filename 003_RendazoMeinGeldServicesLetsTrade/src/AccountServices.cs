@@ -203,19 +203,19 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
             if (!string.IsNullOrEmpty(content.Message))
             {
-                // With no card inserted, Yes starts the chip card reader setup and Ok retries the
+                // With no card inserted, Yes starts the chip card reader setup and No retries the
                 // read; every other message shows a read error.
                 if (content.Message == @"Keine Karte eingelegt")
                 {
                     switch (HinweisProvider.Show(HinweisKonstanten.HGeldkarteEinrichten))
                     {
-                        case ToastButtons.Yes:
+                        case HinweisResult.Yes:
                             AccountCommands.SetupChipCardReader.Execute(null);
                             break;
 
-                        case ToastButtons.Ok:
-                            // Each Ok answer starts another read, so the retry repeats as long as
-                            // the user keeps choosing Ok and no card is present.
+                        case HinweisResult.No:
+                            // Each No answer starts another read, so the retry repeats as long as
+                            // the user keeps choosing No and no card is present.
                             ReadDataFromMoneyCard_Execute(arg);
                             break;
                     }

@@ -246,7 +246,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
                 try
                 {
-                    if (viewModel.SelectedMode == DtMode.NewDt)
+                    if (viewModel.SelectedMode == DtMode.Neu)
                     {
                         var erfolg = GenerateDt(viewModel.DtName, viewModel.Pin1, false, viewModel.SaveInProgramm);
                         var showOpenDlg = false;
@@ -416,7 +416,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                         return;
                     }
 
-                    if (HinweisProvider.Show(HinweisKonstanten.HKontotypExistiertDatentresorOeffnen, "Konto") == 4)
+                    if (HinweisProvider.Show(HinweisKonstanten.HKontotypExistiertDatentresorOeffnen, "Konto") == HinweisResult.Yes)
                     {
                         DatentresorOeffnen();
                     }
@@ -438,7 +438,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                     return;
                 }
 
-                if (HinweisProvider.Show(ergebnis ? HinweisKonstanten.HKontotypInDatentresorUebernommenOeffnen : HinweisKonstanten.HKontotypNichtUebernommenDatentresorOeffnen, "Konto") == 4)
+                if (HinweisProvider.Show(ergebnis ? HinweisKonstanten.HKontotypInDatentresorUebernommenOeffnen : HinweisKonstanten.HKontotypNichtUebernommenDatentresorOeffnen, "Konto") == HinweisResult.Yes)
                 {
                     DatentresorOeffnen(konto);
                 }
@@ -508,7 +508,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                     return;
                 }
 
-                if (HinweisProvider.Show(ergebnis ? HinweisKonstanten.HKontotypEntferntDatentresorOeffnen : HinweisKonstanten.HKontotypNichtEntferntDatentresorOeffnen, "Konto") == 4)
+                if (HinweisProvider.Show(ergebnis ? HinweisKonstanten.HKontotypEntferntDatentresorOeffnen : HinweisKonstanten.HKontotypNichtEntferntDatentresorOeffnen, "Konto") == HinweisResult.Yes)
                 {
                     DatentresorOeffnen();
                 }

@@ -117,6 +117,12 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             _dts.OpenDt();
         }
 
+        public int OpenDt(string dtPin)
+        {
+            DebugPrint("OpenDt(dtPin)");
+            return _dts.OpenDt(dtPin);
+        }
+
         public void FreeDt()
         {
             DebugPrint("FreeDt");

@@ -60,7 +60,7 @@ public class LetsTradeCallback : MarshalByRefObject, ILTCallback, IDisposable
    public bool QueryChipcard(IQueryChipcardArgs args)
       {
        if (HinweisProvider.Show(HinweisKonstanten.HHBCIChipkarteFuerKontoEinlegen, args.AccountName) ==
-            HinweisAnswer.Abbrechen)
+            HinweisResult.Cancel)
           {
              args.Cancelled = true;
              return false;
@@ -71,7 +71,7 @@ public class LetsTradeCallback : MarshalByRefObject, ILTCallback, IDisposable
    public bool QueryKeyFile(IQueryKeyFileArgs args)
       {
        // Account may be null, in which case no account name is passed.
-       if (HinweisProvider.Show(HinweisKonstanten.HSchluesseldateiNichtGefunden, args.Account?.ProgramAccountName) == HinweisAnswer.Abbrechen)
+       if (HinweisProvider.Show(HinweisKonstanten.HSchluesseldateiNichtGefunden, args.Account?.ProgramAccountName) == HinweisResult.Cancel)
           {
               args.Path = string.Empty;
               return false;

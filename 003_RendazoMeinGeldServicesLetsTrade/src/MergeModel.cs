@@ -126,9 +126,9 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 				if (main.AdresseID != null && italic.AdresseID != null && main.AdresseID != italic.AdresseID)
 				{
 					var ergebnis = HinweisProvider.Show(HinweisKonstanten.HUnterschiedlicheEmpfaengerZusammenfuehren);
-					// Answer 4 opens the merge dialog, answer 3 refuses, and any other answer goes
+					// Yes opens the merge dialog, Cancel refuses, and any other answer goes
 					// on and allows the merge.
-					if (ergebnis == 4)
+					if (ergebnis == HinweisResult.Yes)
 					{
 						var adressen = new List<Adresse>();
 						// The first address in the list is the preferred one, so the setting
@@ -170,7 +170,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 							return false;
 						}
 					}
-					if (ergebnis == 3)
+					if (ergebnis == HinweisResult.Cancel)
 						return false;
 				}
 				return true;

@@ -51,22 +51,22 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 				    }
 			    }
 			    // Modified or deleted orders go on only when outbox entries exist for them and the
-			    // answer is neither 4 nor 5. Without entries they are blocked.
+			    // answer is neither Yes nor Cancel. Without entries they are blocked.
 			    if (termin.HasModified || termin.HasDeleted)
 			    {
 				    if (DataProviderContainer.DefaultUnitOfWork.GetRepository<Ausgangskorb>().Any(a => a.TerminID == termin.VerweisID || a.TerminID == termin.TerminID))
 				    {
 					    var ergebnis = HinweisProvider.Show(HinweisKonstanten.HEintraegeVorhandenFuerTerminId);
 
-					    if (ergebnis == 4)
+					    if (ergebnis == HinweisResult.Yes)
 					    {
-						    // Answer 4 switches to the online center so the pending outbox entries
+						    // Yes switches to the online center so the pending outbox entries
 						    // can be handled there.
 						    MainApplicationCommands.ActivateModuleApplicationByNameApplicationCommand.Execute("Onlinecenter");
 						    return;
 					    }
 					    
-					    if (ergebnis == 5)
+					    if (ergebnis == HinweisResult.Cancel)
 					    {
 						    return;
 					    }

@@ -1995,7 +1995,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
 
 
-            newItem.Vorgang = TextschluesselHelper.GetVorgangByTextschluessel(ltTextKey);
+            newItem.Vorgang = GetVorgangByTransactionCode(transaction.BusinessTransactionCode);
 
             newItem.SetBuchungstextSafe(transaction.BusinessTransactionText);
 

@@ -18,6 +18,8 @@ using Environment = System.Environment;
 
 namespace Rendazo.MeinGeld.Services.PocoEntities
 {
+    using Utils = Rendazo.Utils.Classes.Utils;
+
     /// <summary>
     /// Ausgangskörbe fassen mehrere Umsätze, welche in einem Rutsch an die Bank versendet werden sollen, in einem sogenannten Umsatzsatz zusammen.
     /// </summary>
@@ -3093,11 +3095,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // The equal and greater delegates compare the master id with the detail's AkSammlerID.
             // They let the preload walk both sorted sequences in step instead of searching. A null
             // AkSammlerID is filtered out by DetailMasterKeyNotNull first.
-            preloadObject.EqualFunc = new PreloadDataAndNavProps<Ausgangskorb, Ausgangskorb, int?>.MasterKeyGreaterDetailMasterKey((master, detail) => master.GetId() == detail.AkSammlerID);
-            preloadObject.GreaterFunc = new PreloadDataAndNavProps<Ausgangskorb, Ausgangskorb, int?>.MasterKeyGreaterDetailMasterKey((master, detail) => master.GetId() > detail.AkSammlerID);
+            preloadObject.EqualFunc = PreloadDataAndNavProps<Ausgangskorb, Ausgangskorb, int?>.MasterKeyGreaterDetailMasterKey((master, detail) => master.GetId() == detail.AkSammlerID);
+            preloadObject.GreaterFunc = PreloadDataAndNavProps<Ausgangskorb, Ausgangskorb, int?>.MasterKeyGreaterDetailMasterKey((master, detail) => master.GetId() > detail.AkSammlerID);
             preloadObject.DetailMasterKeyNotNull = (detail => detail.AkSammlerID != null);
-            preloadObject.SetNavPropFunc = new PreloadDataAndNavProps<Ausgangskorb, Ausgangskorb, int?>.SetNavProp((master, detail) => { detail.PreloadSammler = master; });
-            preloadObject.SetNavPropSetFunc = new PreloadDataAndNavProps<Ausgangskorb, Ausgangskorb, int?>.SetNavPropSet((master, details) => { master.PreloadSammlerSet(details); });
+            preloadObject.SetNavPropFunc = PreloadDataAndNavProps<Ausgangskorb, Ausgangskorb, int?>.SetNavProp((master, detail) => { detail.PreloadSammler = master; });
+            preloadObject.SetNavPropSetFunc = PreloadDataAndNavProps<Ausgangskorb, Ausgangskorb, int?>.SetNavPropSet((master, details) => { master.PreloadSammlerSet(details); });
             return preloadObject.PreloadNavigationProperties();
         }
         private bool lockSammler = false;
@@ -3366,7 +3368,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
             // Parent links are listed whenever the foreign key id is set. Entity then goes through
             // the getter and may be loaded lazily, or be null without a UnitOfWork.
-            if (type == LinkedEntityType.FullRelation || type == LinkedEntityType.ParentRelation)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 if (BuchungID != null)
                 {
@@ -3385,7 +3387,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     tempLinkedEntities.Add(new LinkedEntity { Entity = Sammler, IsSet = false, Name = "Sammler", Id = AkSammlerID, IdName = CFieldAkSammlerID });
                 }
             }
-            if (type == LinkedEntityType.FullRelation || type == LinkedEntityType.ChildRelation)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
                 // With skipNullSets false an unloaded SammlerSet is loaded here through its
                 // getter. With true, only an already loaded set is reported.

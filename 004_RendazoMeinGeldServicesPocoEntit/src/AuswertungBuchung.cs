@@ -625,24 +625,24 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             _steuerTree = tree;
             switch (_steuerTree)
             {
-                case CategoryTrees.KatTree2:
+                case CategoryTrees.Tree2:
                     _getSteuerkategorie = (buchung) => { return buchung.Kategorie2; };
                     // The setter only writes the chosen category entity. The matching KategorieID
                     // field is left unchanged, so the ID and the entity can disagree.
                     _setSteuerkategorie = (buchung,kategorie) => { return buchung.Kategorie2 = kategorie; };
                     break;
 
-                case CategoryTrees.KatTree3:
+                case CategoryTrees.Tree3:
                     _getSteuerkategorie = (buchung) => { return buchung.Kategorie3; };
                     _setSteuerkategorie = (buchung, kategorie) => { return buchung.Kategorie3 = kategorie; };
                     break;
 
-                case CategoryTrees.KatTree4:
+                case CategoryTrees.Tree4:
                     _getSteuerkategorie = (buchung) => { return buchung.Kategorie4; };
                     _setSteuerkategorie = (buchung, kategorie) => { return buchung.Kategorie4 = kategorie; };
                     break;
 
-                case CategoryTrees.KatTree5:
+                case CategoryTrees.Tree5:
                     _getSteuerkategorie = (buchung) => { return buchung.Kategorie5; };
                     _setSteuerkategorie = (buchung, kategorie) => { return buchung.Kategorie5 = kategorie; };
                     break;

@@ -649,7 +649,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     {
       var list = new List<ILinkedEntity>();
 
-      if(type == LinkedEntityType.All || type == LinkedEntityType.Children)
+      if(type == LinkedEntityType.All || type == LinkedEntityType.Parents)
       {
         if (this.KategorieID != null)
           list.Add(new LinkedEntity

@@ -218,7 +218,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldHypoID);
                     _hypoID = value;
-                    OnPropertyChanged(onFieldName:CFieldHypoID);
+                    OnPropertyChanged(fieldName:CFieldHypoID);
                 }
             }
         }
@@ -252,7 +252,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             		    }
 
                         _bausparID = value;
-                        OnPropertyChanged(onFieldName:CFieldBausparID);
+                        OnPropertyChanged(fieldName:CFieldBausparID);
             		}
                 }
                 finally
@@ -276,7 +276,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldVariabel);
                     _variabel = value;
-                    OnPropertyChanged(onFieldName:CFieldVariabel);
+                    OnPropertyChanged(fieldName:CFieldVariabel);
                 }
             }
         }
@@ -295,7 +295,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     // before the field is assigned.
                     CheckStringLength(BezeichnungMaxLength, ref value, CFieldBezeichnung);
                     _bezeichnung = value;
-                    OnPropertyChanged(onFieldName:CFieldBezeichnung);
+                    OnPropertyChanged(fieldName:CFieldBezeichnung);
                 }
             }
         }
@@ -346,7 +346,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     BeginEdit(CFieldInstitut);
                     CheckStringLength(InstitutMaxLength, ref value, CFieldInstitut);
                     _institut = value;
-                    OnPropertyChanged(onFieldName:CFieldInstitut);
+                    OnPropertyChanged(fieldName:CFieldInstitut);
                 }
             }
         }
@@ -397,7 +397,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldNominalBetrag);
                     _nominalBetrag = value;
-                    OnPropertyChanged(onFieldName:CFieldNominalBetrag);
+                    OnPropertyChanged(fieldName:CFieldNominalBetrag);
                 }
             }
         }
@@ -416,7 +416,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldNominalZins);
                     _nominalZins = value;
-                    OnPropertyChanged(onFieldName:CFieldNominalZins);
+                    OnPropertyChanged(fieldName:CFieldNominalZins);
                 }
             }
         }
@@ -435,7 +435,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldAnfangstilgungProz);
                     _anfangstilgungProz = value;
-                    OnPropertyChanged(onFieldName:CFieldAnfangstilgungProz);
+                    OnPropertyChanged(fieldName:CFieldAnfangstilgungProz);
                 }
             }
         }
@@ -454,7 +454,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldAnfangsTilgungDEM);
                     _anfangsTilgungDEM = value;
-                    OnPropertyChanged(onFieldName:CFieldAnfangsTilgungDEM);
+                    OnPropertyChanged(fieldName:CFieldAnfangsTilgungDEM);
                 }
             }
         }
@@ -484,7 +484,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         else if (value > PocoBase.MaxPocoDate) value = PocoBase.MaxPocoDate;
                     }
                     _vertragAbDate = value;
-                    OnPropertyChanged(onFieldName:CFieldVertragAbDate);
+                    OnPropertyChanged(fieldName:CFieldVertragAbDate);
                 }
             }
         }
@@ -509,7 +509,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         else if (value > PocoBase.MaxPocoDate) value = PocoBase.MaxPocoDate;
                     }
                     _ersteRateDate = value;
-                    OnPropertyChanged(onFieldName:CFieldErsteRateDate);
+                    OnPropertyChanged(fieldName:CFieldErsteRateDate);
                 }
             }
         }
@@ -528,7 +528,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldVMNRatenTermin);
                     _VMNRatenTermin = value;
-                    OnPropertyChanged(onFieldName:CFieldVMNRatenTermin);
+                    OnPropertyChanged(fieldName:CFieldVMNRatenTermin);
                 }
             }
         }
@@ -547,7 +547,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldRatenTermin);
                     _ratenTermin = value;
-                    OnPropertyChanged(onFieldName:CFieldRatenTermin);
+                    OnPropertyChanged(fieldName:CFieldRatenTermin);
                 }
             }
         }
@@ -572,7 +572,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         else if (value > PocoBase.MaxPocoDate) value = PocoBase.MaxPocoDate;
                     }
                     _verrechnungsDate = value;
-                    OnPropertyChanged(onFieldName:CFieldVerrechnungsDate);
+                    OnPropertyChanged(fieldName:CFieldVerrechnungsDate);
                 }
             }
         }
@@ -591,7 +591,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldVMNTermin);
                     _VMNTermin = value;
-                    OnPropertyChanged(onFieldName:CFieldVMNTermin);
+                    OnPropertyChanged(fieldName:CFieldVMNTermin);
                 }
             }
         }
@@ -610,7 +610,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldTermin);
                     _termin = value;
-                    OnPropertyChanged(onFieldName:CFieldTermin);
+                    OnPropertyChanged(fieldName:CFieldTermin);
                 }
             }
         }
@@ -629,7 +629,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldZinsfestschreibung);
                     _zinsfestschreibung = value;
-                    OnPropertyChanged(onFieldName:CFieldZinsfestschreibung);
+                    OnPropertyChanged(fieldName:CFieldZinsfestschreibung);
                 }
             }
         }
@@ -648,7 +648,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldTilgFreiMonate);
                     _tilgFreiMonate = value;
-                    OnPropertyChanged(onFieldName:CFieldTilgFreiMonate);
+                    OnPropertyChanged(fieldName:CFieldTilgFreiMonate);
                 }
             }
         }
@@ -667,7 +667,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldDisagioBetrag);
                     _disagioBetrag = value;
-                    OnPropertyChanged(onFieldName:CFieldDisagioBetrag);
+                    OnPropertyChanged(fieldName:CFieldDisagioBetrag);
                 }
             }
         }
@@ -686,7 +686,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldDisagioProzent);
                     _disagioProzent = value;
-                    OnPropertyChanged(onFieldName:CFieldDisagioProzent);
+                    OnPropertyChanged(fieldName:CFieldDisagioProzent);
                 }
             }
         }
@@ -705,7 +705,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldMitFinanziert);
                     _mitFinanziert = value;
-                    OnPropertyChanged(onFieldName:CFieldMitFinanziert);
+                    OnPropertyChanged(fieldName:CFieldMitFinanziert);
                 }
             }
         }
@@ -724,7 +724,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldKontenGebMitFinanz);
                     _kontenGebMitFinanz = value;
-                    OnPropertyChanged(onFieldName:CFieldKontenGebMitFinanz);
+                    OnPropertyChanged(fieldName:CFieldKontenGebMitFinanz);
                 }
             }
         }
@@ -743,7 +743,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldKontoFuehrungsgebuehr);
                     _kontoFuehrungsgebuehr = value;
-                    OnPropertyChanged(onFieldName:CFieldKontoFuehrungsgebuehr);
+                    OnPropertyChanged(fieldName:CFieldKontoFuehrungsgebuehr);
                 }
             }
         }
@@ -762,7 +762,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldKreditGebuehrDEM);
                     _kreditGebuehrDEM = value;
-                    OnPropertyChanged(onFieldName:CFieldKreditGebuehrDEM);
+                    OnPropertyChanged(fieldName:CFieldKreditGebuehrDEM);
                 }
             }
         }
@@ -781,7 +781,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldKreditGebuehrProz);
                     _kreditGebuehrProz = value;
-                    OnPropertyChanged(onFieldName:CFieldKreditGebuehrProz);
+                    OnPropertyChanged(fieldName:CFieldKreditGebuehrProz);
                 }
             }
         }
@@ -800,7 +800,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldKreditgebMitFinanz);
                     _kreditgebMitFinanz = value;
-                    OnPropertyChanged(onFieldName:CFieldKreditgebMitFinanz);
+                    OnPropertyChanged(fieldName:CFieldKreditgebMitFinanz);
                 }
             }
         }
@@ -819,7 +819,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldKreditGebAbschlag);
                     _kreditGebAbschlag = value;
-                    OnPropertyChanged(onFieldName:CFieldKreditGebAbschlag);
+                    OnPropertyChanged(fieldName:CFieldKreditGebAbschlag);
                 }
             }
         }
@@ -838,7 +838,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldWertermittlung);
                     _wertermittlung = value;
-                    OnPropertyChanged(onFieldName:CFieldWertermittlung);
+                    OnPropertyChanged(fieldName:CFieldWertermittlung);
                 }
             }
         }
@@ -857,7 +857,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldRestschuldversicherung);
                     _restschuldversicherung = value;
-                    OnPropertyChanged(onFieldName:CFieldRestschuldversicherung);
+                    OnPropertyChanged(fieldName:CFieldRestschuldversicherung);
                 }
             }
         }
@@ -876,7 +876,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldSonstigeGebuehren);
                     _sonstigeGebuehren = value;
-                    OnPropertyChanged(onFieldName:CFieldSonstigeGebuehren);
+                    OnPropertyChanged(fieldName:CFieldSonstigeGebuehren);
                 }
             }
         }
@@ -895,7 +895,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldBereitstellungsZinsen);
                     _bereitstellungsZinsen = value;
-                    OnPropertyChanged(onFieldName:CFieldBereitstellungsZinsen);
+                    OnPropertyChanged(fieldName:CFieldBereitstellungsZinsen);
                 }
             }
         }
@@ -914,7 +914,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldBZinsfreieMonate);
                     _bZinsfreieMonate = value;
-                    OnPropertyChanged(onFieldName:CFieldBZinsfreieMonate);
+                    OnPropertyChanged(fieldName:CFieldBZinsfreieMonate);
                 }
             }
         }
@@ -933,7 +933,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldTeilZuschlag);
                     _teilZuschlag = value;
-                    OnPropertyChanged(onFieldName:CFieldTeilZuschlag);
+                    OnPropertyChanged(fieldName:CFieldTeilZuschlag);
                 }
             }
         }
@@ -952,7 +952,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldTeilZinsZuschlag);
                     _teilZinsZuschlag = value;
-                    OnPropertyChanged(onFieldName:CFieldTeilZinsZuschlag);
+                    OnPropertyChanged(fieldName:CFieldTeilZinsZuschlag);
                 }
             }
         }
@@ -971,7 +971,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldAbloesung);
                     _abloesung = value;
-                    OnPropertyChanged(onFieldName:CFieldAbloesung);
+                    OnPropertyChanged(fieldName:CFieldAbloesung);
                 }
             }
         }
@@ -990,7 +990,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldAbloeseDBIndex);
                     _abloeseDBIndex = value;
-                    OnPropertyChanged(onFieldName:CFieldAbloeseDBIndex);
+                    OnPropertyChanged(fieldName:CFieldAbloeseDBIndex);
                 }
             }
         }
@@ -1009,7 +1009,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldAbloeseTyp);
                     _abloeseTyp = value;
-                    OnPropertyChanged(onFieldName:CFieldAbloeseTyp);
+                    OnPropertyChanged(fieldName:CFieldAbloeseTyp);
                 }
             }
         }
@@ -1028,7 +1028,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldTilgungsdarlehen);
                     _tilgungsdarlehen = value;
-                    OnPropertyChanged(onFieldName:CFieldTilgungsdarlehen);
+                    OnPropertyChanged(fieldName:CFieldTilgungsdarlehen);
                 }
             }
         }
@@ -1047,7 +1047,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldVorfaelligGeb);
                     _vorfaelligGeb = value;
-                    OnPropertyChanged(onFieldName:CFieldVorfaelligGeb);
+                    OnPropertyChanged(fieldName:CFieldVorfaelligGeb);
                 }
             }
         }
@@ -1072,7 +1072,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         else if (value > PocoBase.MaxPocoDate) value = PocoBase.MaxPocoDate;
                     }
                     _vorfaelligDate = value;
-                    OnPropertyChanged(onFieldName:CFieldVorfaelligDate);
+                    OnPropertyChanged(fieldName:CFieldVorfaelligDate);
                 }
             }
         }
@@ -1091,7 +1091,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldCAPGebuehrDEM);
                     _cAPGebuehrDEM = value;
-                    OnPropertyChanged(onFieldName:CFieldCAPGebuehrDEM);
+                    OnPropertyChanged(fieldName:CFieldCAPGebuehrDEM);
                 }
             }
         }
@@ -1110,7 +1110,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldCAPGebuehrProz);
                     _cAPGebuehrProz = value;
-                    OnPropertyChanged(onFieldName:CFieldCAPGebuehrProz);
+                    OnPropertyChanged(fieldName:CFieldCAPGebuehrProz);
                 }
             }
         }
@@ -1129,7 +1129,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldCAPgebMitFinanz);
                     _cAPgebMitFinanz = value;
-                    OnPropertyChanged(onFieldName:CFieldCAPgebMitFinanz);
+                    OnPropertyChanged(fieldName:CFieldCAPgebMitFinanz);
                 }
             }
         }
@@ -1148,7 +1148,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldCAPGebAbschlag);
                     _cAPGebAbschlag = value;
-                    OnPropertyChanged(onFieldName:CFieldCAPGebAbschlag);
+                    OnPropertyChanged(fieldName:CFieldCAPGebAbschlag);
                 }
             }
         }
@@ -1167,7 +1167,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldZinsEndfaellig);
                     _zinsEndfaellig = value;
-                    OnPropertyChanged(onFieldName:CFieldZinsEndfaellig);
+                    OnPropertyChanged(fieldName:CFieldZinsEndfaellig);
                 }
             }
         }
@@ -1187,7 +1187,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     BeginEdit(CFieldVerwendungszweck);
                     CheckStringLength(VerwendungszweckMaxLength, ref value, CFieldVerwendungszweck);
                     _verwendungszweck = value;
-                    OnPropertyChanged(onFieldName:CFieldVerwendungszweck);
+                    OnPropertyChanged(fieldName:CFieldVerwendungszweck);
                 }
             }
         }
@@ -1238,7 +1238,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldInfos);
                     _infos = value;
-                    OnPropertyChanged(onFieldName:CFieldInfos);
+                    OnPropertyChanged(fieldName:CFieldInfos);
                 }
             }
         }
@@ -1274,7 +1274,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldNotizen);
                     _notizen = value;
-                    OnPropertyChanged(onFieldName:CFieldNotizen);
+                    OnPropertyChanged(fieldName:CFieldNotizen);
                 }
             }
         }
@@ -1310,7 +1310,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldHoeheErsteRate);
                     _hoeheErsteRate = value;
-                    OnPropertyChanged(onFieldName:CFieldHoeheErsteRate);
+                    OnPropertyChanged(fieldName:CFieldHoeheErsteRate);
                 }
             }
         }
@@ -1326,7 +1326,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldZinsKumulu);
                     _zinsKumulu = value;
-                    OnPropertyChanged(onFieldName:CFieldZinsKumulu);
+                    OnPropertyChanged(fieldName:CFieldZinsKumulu);
                 }
             }
         }
@@ -1342,7 +1342,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldBereitZinsAt);
                     _bereitZinsAt = value;
-                    OnPropertyChanged(onFieldName:CFieldBereitZinsAt);
+                    OnPropertyChanged(fieldName:CFieldBereitZinsAt);
                 }
             }
         }
@@ -1358,7 +1358,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldTilgSofort);
                     _tilgSofort = value;
-                    OnPropertyChanged(onFieldName:CFieldTilgSofort);
+                    OnPropertyChanged(fieldName:CFieldTilgSofort);
                 }
             }
         }
@@ -1380,7 +1380,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         else if (value > PocoBase.MaxPocoDate) value = PocoBase.MaxPocoDate;
                     }
                     _tilgVerrechDate = value;
-                    OnPropertyChanged(onFieldName:CFieldTilgVerrechDate);
+                    OnPropertyChanged(fieldName:CFieldTilgVerrechDate);
                 }
             }
         }
@@ -1396,7 +1396,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldTMNTermin);
                     _TMNTermin = value;
-                    OnPropertyChanged(onFieldName:CFieldTMNTermin);
+                    OnPropertyChanged(fieldName:CFieldTMNTermin);
                 }
             }
         }
@@ -1412,7 +1412,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldTilgTermin);
                     _tilgTermin = value;
-                    OnPropertyChanged(onFieldName:CFieldTilgTermin);
+                    OnPropertyChanged(fieldName:CFieldTilgTermin);
                 }
             }
         }
@@ -1428,7 +1428,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldRateRestschuld);
                     _rateRestschuld = value;
-                    OnPropertyChanged(onFieldName:CFieldRateRestschuld);
+                    OnPropertyChanged(fieldName:CFieldRateRestschuld);
                 }
             }
         }
@@ -1444,7 +1444,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldZinsNachFest);
                     _zinsNachFest = value;
-                    OnPropertyChanged(onFieldName:CFieldZinsNachFest);
+                    OnPropertyChanged(fieldName:CFieldZinsNachFest);
                 }
             }
         }
@@ -1462,7 +1462,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldUsance);
                     _usance = value;
-                    OnPropertyChanged(onFieldName:CFieldUsance);
+                    OnPropertyChanged(fieldName:CFieldUsance);
                 }
             }
         }
@@ -1478,7 +1478,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldLfdGeb);
                     _lfdGeb = value;
-                    OnPropertyChanged(onFieldName:CFieldLfdGeb);
+                    OnPropertyChanged(fieldName:CFieldLfdGeb);
                 }
             }
         }
@@ -1500,7 +1500,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         else if (value > PocoBase.MaxPocoDate) value = PocoBase.MaxPocoDate;
                     }
                     _lfdGebBeginn = value;
-                    OnPropertyChanged(onFieldName:CFieldLfdGebBeginn);
+                    OnPropertyChanged(fieldName:CFieldLfdGebBeginn);
                 }
             }
         }
@@ -1516,7 +1516,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldLfdGebIntervall);
                     _lfdGebIntervall = value;
-                    OnPropertyChanged(onFieldName:CFieldLfdGebIntervall);
+                    OnPropertyChanged(fieldName:CFieldLfdGebIntervall);
                 }
             }
         }
@@ -1532,7 +1532,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldLfdGebMitFinaz);
                     _lfdGebMitFinaz = value;
-                    OnPropertyChanged(onFieldName:CFieldLfdGebMitFinaz);
+                    OnPropertyChanged(fieldName:CFieldLfdGebMitFinaz);
                 }
             }
         }
@@ -1548,7 +1548,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldTilgungsFrei);
                     _tilgungsFrei = value;
-                    OnPropertyChanged(onFieldName:CFieldTilgungsFrei);
+                    OnPropertyChanged(fieldName:CFieldTilgungsFrei);
                 }
             }
         }
@@ -1564,7 +1564,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldLfdGeb2);
                     _lfdGeb2 = value;
-                    OnPropertyChanged(onFieldName:CFieldLfdGeb2);
+                    OnPropertyChanged(fieldName:CFieldLfdGeb2);
                 }
             }
         }
@@ -1586,7 +1586,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         else if (value > PocoBase.MaxPocoDate) value = PocoBase.MaxPocoDate;
                     }
                     _lfdGebBeginn2 = value;
-                    OnPropertyChanged(onFieldName:CFieldLfdGebBeginn2);
+                    OnPropertyChanged(fieldName:CFieldLfdGebBeginn2);
                 }
             }
         }
@@ -1602,7 +1602,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldLfdGebIntervall2);
                     _lfdGebIntervall2 = value;
-                    OnPropertyChanged(onFieldName:CFieldLfdGebIntervall2);
+                    OnPropertyChanged(fieldName:CFieldLfdGebIntervall2);
                 }
             }
         }
@@ -1618,7 +1618,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldLfdGebMitFinaz2);
                     _lfdGebMitFinaz2 = value;
-                    OnPropertyChanged(onFieldName:CFieldLfdGebMitFinaz2);
+                    OnPropertyChanged(fieldName:CFieldLfdGebMitFinaz2);
                 }
             }
         }
@@ -1634,7 +1634,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldEinGeb);
                     _einGeb = value;
-                    OnPropertyChanged(onFieldName:CFieldEinGeb);
+                    OnPropertyChanged(fieldName:CFieldEinGeb);
                 }
             }
         }
@@ -1650,7 +1650,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldEinGebMitFinaz);
                     _einGebMitFinaz = value;
-                    OnPropertyChanged(onFieldName:CFieldEinGebMitFinaz);
+                    OnPropertyChanged(fieldName:CFieldEinGebMitFinaz);
                 }
             }
         }
@@ -1666,7 +1666,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldEinGebZuschlag);
                     _einGebZuschlag = value;
-                    OnPropertyChanged(onFieldName:CFieldEinGebZuschlag);
+                    OnPropertyChanged(fieldName:CFieldEinGebZuschlag);
                 }
             }
         }
@@ -1682,7 +1682,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldEinGeb2);
                     _einGeb2 = value;
-                    OnPropertyChanged(onFieldName:CFieldEinGeb2);
+                    OnPropertyChanged(fieldName:CFieldEinGeb2);
                 }
             }
         }
@@ -1698,7 +1698,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldEinGebMitFinaz2);
                     _einGebMitFinaz2 = value;
-                    OnPropertyChanged(onFieldName:CFieldEinGebMitFinaz2);
+                    OnPropertyChanged(fieldName:CFieldEinGebMitFinaz2);
                 }
             }
         }
@@ -1714,7 +1714,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldEinGebZuschlag2);
                     _einGebZuschlag2 = value;
-                    OnPropertyChanged(onFieldName:CFieldEinGebZuschlag2);
+                    OnPropertyChanged(fieldName:CFieldEinGebZuschlag2);
                 }
             }
         }
@@ -1730,7 +1730,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldKtoGebIntervall);
                     _ktoGebIntervall = value;
-                    OnPropertyChanged(onFieldName:CFieldKtoGebIntervall);
+                    OnPropertyChanged(fieldName:CFieldKtoGebIntervall);
                 }
             }
         }
@@ -1749,7 +1749,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     BeginEdit(CFieldSSMA_TimeStamp);
                     _sSMA_TimeStamp = value;
-                    OnPropertyChanged(onFieldName:CFieldSSMA_TimeStamp);
+                    OnPropertyChanged(fieldName:CFieldSSMA_TimeStamp);
                 }
             }
         }
@@ -2273,7 +2273,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         BeginEdit("");
                         _bauspar = value;
                         FixupBauspar(previousValue);
-                        OnPropertyChanged(onFieldName:"Bauspar");
+                        OnPropertyChanged(fieldName:"Bauspar");
                     }
                     finally
                     {
@@ -2371,11 +2371,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 NameDetail = "BSVorFoerder",
                 NameOfSet = "BSVorFoerders",
                 DetailMasterKey = (BSVorFoerder detail) => detail.HypothID,
-                EqualFunc = new PreloadDataAndNavProps<BSVor, BSVorFoerder, int?>.MasterKeyGreaterDetailMasterKey((BSVor master, BSVorFoerder detail) => master.GetId() == detail.HypothID),
-                GreaterFunc = new PreloadDataAndNavProps<BSVor, BSVorFoerder, int?>.MasterKeyGreaterDetailMasterKey((BSVor master, BSVorFoerder detail) => master.GetId() > detail.HypothID),
+                EqualFunc = PreloadDataAndNavProps<BSVor, BSVorFoerder, int?>.MasterKeyGreaterDetailMasterKey((BSVor master, BSVorFoerder detail) => master.GetId() == detail.HypothID),
+                GreaterFunc = PreloadDataAndNavProps<BSVor, BSVorFoerder, int?>.MasterKeyGreaterDetailMasterKey((BSVor master, BSVorFoerder detail) => master.GetId() > detail.HypothID),
                 DetailMasterKeyNotNull = detail => detail.HypothID != null,
-                SetNavPropFunc = new PreloadDataAndNavProps<BSVor, BSVorFoerder, int?>.SetNavProp((BSVor master, BSVorFoerder detail) => detail.PreloadBSVor = master),
-                SetNavPropSetFunc = new PreloadDataAndNavProps<BSVor, BSVorFoerder, int?>.SetNavPropSet((BSVor master, List<BSVorFoerder> details) => master.PreloadBSVorFoerders(details))
+                SetNavPropFunc = PreloadDataAndNavProps<BSVor, BSVorFoerder, int?>.SetNavProp((BSVor master, BSVorFoerder detail) => detail.PreloadBSVor = master),
+                SetNavPropSetFunc = PreloadDataAndNavProps<BSVor, BSVorFoerder, int?>.SetNavPropSet((BSVor master, List<BSVorFoerder> details) => master.PreloadBSVorFoerders(details))
             };
             return propLoader.PreloadNavigationProperties();
         }
@@ -2442,11 +2442,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 NameDetail = "BSVorSonder",
                 NameOfSet = "BSVorSonders",
                 DetailMasterKey = (BSVorSonder detail) => detail.HypothID,
-                EqualFunc = new PreloadDataAndNavProps<BSVor, BSVorSonder, int?>.MasterKeyGreaterDetailMasterKey((BSVor master, BSVorSonder detail) => master.GetId() == detail.HypothID),
-                GreaterFunc = new PreloadDataAndNavProps<BSVor, BSVorSonder, int?>.MasterKeyGreaterDetailMasterKey((BSVor master, BSVorSonder detail) => master.GetId() > detail.HypothID),
+                EqualFunc = PreloadDataAndNavProps<BSVor, BSVorSonder, int?>.MasterKeyGreaterDetailMasterKey((BSVor master, BSVorSonder detail) => master.GetId() == detail.HypothID),
+                GreaterFunc = PreloadDataAndNavProps<BSVor, BSVorSonder, int?>.MasterKeyGreaterDetailMasterKey((BSVor master, BSVorSonder detail) => master.GetId() > detail.HypothID),
                 DetailMasterKeyNotNull = detail => detail.HypothID != null,
-                SetNavPropFunc = new PreloadDataAndNavProps<BSVor, BSVorSonder, int?>.SetNavProp((BSVor master, BSVorSonder detail) => detail.PreloadBSVor = master),
-                SetNavPropSetFunc = new PreloadDataAndNavProps<BSVor, BSVorSonder, int?>.SetNavPropSet((BSVor master, List<BSVorSonder> details) => master.PreloadBSVorSonders(details))
+                SetNavPropFunc = PreloadDataAndNavProps<BSVor, BSVorSonder, int?>.SetNavProp((BSVor master, BSVorSonder detail) => detail.PreloadBSVor = master),
+                SetNavPropSetFunc = PreloadDataAndNavProps<BSVor, BSVorSonder, int?>.SetNavPropSet((BSVor master, List<BSVorSonder> details) => master.PreloadBSVorSonders(details))
             };
             return propLoader.PreloadNavigationProperties();
         }
@@ -2580,14 +2580,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var list = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.All || type == LinkedEntityType.Required)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 if(BausparID != null)
                 {
                     list.Add(new LinkedEntity{Entity = Bauspar, IsSet = false, Name = "Bauspar", Id = BausparID, IdName = CFieldBausparID});
                 }
             }
-            if (type == LinkedEntityType.All || type == LinkedEntityType.Collection)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
                 if (_bSVorFoerders != null || !skipNullSets)
                 {
@@ -3027,7 +3027,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
         public BausteinType KreditType
         {
-            get { return BausteinType.BSV_Hypo; }
+            get { return BausteinType.HypothekTilgungsfreiesDarlehen; }
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             // A new row without a positive id gets one from GetNextId on first read and keeps it,
             // so HasId and GetId stay stable for that instance.
-            get { if (_hypoSonderID <= 0 && IsNew) { _hypoSonderID = GetNextId<System.Int32>(_hypoSonderID); } return _hypoSonderID; }
+            get { if (_hypoSonderID <= 0 && IsNew) { _hypoSonderID = GetNextId(_hypoSonderID); } return _hypoSonderID; }
             set
             {
                 if (_hypoSonderID != value)
@@ -502,7 +502,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             
             // The parent is listed only when HypothID has a value. Reading BSVor here may load it
             // from the repository.
-            if (type == LinkedEntityType.Children || type == LinkedEntityType.ReferencedOrChildEntities)
+            if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
             {
                 if(HypothID.HasValue)
                 {

@@ -701,7 +701,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             var result = new List<ILinkedEntity>();
 
-            if (type == LinkedEntityType.References || type == LinkedEntityType.Both)
+            if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
             {
                 if (AdresseID.HasValue)
                 {
@@ -709,7 +709,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 }
             }
 
-            if (type == LinkedEntityType.Collections || type == LinkedEntityType.Both)
+            if (type == LinkedEntityType.Children || type == LinkedEntityType.All)
             {
                 // When skipNullSets is false, reading OnlineNameSet loads the names from the
                 // repository.

@@ -476,7 +476,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             var linkedEntities = new List<ILinkedEntity>();
 
-            if ( type == LinkedEntityType.NotDeleted || type == LinkedEntityType.All )
+            if ( type == LinkedEntityType.Children || type == LinkedEntityType.All )
             {
                 // With skipNullSets false, an unloaded set is loaded here so its members can be
                 // reported.

@@ -1685,9 +1685,9 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets) {
 			List<ILinkedEntity> result = new List<ILinkedEntity>();
-			// Any type except ToMany includes the master link, and any type except ToOne includes
+			// Any type except Children includes the master link, and any type except Parents includes
 			// the child sets. The link is only added when FPlanID is set.
-			if (type == LinkedEntityType.All || type != LinkedEntityType.ToMany) {
+			if (type == LinkedEntityType.All || type != LinkedEntityType.Children) {
 				if (FPlanID != null) {
 					result.Add(new LinkedEntity {
 						Entity = FPlanMaster,
@@ -1698,7 +1698,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					});
 				}
 			}
-			if (type == LinkedEntityType.All || type != LinkedEntityType.ToOne) {
+			if (type == LinkedEntityType.All || type != LinkedEntityType.Parents) {
 				// With skipNullSets false, collections that were never loaded are loaded here
 				// through the lazy getters.
 				if (this._bausparFoerders != null || !skipNullSets) {
@@ -2104,7 +2104,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		public string Baustein {
 			get{
-				return EnumHelper.ConvertEnumToString(Rendazo.MeinGeld.Services.Base.Enums.Kreditbaustein.Bauspar);
+				return EnumHelper.ConvertEnumToString(Rendazo.MeinGeld.Services.Base.Enums.Kreditbaustein.Bauspardarlehen);
 				
 
 			}
@@ -2129,7 +2129,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		public Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType KreditType {
 			get {
-				return BausteinType.Bauspar;
+				return BausteinType.Bausparvertrag;
 			}
 		}
 

@@ -574,7 +574,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var list = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.OneToOne || type == LinkedEntityType.Dependent)
+            if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
             {
                 // The parent is listed only when a key is set; Entity may still be null if it
                 // cannot be loaded.

@@ -642,7 +642,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets = false)
         {
             List<ILinkedEntity> list = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.AsPrincipal || type == LinkedEntityType.All)
+            if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
             {
                 // Only a set KontoID produces a link; Entity may still be null when there is no
                 // unit of work.

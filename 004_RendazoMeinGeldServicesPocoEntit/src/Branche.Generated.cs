@@ -574,7 +574,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var result = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.AttachedOrAdded || type == LinkedEntityType.Detached)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
                 // With skipNullSets false, reading Wertpapiers forces the set to load (possibly
                 // from the database) just to list it.

@@ -52,7 +52,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					// The connection and read-only checks run only for a live, non-deserializing
 					// entity that belongs to a unit of work. During deserialization, or when
 					// detached, values are accepted without them.
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldVorlagenName);
@@ -110,7 +110,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_textSchluessel != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldTextSchluessel);
@@ -157,7 +157,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_tSErgaenzung != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldTSErgaenzung);
@@ -449,7 +449,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_buchungstext != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldBuchungstext);
@@ -515,7 +515,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_endToEndID != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldEndToEndID);
@@ -562,7 +562,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_customerReference != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldCustomerReference);
@@ -608,7 +608,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_mandateReference != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldMandateReference);
@@ -654,7 +654,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_creditorID != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldCreditorID);
@@ -700,7 +700,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_originatorID != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldOriginatorID);
@@ -746,7 +746,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_deviatingClient != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldDeviatingClient);
@@ -937,7 +937,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				if (_differentOriginator != value)
 				{
-					if (IsDeserializing == false && CurrentUnitOfWork != null)
+					if (LoadingFromDatabase == false && UnitOfWork != null)
 					{
 						if (!AcceptUnregisteredChanges) CheckIsConnected();
 						if (!AcceptReadOnlyProperties) CheckIsReadOnly(CFieldDifferentOriginator);

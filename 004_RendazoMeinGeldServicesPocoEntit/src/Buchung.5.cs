@@ -17,6 +17,7 @@ using Rendazo.MeinGeld.Services.PocoEntities.HelperClasses;
 using Rendazo.MeinGeld.Services.PocoEntities.Interface;
 using Rendazo.MeinGeld.Services.PocoEntities.StaticHelpers;
 using Rendazo.MeinGeld.Services.PocoEntities.SubscriberArgs;
+using Rendazo.Utils.Classes;
 using EnumsNET;
 using UI.Controls.Extensions;
 using UI.Controls.UndoRedo;
@@ -27,14 +28,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     public partial class Buchung
     {
         /// <summary>
-        /// Lists the records tied to this booking. ForeignKyes yields the single references,
-        /// Collections yields the child sets, and DatabaseMatrix yields both, with references
+        /// Lists the records tied to this booking. Parents yields the single references,
+        /// Children yields the child sets, and All yields both, with references
         /// first.
         /// </summary>
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, Boolean skipNullSets)
         {
             var linkedEntities = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.DatabaseMatrix || type == LinkedEntityType.ForeignKyes)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 // Each reference is added only when its ID is set. Entity may still be null here
                 // if the navigation property has not been loaded.
@@ -197,7 +198,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     });
                 }
             }
-            if (type == LinkedEntityType.DatabaseMatrix || type == LinkedEntityType.Collections)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
 
                 // The backing field is checked first so that a set that was never touched is
@@ -285,7 +286,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         }
 
         private readonly StringBuilder _kategorieNamenSb = new();
-        private DeleteUmbuchungResults _deleteUmbuchungResult = DeleteUmbuchungResults.Canceled;
+        private DeleteUmbuchungResults _deleteUmbuchungResult = DeleteUmbuchungResults.Cancel;
 
         /// <summary>
         /// A new booking starts with both dates at MinPocoDate, an exchange rate of 1, and the
@@ -599,7 +600,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         else
                         {
                             AdresseID = _empfaengerObject.Adresse.AdresseID;
-                            FixupAdresse();
+                            FixupAdresse(null);
                         }
                     }
                     else
@@ -972,7 +973,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             set
             {
                 this.Kategorie1 = value;
-                SetCategoryRelatedData(Kategorie1);
+                SetCategoryRelatedData(Kategorie1, false);
                 base.OnPropertyChanged((string)null, nameof(KategorieForPropertyGrid));
             }
         }

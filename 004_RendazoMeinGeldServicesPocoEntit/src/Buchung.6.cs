@@ -977,7 +977,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 	    {
 	        // The account's last-update and balance date are refreshed from this booking before
 	        // the base save logic runs.
-	        this.Konto?.UpdateLetzteAktualisierungUndSaldoVom(this);
+	        this.Konto?.UpdateLetzteAktualisierungUndSaldoVom(this, false);
 
 	        base.DoBeforeSave();
 	    }

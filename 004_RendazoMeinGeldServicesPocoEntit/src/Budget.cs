@@ -624,8 +624,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public override IEnumerable<DatabaseAccess.UnitOfWorkInterfaces.ILinkedEntity> GetLinkedEntities(DatabaseAccess.UnitOfWorkInterfaces.LinkedEntityType type, bool skipNullSets)
 		{
 			List<DatabaseAccess.UnitOfWorkInterfaces.ILinkedEntity> result = new List<DatabaseAccess.UnitOfWorkInterfaces.ILinkedEntity>();
-			if (type == DatabaseAccess.UnitOfWorkInterfaces.LinkedEntityType.Both ||
-				type == DatabaseAccess.UnitOfWorkInterfaces.LinkedEntityType.Detail)
+			if (type == DatabaseAccess.UnitOfWorkInterfaces.LinkedEntityType.All ||
+				type == DatabaseAccess.UnitOfWorkInterfaces.LinkedEntityType.Children)
 			{
                 // With skipNullSets false, sets not yet loaded are loaded here through the lazy
                 // getters.

@@ -502,7 +502,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
     {
       var retVal = new List<ILinkedEntity>();
-      if (type == LinkedEntityType.NavPropOnlyLinks || type == LinkedEntityType.AllLinks)
+      if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
       {
         // Only links with an id are reported; Entity may be loaded from the repository here.
         if (BudgetID.HasValue)

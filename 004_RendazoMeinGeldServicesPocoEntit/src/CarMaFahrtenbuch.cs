@@ -977,7 +977,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
 		{
 			var result = new List<ILinkedEntity>();
-			if (type == LinkedEntityType.NavigationProps || type == LinkedEntityType.All)
+			if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
 			{
 				// An entry is added only when a key is set. Reading VDAutoTyp for the entry may
 				// load it from the repository.
@@ -987,7 +987,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				}
 			}
 			// This record has no list-type links, so asking for them contributes nothing.
-			if (type == LinkedEntityType.NSpaceList || type == LinkedEntityType.All)
+			if (type == LinkedEntityType.Children || type == LinkedEntityType.All)
 			{
 			}
 			return result;

@@ -1504,7 +1504,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // empty.
             List<ILinkedEntity> linkedEntities = new List<ILinkedEntity>();
 
-            if (type == LinkedEntityType.NavigationPropertyBased || type == LinkedEntityType.All)
+            if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
             {
                 #region Linked entity 'Adresse'.
                 // Reading Adresse here may load the entity from its repository. Id still carries

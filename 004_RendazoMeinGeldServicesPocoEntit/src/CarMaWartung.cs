@@ -737,7 +737,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             var ret = new List<ILinkedEntity>();
 
-            if (type == LinkedEntityType.All || type == LinkedEntityType.ManyToOne)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 // Only links with a non-null key are listed. Reading Entity here may load the
                 // related object.

@@ -142,22 +142,22 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       _steuerTree = tree;
       switch (_steuerTree)
       {
-        case CategoryTrees.Kategorie2:
+        case CategoryTrees.Tree2:
           _getSteuerkategorie = buchung => { return buchung.Kategorie2; };
           _setSteuerkategorie = (buchung, kategorie) => { return buchung.Kategorie2 = kategorie; };
           break;
 
-        case CategoryTrees.Kategorie3:
+        case CategoryTrees.Tree3:
           _getSteuerkategorie = buchung => { return buchung.Kategorie3; };
           _setSteuerkategorie = (buchung, kategorie) => { return buchung.Kategorie3 = kategorie; };
           break;
 
-        case CategoryTrees.Kategorie4:
+        case CategoryTrees.Tree4:
           _getSteuerkategorie = buchung => { return buchung.Kategorie4; };
           _setSteuerkategorie = (buchung, kategorie) => { return buchung.Kategorie4 = kategorie; };
           break;
 
-        case CategoryTrees.Kategorie5:
+        case CategoryTrees.Tree5:
           _getSteuerkategorie = buchung => { return buchung.Kategorie5; };
           _setSteuerkategorie = (buchung, kategorie) => { return buchung.Kategorie5 = kategorie; };
           break;

@@ -130,19 +130,19 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			// for all instances.
 			switch (DepotBuchungPlain._steuerTree)
 			{
-			case CategoryTrees.Kategorien2:
+			case CategoryTrees.Tree2:
 				DepotBuchungPlain._getSteuerkategorie = ((IAuswertungBuchung buchung) => buchung.Kategorie2);
 				DepotBuchungPlain._setSteuerkategorie = ((IAuswertungBuchung buchung, Kategorie kategorie) => buchung.Kategorie2 = kategorie);
 				return;
-			case CategoryTrees.Kategorien3:
+			case CategoryTrees.Tree3:
 				DepotBuchungPlain._getSteuerkategorie = ((IAuswertungBuchung buchung) => buchung.Kategorie3);
 				DepotBuchungPlain._setSteuerkategorie = ((IAuswertungBuchung buchung, Kategorie kategorie) => buchung.Kategorie3 = kategorie);
 				return;
-			case CategoryTrees.Kategorien4:
+			case CategoryTrees.Tree4:
 				DepotBuchungPlain._getSteuerkategorie = ((IAuswertungBuchung buchung) => buchung.Kategorie4);
 				DepotBuchungPlain._setSteuerkategorie = ((IAuswertungBuchung buchung, Kategorie kategorie) => buchung.Kategorie4 = kategorie);
 				return;
-			case CategoryTrees.Kategorien5:
+			case CategoryTrees.Tree5:
 				DepotBuchungPlain._getSteuerkategorie = ((IAuswertungBuchung buchung) => buchung.Kategorie5);
 				DepotBuchungPlain._setSteuerkategorie = ((IAuswertungBuchung buchung, Kategorie kategorie) => buchung.Kategorie5 = kategorie);
 				return;

@@ -429,14 +429,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                             //Wir checken hier nicht, ob eine BSEDokument im Sichtbarkeitsbereich ist, da diese dadurch
                             //nie gelöscht werden könnten!!!!
                             var liste = rep.Where(item => item.DokumentArtID == id).ToList();
-                            fixupCollection.Load(liste, loaded: true, notify: true, totalCount: liste.Count);
+                            fixupCollection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             //Wir checken hier nicht, ob eine BSEDokument im Sichtbarkeitsbereich ist, da diese dadurch
                             //nie gelöscht werden könnten!!!!
                             var liste = rep.Where(item => item.DokumentArtID == 0 && item.DokumentArt == this).ToList();
-                            fixupCollection.Load(liste,loaded: true, notify: true, totalCount: liste.Count);
+                            fixupCollection.Load(liste,true, true, liste.Count);
                         }
                     }
                     // The handler is attached after Load, so the items loaded from the repository
@@ -453,7 +453,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             FixupCollection<BSEDokument> fixupCollection = new FixupCollection<BSEDokument>();
             // Preloaded sets are marked as not loaded, unlike the sets built by the lazy getter.
             // The rest of the wiring is the same.
-            fixupCollection.Load(liste, loaded: false, notify: true, totalCount: liste.Count);
+            fixupCollection.Load(liste, false, true, liste.Count);
             fixupCollection.CollectionChanged += FixupBSEDokuments;
             _bSEDokuments = fixupCollection;
         }
@@ -504,14 +504,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                             //Wir checken hier nicht, ob eine Dokument im Sichtbarkeitsbereich ist, da diese dadurch
                             //nie gelöscht werden könnten!!!!
                             var liste = rep.Where(item => item.DokumentArtID == id).ToList();
-                            fixupCollection.Load(liste, loaded: true, notify: true, totalCount: liste.Count);
+                            fixupCollection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             //Wir checken hier nicht, ob eine Dokument im Sichtbarkeitsbereich ist, da diese dadurch
                             //nie gelöscht werden könnten!!!!
                             var liste = rep.Where(item => item.DokumentArtID == 0 && item.DokumentArt == this).ToList();
-                            fixupCollection.Load(liste,loaded: true, notify: true, totalCount: liste.Count);
+                            fixupCollection.Load(liste,true, true, liste.Count);
                         }
                     }
                     fixupCollection.CollectionChanged += FixupDokuments;
@@ -524,7 +524,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadDokuments(List<Dokument> liste)
         {
             FixupCollection<Dokument> fixupCollection = new FixupCollection<Dokument>();
-            fixupCollection.Load(liste, loaded: false, notify: true, totalCount: liste.Count);
+            fixupCollection.Load(liste, false, true, liste.Count);
             fixupCollection.CollectionChanged += FixupDokuments;
             _dokuments = fixupCollection;
         }
@@ -569,14 +569,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                             //Wir checken hier nicht, ob eine KeywordDokumentArt im Sichtbarkeitsbereich ist, da diese dadurch
                             //nie gelöscht werden könnten!!!!
                             var liste = rep.Where(item => item.DokumentArtID == id).ToList();
-                            fixupCollection.Load(liste, loaded: true, notify: true, totalCount: liste.Count);
+                            fixupCollection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             //Wir checken hier nicht, ob eine KeywordDokumentArt im Sichtbarkeitsbereich ist, da diese dadurch
                             //nie gelöscht werden könnten!!!!
                             var liste = rep.Where(item => item.DokumentArtID == 0 && item.DokumentArt == this).ToList();
-                            fixupCollection.Load(liste,loaded: true, notify: true, totalCount: liste.Count);
+                            fixupCollection.Load(liste,true, true, liste.Count);
                         }
                     }
                     fixupCollection.CollectionChanged += FixupKeywordDokumentArts;
@@ -589,7 +589,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadKeywordDokumentArts(List<KeywordDokumentArt> liste)
         {
             FixupCollection<KeywordDokumentArt> fixupCollection = new FixupCollection<KeywordDokumentArt>();
-            fixupCollection.Load(liste, loaded: false, notify: true, totalCount: liste.Count);
+            fixupCollection.Load(liste, false, true, liste.Count);
             fixupCollection.CollectionChanged += FixupKeywordDokumentArts;
             _keywordDokumentArts = fixupCollection;
         }
@@ -745,7 +745,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
             // Only set-type links are reported. A request for navigation properties alone returns
             // an empty list.
-            if(type == LinkedEntityType.NavPropAndSet || type == LinkedEntityType.NavSet)
+            if(type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
                 // When skipNullSets is false, a set that has not been loaded yet is loaded here
                 // through its getter.

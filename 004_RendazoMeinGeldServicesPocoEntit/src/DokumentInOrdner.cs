@@ -3,7 +3,6 @@ using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.PocoEntities.Helper;
 using Rendazo.MeinGeld.Services.PocoEntities.Interface;
-using Rendazo.MeinGeld.Services.PocoEntities.Kategorie;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -413,7 +413,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var navProps = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.Auto || type == LinkedEntityType.ParentsOnly)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 // Only links with an id are reported; reading Entity here may load the document
                 // from the repository.

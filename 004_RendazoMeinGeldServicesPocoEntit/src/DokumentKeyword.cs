@@ -760,7 +760,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			// Only the parent references are reported. A link is listed whenever its id is set,
 			// and reading Entity may load it from the repository.
 			if (type == LinkedEntityType.All ||
-					type == LinkedEntityType.Parent)
+					type == LinkedEntityType.Parents)
 			{
 				if (DokumentID != null)
 				{

@@ -54,14 +54,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         List<DokumentInOrdner> rows = repos.Where<DokumentInOrdner>(item => item.DokumentOrdnerID == id).ToList();
                         // Links loaded here are marked unchanged, so they are not treated as edits
                         // to save.
-                        items.Load(rows, loadAsUnchanged: true, raiseRefresh: true, fixupRequiredForItems: rows.Count);
+                        items.Load(rows, true, true, rows.Count);
                     }
 
                     if (this.UnitOfWork != null && this.HasId() == false)
                     {
                         IEntityRepository<DokumentInOrdner> repos = (IEntityRepository<DokumentInOrdner>)this.GetRepository<DokumentInOrdner>();
                         List<DokumentInOrdner> rows = repos.Where<DokumentInOrdner>(item => item.DokumentOrdnerID == 0 && item.DokumentOrdner == this).ToList();
-                        items.Load(rows, loadAsUnchanged: true, raiseRefresh: true, fixupRequiredForItems: rows.Count);
+                        items.Load(rows, true, true, rows.Count);
                     }
                     // The handler is attached after loading, so Load does not go through the fixup
                     // again.
@@ -81,7 +81,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             FixupCollection<DokumentInOrdner> items = new FixupCollection<DokumentInOrdner>();                                                                   
             // Unlike the lazy load, preloaded items are not marked as unchanged.
-            items.Load(liste, loadAsUnchanged: false, raiseRefresh: true, fixupRequiredForItems: liste.Count);
+            items.Load(liste, false, true, liste.Count);
             items.CollectionChanged += this.FixupDokumentInOrdners;
             this._dokumentInOrdners = items;
         }
@@ -192,22 +192,22 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// </summary>        
         /// <param name="type">
         /// Specifies the filter of child navigation properties:<br/>        
-        /// Default = returns colections of childs of the type 1:n (master/details) or childs of the type 1:1 (master-master or detail-detail).<br/>
-        /// Backwards = returns references to parents with the type 1:n or references to parents with the type 1:1if it is the other end of a child-object with the the type 1:1<br/>
+        /// Children = returns colections of childs of the type 1:n (master/details) or childs of the type 1:1 (master-master or detail-detail).<br/>
+        /// Parents = returns references to parents with the type 1:n or references to parents with the type 1:1if it is the other end of a child-object with the the type 1:1<br/>
         /// All = returns all existing navigation properties.        
         /// </param>        
         /// <param name="skipNullSets">true = not loaded navigation properties of the type sets will not be initialized. default = false</param>
         /// <returns>enumerator with all child objects</returns>
-        public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type = LinkedEntityType.Default, bool skipNullSets = false)
+        public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type = LinkedEntityType.Children, bool skipNullSets = false)
         {
             List<ILinkedEntity> linkedEntities = new List<ILinkedEntity>();
 
-            // This folder returns no parent links, so Backwards always yields an empty list.
-            if (type == LinkedEntityType.All || type == LinkedEntityType.Backwards)
+            // This folder returns no parent links, so Parents always yields an empty list.
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
-            } // Backwards
+            } // Parents
 
-            if (type == LinkedEntityType.All || type == LinkedEntityType.Default)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
                 // With skipNullSets false an unloaded set is loaded from the repository through
                 // the DokumentInOrdners getter.
@@ -218,7 +218,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         linkedEntities.Add(new LinkedEntity { Entity = entity, IsSet = true , Name = nameof(this.DokumentInOrdners)});
                     }
                 }
-            } // Default
+            } // Children
 
             return linkedEntities;
         }

@@ -62,7 +62,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         // old value.
                         this.BeginEdit<DokumentOrdner>(nameof(DokumentOrdnerID));
                     _dokumentOrdnerID = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(DokumentOrdnerID));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(DokumentOrdnerID));
                 }
             }
         }
@@ -82,7 +82,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     // stored; the limit is 50 characters.
                     this.CheckStringLength(this.NameMaxLength, ref value, nameof(this.Name));
                     _name = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(Name));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(Name));
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                         this.BeginEdit<DokumentOrdner>(nameof(SystemOrdner));
                     _systemOrdner = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(SystemOrdner));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(SystemOrdner));
                 }
             }
         }
@@ -170,7 +170,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                         this.BeginEdit<DokumentOrdner>(nameof(SysFlags));
                     _sysFlags = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(SysFlags));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(SysFlags));
                 }
             }
         }
@@ -188,7 +188,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                         this.BeginEdit<DokumentOrdner>(nameof(LeftID));
                     _leftID = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(LeftID));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(LeftID));
                 }
             }
         }
@@ -206,7 +206,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                         this.BeginEdit<DokumentOrdner>(nameof(RightID));
                     _rightID = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(RightID));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(RightID));
                 }
             }
         }
@@ -224,7 +224,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                         this.BeginEdit<DokumentOrdner>(nameof(ParentFolder));
                     _parentFolder = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(ParentFolder));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(ParentFolder));
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                         this.BeginEdit<DokumentOrdner>(nameof(ColumnSettings));
                     _columnSettings = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(ColumnSettings));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(ColumnSettings));
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                         this.BeginEdit<DokumentOrdner>(nameof(SSMA_TimeStamp));
                     _sSMA_TimeStamp = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(SSMA_TimeStamp));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(SSMA_TimeStamp));
                 }
             }
         }
@@ -421,15 +421,15 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             PocoDataReader pocoReader = new PocoDataReader(reader);
             // Writes the backing fields directly, so loading a row starts no edit and raises no
             // notifications.
-            pocoReader.SetValue(out this._dokumentOrdnerID, IdxDokumentOrdnerID);
-            pocoReader.SetValue(out this._name, IdxName);
-            pocoReader.SetValue(out this._systemOrdner, IdxSystemOrdner);
-            pocoReader.SetValue(out this._sysFlags, IdxSysFlags);
-            pocoReader.SetValue(out this._leftID, IdxLeftID);
-            pocoReader.SetValue(out this._rightID, IdxRightID);
-            pocoReader.SetValue(out this._parentFolder, IdxParentFolder);
-            pocoReader.SetValue(out this._columnSettings, IdxColumnSettings);
-            pocoReader.SetValue(out this._sSMA_TimeStamp, IdxSSMA_TimeStamp);
+            pocoReader.SetValue(ref this._dokumentOrdnerID, IdxDokumentOrdnerID);
+            pocoReader.SetValue(ref this._name, IdxName);
+            pocoReader.SetValue(ref this._systemOrdner, IdxSystemOrdner);
+            pocoReader.SetValue(ref this._sysFlags, IdxSysFlags);
+            pocoReader.SetValue(ref this._leftID, IdxLeftID);
+            pocoReader.SetValue(ref this._rightID, IdxRightID);
+            pocoReader.SetValue(ref this._parentFolder, IdxParentFolder);
+            pocoReader.SetValue(ref this._columnSettings, IdxColumnSettings);
+            pocoReader.SetValue(ref this._sSMA_TimeStamp, IdxSSMA_TimeStamp);
         }
         #endregion
 

@@ -39,8 +39,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 _documentCount = value;
                 // No equality check here, so assigning the same value still raises both
                 // notifications.
-                this.OnPropertyChanged(propName: null, fieldName: nameof(this.DocumentCount));
-                this.OnPropertyChanged(propName: nameof(this.NameWithCount), fieldName: nameof(this.DocumentCount));
+                this.OnPropertyChanged(propertyName: null, fieldName: nameof(this.DocumentCount));
+                this.OnPropertyChanged(propertyName: nameof(this.NameWithCount), fieldName: nameof(this.DocumentCount));
             }
         }
 
@@ -62,11 +62,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 if (_documentCountWithSubfolder != value)
                 {
                     _documentCountWithSubfolder = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(this.DocumentCountWithSubfolder));
-                    this.OnPropertyChanged(propName: nameof(this.NameWithCount), fieldName: nameof(this.DocumentCountWithSubfolder));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(this.DocumentCountWithSubfolder));
+                    this.OnPropertyChanged(propertyName: nameof(this.NameWithCount), fieldName: nameof(this.DocumentCountWithSubfolder));
                     // TooltipText compares this value with DocumentCount, so it has to be
                     // refreshed along with the label.
-                    this.OnPropertyChanged(propName: nameof(this.TooltipText), fieldName: nameof(this.DocumentCountWithSubfolder));
+                    this.OnPropertyChanged(propertyName: nameof(this.TooltipText), fieldName: nameof(this.DocumentCountWithSubfolder));
                 }
             }
         }
@@ -105,7 +105,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 if (value != _auswahl)
                 {
                     _auswahl = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(this.Auswahl));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(this.Auswahl));
                 }
             }
         }
@@ -127,7 +127,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 // Both counts are set to the same number, so the tooltip shows no subfolder line
                 // while a search result is active.
                 DocumentCountWithSubfolder = value.Count();
-                this.OnPropertyChanged(propName: null, fieldName: nameof(this.SearchResult));
+                this.OnPropertyChanged(propertyName: null, fieldName: nameof(this.SearchResult));
             }
         }
 
@@ -143,7 +143,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 if (value != _internal)
                 {
                     _internal = value;
-                    this.OnPropertyChanged(propName: null, fieldName: nameof(this.Internal));
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(this.Internal));
                 }
             }
         }

@@ -1826,14 +1826,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		#region GetLinkedEntities
         /// <summary>
-        /// Only All and NotNull return entries; any other type gives an empty list. An entry is
+        /// Only All and Parents return entries; any other type gives an empty list. An entry is
         /// added only for a key that has a value. Reading Entity can load the object from the
         /// repository. The skipNullSets flag does not change the result.
         /// </summary>
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var result = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.All || type == LinkedEntityType.NotNull)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 if (AdresseID.HasValue)
                 {

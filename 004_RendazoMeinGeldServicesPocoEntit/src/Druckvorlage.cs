@@ -10,7 +10,6 @@ using Rendazo.Utils.Classes;
 using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 using Rendazo.MeinGeld.DatabaseAccess.RepositoryInterfaces;
 using Rendazo.MeinGeld.Services.Base;
-using StarFinanz;
 #pragma warning disable 0114
 
 namespace Rendazo.MeinGeld.Services.PocoEntities

@@ -838,7 +838,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     	}
     }
 
-    virtual public Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Adresse> AdresseSet
+    virtual public FixupCollection<Adresse> AdresseSet
     {
     	get
     	{
@@ -876,7 +876,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
 
     private void PreloadAdresseSet(List<Adresse> liste)
     {
-    	var tmp = new Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Adresse>();
+    	var tmp = new FixupCollection<Adresse>();
     	// Used by the bulk preload: the given list becomes the cached set without a repository
     	// query.
     	tmp.Load(liste, false, true, liste.Count);
@@ -911,7 +911,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     	}
     }
 
-    virtual public Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Buchung> Buchungs
+    virtual public FixupCollection<Buchung> Buchungs
     {
     	get
     	{
@@ -943,7 +943,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
 
     private void PreloadBuchungs(List<Buchung> liste)
     {
-    	var tmp = new Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Buchung>();
+    	var tmp = new FixupCollection<Buchung>();
     	tmp.Load(liste, false, true, liste.Count);
     	tmp.CollectionChanged += FixupBuchungs;
     	_buchungs = tmp;
@@ -972,7 +972,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     	}
     }
 
-    virtual public Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Dokument> Dokuments
+    virtual public FixupCollection<Dokument> Dokuments
     {
     	get
     	{
@@ -1004,7 +1004,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
 
     private void PreloadDokuments(List<Dokument> liste)
     {
-    	var tmp = new Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Dokument>();
+    	var tmp = new FixupCollection<Dokument>();
     	tmp.Load(liste, false, true, liste.Count);
     	tmp.CollectionChanged += FixupDokuments;
     	_dokuments = tmp;
@@ -1033,7 +1033,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     	}
     }
 
-    virtual public Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Konto> Kontoes
+    virtual public FixupCollection<Konto> Kontoes
     {
     	get
     	{
@@ -1065,7 +1065,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
 
     private void PreloadKontoes(List<Konto> liste)
     {
-    	var tmp = new Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Konto>();
+    	var tmp = new FixupCollection<Konto>();
     	tmp.Load(liste, false, true, liste.Count);
     	tmp.CollectionChanged += FixupKontoes;
     	_kontoes = tmp;
@@ -1094,7 +1094,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     	}
     }
 
-    virtual public Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<VDAutoBenzin> VDAutoBenzins
+    virtual public FixupCollection<VDAutoBenzin> VDAutoBenzins
     {
     	get
     	{
@@ -1126,7 +1126,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
 
     private void PreloadVDAutoBenzins(List<VDAutoBenzin> liste)
     {
-    	var tmp = new Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<VDAutoBenzin>();
+    	var tmp = new FixupCollection<VDAutoBenzin>();
     	tmp.Load(liste, false, true, liste.Count);
     	tmp.CollectionChanged += FixupVDAutoBenzins;
     	_vDAutoBenzins = tmp;
@@ -1155,7 +1155,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     	}
     }
 
-    virtual public Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<VdSwhDaten> VdSwhDatens
+    virtual public FixupCollection<VdSwhDaten> VdSwhDatens
     {
     	get
     	{
@@ -1187,7 +1187,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
 
     private void PreloadVdSwhDatens(List<VdSwhDaten> liste)
     {
-    	var tmp = new Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<VdSwhDaten>();
+    	var tmp = new FixupCollection<VdSwhDaten>();
     	tmp.Load(liste, false, true, liste.Count);
     	tmp.CollectionChanged += FixupVdSwhDatens;
     	_vdSwhDatens = tmp;
@@ -1216,7 +1216,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     	}
     }
 
-    virtual public Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<DepotOrder> DepotOrderSet
+    virtual public FixupCollection<DepotOrder> DepotOrderSet
     {
     	get
     	{
@@ -1248,7 +1248,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
 
     private void PreloadDepotOrderSet(List<DepotOrder> liste)
     {
-    	var tmp = new Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<DepotOrder>();
+    	var tmp = new FixupCollection<DepotOrder>();
     	tmp.Load(liste, false, true, liste.Count);
     	tmp.CollectionChanged += FixupDepotOrderSet;
     	_depotOrderSet = tmp;
@@ -1277,7 +1277,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     	}
     }
 
-    virtual public Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Vertrag> Vertraege
+    virtual public FixupCollection<Vertrag> Vertraege
     {
     	get
     	{
@@ -1309,7 +1309,7 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
 
     private void PreloadVertraege(List<Vertrag> liste)
     {
-    	var tmp = new Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.FixupCollection<Vertrag>();
+    	var tmp = new FixupCollection<Vertrag>();
     	tmp.Load(liste, false, true, liste.Count);
     	tmp.CollectionChanged += FixupVertraege;
     	_vertraege = tmp;
@@ -1599,14 +1599,14 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     }
     
     /// <summary>
-    /// Only All and Forward produce entries, and any other type returns an empty list. With
+    /// Only All and Children produce entries, and any other type returns an empty list. With
     /// skipNullSets true, sets that are not loaded are left out and nothing is loaded. With false,
     /// every set is read, which loads any that are missing.
     /// </summary>
     public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
     {
     	var retList = new List<ILinkedEntity>();
-    	if (type == LinkedEntityType.All || type == LinkedEntityType.Forward)
+    	if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
     	{
     		if (_adresseSet != null || !skipNullSets)
     		{

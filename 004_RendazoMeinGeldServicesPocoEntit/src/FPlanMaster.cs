@@ -87,22 +87,22 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     {
                         // Only these four mortgage types are added, and a Hypoth of any other type
                         // contributes nothing.
-                        if (h.KreditType == BausteinType.VarHypo)
+                        if (h.KreditType == BausteinType.HypothekDarlehen)
                         {
                             var k = h.HypoFest as IKreditHypoObject;
                             this._fPlan.FPlanAddKredit(k.HypoKredit);
                         }
-                        else if (h.KreditType == BausteinType.VarHypoVar)
+                        else if (h.KreditType == BausteinType.HypothekVariableDarlehen)
                         {
                             var k = h.HypoVar as IKreditHypoObject;
                             this._fPlan.FPlanAddKredit(k.HypoKredit);
                         }
-                        else if (h.KreditType == BausteinType.HypoTilgFrei)
+                        else if (h.KreditType == BausteinType.HypothekTilgungsfreiesDarlehen)
                         {
                             var k = h.HypoTilgFrei as IKreditTilgFreiObject;
                             this._fPlan.FPlanAddKredit((k as IKreditHypoObject).HypoKredit);
                         } 
-                        else if (h.KreditType == BausteinType.HypoTilg)
+                        else if (h.KreditType == BausteinType.HypothekTilgungsdarlehen)
                         {
                             var k = h.HypoTilg as IKreditTilgObject;
                             this._fPlan.FPlanAddKredit((k as IKreditHypoObject).HypoKredit);
@@ -1120,7 +1120,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			var retList = new List<ILinkedEntity>();
 
 			// Any other type returns an empty list.
-			if (type == LinkedEntityType.All || type == LinkedEntityType.OnlyMaster)
+			if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
 			{
 				// With skipNullSets false, every set is loaded through its getter. With true, only
 				// sets already loaded are reported.

@@ -806,14 +806,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
     {
       var result = new List<ILinkedEntity>();
-      if (type == LinkedEntityType.LinksAndSets || type == LinkedEntityType.LinksOnly)
+      if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
       {
         if (GehoertZu != null)
         {
           result.Add(new LinkedEntity {Entity = ParentFavorit, IsSet = false, Name = "ParentFavorit", Id = GehoertZu, IdName = CFieldGehoertZu});
         }
       }
-      if (type == LinkedEntityType.LinksAndSets || type == LinkedEntityType.SetsOnly)
+      if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
       {
         // With skipNullSets false an unloaded child set is loaded from the repository just to list
         // the links.

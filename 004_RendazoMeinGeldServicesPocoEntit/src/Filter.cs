@@ -16,7 +16,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     {
         #region Fields
 
-        Base.Enums.CategoryTrees _selectedCategoryTreeType = Base.Enums.CategoryTrees.Purpose;
+        Base.Enums.CategoryTrees _selectedCategoryTreeType = Base.Enums.CategoryTrees.Tree1;
         Int32 _filterID;
         String _bezeichnung;
         public const Int32 CBezeichnungMaxLength = 150;

@@ -1,3 +1,4 @@
+using System.Linq;
 using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 using Rendazo.Utils.Classes;
 using Rendazo.Utils.Interfaces;
@@ -16,5 +17,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// </summary>
         public FixupCollection()
             : base(Duplicates.Throw, PocoBase.Comparer){}
+
+        /// <summary>
+        /// The entity at a position in the sort order.
+        /// </summary>
+        public T this[int index] => this.ElementAt(index);
     }
 }

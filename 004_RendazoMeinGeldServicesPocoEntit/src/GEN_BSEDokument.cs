@@ -948,7 +948,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             var result = new List<ILinkedEntity>();
             // Only the parent link is reported, and only when a foreign key is set. This entity
             // has no child sets.
-            if(type == LinkedEntityType.Parents || type == LinkedEntityType.ParentsAndChildren) {
+            if(type == LinkedEntityType.Parents || type == LinkedEntityType.All) {
                 if(DokumentArtID.HasValue) {
                 // Reading DokumentArt here may load the parent from the repository.
                 result.Add(new LinkedEntity{Entity = DokumentArt, IsSet = false, Name = "DokumentArt", Id = DokumentArtID, IdName = CFieldDokumentArtID});

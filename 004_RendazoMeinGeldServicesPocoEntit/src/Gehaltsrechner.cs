@@ -2153,8 +2153,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var res = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.CascadeDelete ||
-                type == LinkedEntityType.SetNull)
+            if (type == LinkedEntityType.All ||
+                type == LinkedEntityType.Parents)
             {
                 // The link is added whenever the id is set. Entity may still be null when no unit
                 // of work is attached or the lookup finds nothing.

@@ -445,12 +445,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
             // Fields are written directly, so loading marks nothing as edited and raises no
             // notifications.
-            _hinweisID = readHelper.SetValue(_hinweisID, IdxHinweisID);
-            _eingetragenAm = readHelper.SetValue(_eingetragenAm, IdxEingetragenAm);
-            _istFrage = readHelper.SetValue(_istFrage, IdxIstFrage);
-            _ergebnis = readHelper.SetValue(_ergebnis, IdxErgebnis);
-            _sSMA_TimeStamp = readHelper.SetValue(_sSMA_TimeStamp, IdxSSMA_TimeStamp);
-            _hinweisXmlID = readHelper.SetValue(_hinweisXmlID, IdxHinweisXmlID);
+            readHelper.SetValue(ref _hinweisID, IdxHinweisID);
+            readHelper.SetValue(ref _eingetragenAm, IdxEingetragenAm);
+            readHelper.SetValue(ref _istFrage, IdxIstFrage);
+            readHelper.SetValue(ref _ergebnis, IdxErgebnis);
+            readHelper.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
+            readHelper.SetValue(ref _hinweisXmlID, IdxHinweisXmlID);
         }
         #endregion
 

@@ -28,7 +28,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // Annuitaet gets a KreditHypoObject and every other type a KreditTilgFreiObject; the
             // same test later decides ZinsEndfaellig.
             BausteinType baustein = aHypoth.KreditType;
-            if (baustein == BausteinType.Annuitaet)
+            if (baustein == BausteinType.HypothekVariableDarlehen)
             {
                 _hypoKreditVar = new KreditHypoObject("Dummy", true);
             }
@@ -77,7 +77,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             _hypoKreditVar.HypoDarlehen.CAPGebMitFinanz = aHypoth.CAPgebMitFinanz.Value;
             _hypoKreditVar.HypoDarlehen.CAPGebAbschlag = aHypoth.CAPGebAbschlag.Value;
 
-            if (baustein == BausteinType.Annuitaet)
+            if (baustein == BausteinType.HypothekVariableDarlehen)
             {
                 // For an annuity the stored ZinsEndfaellig is ignored and interest is never set as
                 // due at the end.

@@ -23,7 +23,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // stored as 50000.
             Double UFaktor = FinanzGlobals.GlobalUFaktor;
 
-            if (KreditTyp == TKreditType.KV)
+            if (KreditTyp == TKreditType.HypothekBauspar)
             {
                 // The cast throws InvalidCastException if NewKredit does not match KreditTyp. The
                 // field must be set here, because every read below goes through it.
@@ -79,7 +79,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
             // A variable loan never stores end-due interest. Only the repayment-free loan takes
             // the value from the calculator.
-            if (KreditTyp == TKreditType.KV)
+            if (KreditTyp == TKreditType.HypothekBauspar)
             {
                 aHypoth.ZinsEndfaellig = false;
             }
@@ -211,7 +211,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public IKreditHypoObject HypoVar
         {
             get { return ((IKreditHypoObject)GetVarHypo(this)); }
-            set { SetVarHypo(this, TKreditType.KV, value); }
+            set { SetVarHypo(this, TKreditType.HypothekBauspar, value); }
         }
         /// <summary>
         /// Same as HypoVar, but the setter marks the record as repayment-free and takes the end-due

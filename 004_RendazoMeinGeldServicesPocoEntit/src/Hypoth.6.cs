@@ -29,20 +29,20 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
 
 	            // NICHT Tilgungsdarlehen
 	            else if (Variabel.Value && !Tilgungsdarlehen.Value && !TilgungsFrei.Value)
-	                return EnumHelper.ConvertEnumToString(Kreditbaustein.Variabel); 
+	                return EnumHelper.ConvertEnumToString(Kreditbaustein.HypothekVar); 
 
 	            // NICHT variabel
 	            else if (!Variabel.Value)
-	                return EnumHelper.ConvertEnumToString(Kreditbaustein.Festzins);
+	                return EnumHelper.ConvertEnumToString(Kreditbaustein.Hypothek);
 
 	            // variabel && Tilgung immer !NichtTilgungsdarlehen
 	            else if (Variabel.Value && !Tilgungsdarlehen.Value && TilgungsFrei.Value)
-	                return EnumHelper.ConvertEnumToString(Kreditbaustein.Tilgungsfrei);
+	                return EnumHelper.ConvertEnumToString(Kreditbaustein.TilgungsfreiesDarlehen);
 
 	            // Reached only when Variabel and TilgungsFrei are true and Tilgungsdarlehen is
 	            // true as well, which cannot happen after the first branch. In practice the
 	            // earlier branches cover every case and this line acts as a fallback to Festzins.
-	            return EnumHelper.ConvertEnumToString(Kreditbaustein.Festzins);
+	            return EnumHelper.ConvertEnumToString(Kreditbaustein.Hypothek);
 	        }
 	    }
 
@@ -78,15 +78,15 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
 	            // callers have to handle a null owner.
 	            switch (KreditType)
 	            {
-	                case BausteinType.Festzins:
+	                case BausteinType.HypothekDarlehen:
 	                    return HypoFest.HypoKredit;
-	                case BausteinType.Variabel:
+	                case BausteinType.HypothekVariableDarlehen:
 	                    return HypoVar.HypoKredit;
-	                case BausteinType.Tilgungsdarlehen:
+	                case BausteinType.HypothekTilgungsdarlehen:
 	                    // Only HypoTilg and HypoTilgFrei are cast to IKreditHypoObject to reach
 	                    // HypoKredit. HypoFest and HypoVar expose HypoKredit directly.
 	                    return ((IKreditHypoObject)HypoTilg).HypoKredit;
-	                case BausteinType.TilgungsFrei:
+	                case BausteinType.HypothekTilgungsfreiesDarlehen:
 	                    return ((IKreditHypoObject)HypoTilgFrei).HypoKredit;
 	                default:
 	                    return null;

@@ -188,12 +188,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
       {
          var listLinkedEntities = new List<ILinkedEntity>();
-         if (type == LinkedEntityType.ALL || type == LinkedEntityType.PARENT)
+         if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
          {
             if (FPlanID != null)         
                listLinkedEntities.Add(new LinkedEntity() { Entity = FPlanMaster, IsSet = false, Name = "FPlanMaster", Id = FPlanID, IdName = "FPlanID" });            
          }
-         if (type == LinkedEntityType.ALL || type == LinkedEntityType.CHILDREN)
+         if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
          {
             // Reading through the property rather than the field, so a null field is handed to the
             // property getter.

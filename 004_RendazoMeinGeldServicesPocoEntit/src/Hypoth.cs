@@ -191,33 +191,33 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 // InvalidOperationException instead of falling through to the default.
                 if (this.Tilgungsdarlehen.Value)
                 {
-                    return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.Tilgungsdarlehen;
+                    return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.HypothekTilgungsdarlehen;
                 }
-                // Note the mapping: Variabel true without TilgungsFrei yields Festdarlehen, while
-                // Variabel false yields KreditVariabel below. Callers depend on this exact
+                // Note the mapping: Variabel true without TilgungsFrei yields HypothekVariableDarlehen,
+                // while Variabel false yields HypothekDarlehen below. Callers depend on this exact
                 // pairing, so swapping the branches changes the type of every stored loan.
                 if (this.Variabel.Value && !this.Tilgungsdarlehen.Value && !this.TilgungsFrei.Value)
                 {
-                    return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.Festdarlehen;
+                    return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.HypothekVariableDarlehen;
                 }
                 // Reached only when Tilgungsdarlehen is false, so any non-variable loan maps to
-                // KreditVariabel without TilgungsFrei being read.
+                // HypothekDarlehen without TilgungsFrei being read.
                 if (!this.Variabel.Value)
                 {
-                    return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.KreditVariabel;
+                    return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.HypothekDarlehen;
                 }
                 // At this point Variabel is true and Tilgungsdarlehen false, so only TilgungsFrei
                 // being true is left; the extra checks repeat what the earlier branches already
                 // ruled out.
                 if (this.Variabel.Value && !this.Tilgungsdarlehen.Value && this.TilgungsFrei.Value)
                 {
-                    return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.KreditVariabelTilgungsfrei;
+                    return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.HypothekTilgungsfreiesDarlehen;
                 }
 
                 // Cannot be reached while all three flags hold values, because the branches above
                 // cover every true/false combination; it only satisfies the compiler's need for a
                 // return.
-                return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.KreditVariabel; // Default Fall für nicht unterstützte!
+                return Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType.HypothekDarlehen; // Default Fall für nicht unterstützte!
             }
         }
 

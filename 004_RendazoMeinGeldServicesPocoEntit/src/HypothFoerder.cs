@@ -419,7 +419,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var res = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.DependendStrong || type == LinkedEntityType.DependendWeek)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 // An entry with no key yields no link; reading Hypoth here may load the mortgage.
                 if (HypothID != null)

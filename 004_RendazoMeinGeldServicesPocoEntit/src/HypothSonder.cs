@@ -550,7 +550,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             var result = new List<ILinkedEntity>();
 
-            if (type == LinkedEntityType.NavProp || type == LinkedEntityType.All)
+            if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
             {
                 // A link is reported only when a key is set; reading Hypoth here may load it from
                 // the repository.

@@ -1,6 +1,7 @@
 namespace Rendazo.MeinGeld.Services.PocoEntities
 {
     using System;
+    using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 
     /// <summary>PlainInterface für PoCo Klasse BausparSonder für die Tabelle dbo.BausparSonder</summary>
     public partial interface IBausparSonderPlain

@@ -86,7 +86,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
                         // (as the argument) and the new one (in the field).
                         FixupBaum(previousValue);
                         // Notification comes last, so listeners observe a fully fixed-up state.
-                        OnPropertyChanged(changedProperty: "Baum");
+                        OnPropertyChanged(propertyName: "Baum");
                     }
                     finally { lockBaum = false; }
                 }
@@ -147,8 +147,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
                                 bSEBuchungRepository.Where(item => item.KategorieID == id).ToList();
                             // Loading from the repository lets fixup overwrite pending changes.
                             // Bulk preloading below passes false instead.
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                         else
                         {
@@ -158,8 +158,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
                             // before keys exist.
                             List<BSEBuchung> fkScan = bSEBuchungRepository
                                 .Where(item => item.KategorieID == 0 && item.Kategorie == this).ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                     }
 
@@ -182,7 +182,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
         private void PreloadBSEBuchungSet(List<BSEBuchung> liste)
         {
             FixupCollection<BSEBuchung> newCollection = new FixupCollection<BSEBuchung>();
-            newCollection.Load(liste, overwriteChangesInFixup: false, incrementalLoading: true, totalCount: liste.Count);
+            newCollection.Load(liste, false, true, liste.Count);
             newCollection.CollectionChanged += FixupBSEBuchungSet;
             _bSEBuchungSet = newCollection;
         }
@@ -245,8 +245,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
                             // slot are held in the corresponding numbered set.
                             List<Buchung> fkScan = buchungRepository.Where(item => item.KategorieID1 == id)
                                                                     .ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                         else
                         {
@@ -254,8 +254,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
                             // reference this instance through Kategorie1.
                             List<Buchung> fkScan = buchungRepository
                                 .Where(item => item.KategorieID1 == 0 && item.Kategorie1 == this).ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                     }
 
@@ -271,7 +271,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
         private void PreloadBuchungMitKategorie1Set(List<Buchung> liste)
         {
             FixupCollection<Buchung> newCollection = new FixupCollection<Buchung>();
-            newCollection.Load(liste, overwriteChangesInFixup: false, incrementalLoading: true, totalCount: liste.Count);
+            newCollection.Load(liste, false, true, liste.Count);
             newCollection.CollectionChanged += FixupBuchungMitKategorie1Set;
             _buchungMitKategorie1Set = newCollection;
         }
@@ -324,16 +324,16 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
                             // Matches on the second slot, KategorieID2, only.
                             List<Buchung> fkScan = buchungRepository.Where(item => item.KategorieID2 == id)
                                                                     .ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                         else
                         {
                             // An unsaved category matches through Kategorie2 with a key still 0.
                             List<Buchung> fkScan = buchungRepository
                                 .Where(item => item.KategorieID2 == 0 && item.Kategorie2 == this).ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                     }
 
@@ -347,7 +347,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
         private void PreloadBuchungMitKategorie2Set(List<Buchung> liste)
         {
             FixupCollection<Buchung> newCollection = new FixupCollection<Buchung>();
-            newCollection.Load(liste, overwriteChangesInFixup: false, incrementalLoading: true, totalCount: liste.Count);
+            newCollection.Load(liste, false, true, liste.Count);
             newCollection.CollectionChanged += FixupBuchungMitKategorie2Set;
             _buchungMitKategorie2Set = newCollection;
         }
@@ -397,16 +397,16 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
                             // Matches on the third slot, KategorieID3, only.
                             List<Buchung> fkScan = buchungRepository.Where(item => item.KategorieID3 == id)
                                                                     .ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                         else
                         {
                             // An unsaved category matches through Kategorie3 with a key still 0.
                             List<Buchung> fkScan = buchungRepository
                                 .Where(item => item.KategorieID3 == 0 && item.Kategorie3 == this).ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                     }
 
@@ -420,7 +420,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
         private void PreloadBuchungMitKategorie3Set(List<Buchung> liste)
         {
             FixupCollection<Buchung> newCollection = new FixupCollection<Buchung>();
-            newCollection.Load(liste, overwriteChangesInFixup: false, incrementalLoading: true, totalCount: liste.Count);
+            newCollection.Load(liste, false, true, liste.Count);
             newCollection.CollectionChanged += FixupBuchungMitKategorie3Set;
             _buchungMitKategorie3Set = newCollection;
         }
@@ -469,16 +469,16 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
                             // Matches on the fourth slot, KategorieID4, only.
                             List<Buchung> fkScan = buchungRepository.Where(item => item.KategorieID4 == id)
                                                                     .ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                         else
                         {
                             // An unsaved category matches through Kategorie4 with a key still 0.
                             List<Buchung> fkScan = buchungRepository
                                 .Where(item => item.KategorieID4 == 0 && item.Kategorie4 == this).ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                     }
 
@@ -492,7 +492,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
         private void PreloadBuchungMitKategorie4Set(List<Buchung> liste)
         {
             FixupCollection<Buchung> newCollection = new FixupCollection<Buchung>();
-            newCollection.Load(liste, overwriteChangesInFixup: false, incrementalLoading: true, totalCount: liste.Count);
+            newCollection.Load(liste, false, true, liste.Count);
             newCollection.CollectionChanged += FixupBuchungMitKategorie4Set;
             _buchungMitKategorie4Set = newCollection;
         }
@@ -541,16 +541,16 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
                             // Matches on the fifth slot, KategorieID5, only.
                             List<Buchung> fkScan = buchungRepository.Where(item => item.KategorieID5 == id)
                                                                     .ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                         else
                         {
                             // An unsaved category matches through Kategorie5 with a key still 0.
                             List<Buchung> fkScan = buchungRepository
                                 .Where(item => item.KategorieID5 == 0 && item.Kategorie5 == this).ToList();
-                            newCollection.Load(fkScan, overwriteChangesInFixup: true, incrementalLoading: true,
-                                               totalCount: fkScan.Count);
+                            newCollection.Load(fkScan, true, true,
+                                               fkScan.Count);
                         }
                     }
 
@@ -564,7 +564,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
         private void PreloadBuchungMitKategorie5Set(List<Buchung> liste)
         {
             FixupCollection<Buchung> newCollection = new FixupCollection<Buchung>();
-            newCollection.Load(liste, overwriteChangesInFixup: false, incrementalLoading: true, totalCount: liste.Count);
+            newCollection.Load(liste, false, true, liste.Count);
             newCollection.CollectionChanged += FixupBuchungMitKategorie5Set;
             _buchungMitKategorie5Set = newCollection;
         }

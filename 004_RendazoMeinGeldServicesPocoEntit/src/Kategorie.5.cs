@@ -74,7 +74,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         // BeginEdit comes before the field is assigned so the edit covers the
                         // change. The fixup runs before OnPropertyChanged so listeners never see a
                         // half-updated relation.
-                        BeginEdit(); _kategorieBaum4 = value; FixupKategorieBaum4(oldValue); OnPropertyChanged(null, memberName: "KategorieBaum4");
+                        BeginEdit(); _kategorieBaum4 = value; FixupKategorieBaum4(oldValue); OnPropertyChanged(null, fieldName: "KategorieBaum4");
                     }
                     finally
                     {
@@ -114,8 +114,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         // A record with an id finds its children by foreign key. markAsFixedUp is
                         // true here because the loaded rows are already consistent with this
                         // instance.
-                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.KategorieIDBaum5 == pk).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
-                        else { var liste = repo.Where(item => item.KategorieIDBaum5 == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.KategorieBaum5 == this).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
+                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.KategorieIDBaum5 == pk).ToList(); loader.Load(liste, true, true, liste.Count); }
+                        else { var liste = repo.Where(item => item.KategorieIDBaum5 == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.KategorieBaum5 == this).ToList(); loader.Load(liste, true, true, liste.Count); }
                     }
                     // The handler is attached only after Load. Only changes made after the initial
                     // fill reach FixupKategorieMitBaum5Set, so loading does not rewrite the
@@ -136,7 +136,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // Unlike the lazy getter, this uses markAsFixedUp false because the list comes from
             // the bulk preload. The child-side reference is set separately through
             // PreloadKategorieBaum5.
-            loader.Load(liste, markAsFixedUp: false, copyAlsoUncommittedData: true, estimatedCount: liste.Count);
+            loader.Load(liste, false, true, liste.Count);
             loader.CollectionChanged += FixupKategorieMitBaum5Set;
             _kategorieMitBaum5Set = loader;  
         }
@@ -194,7 +194,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         // the fixup runs. The finally block releases it even if the fixup or a
                         // change handler throws.
                         this.lockKategorieBaum5 = true;
-                        BeginEdit(); _kategorieBaum5 = value; FixupKategorieBaum5(oldValue); OnPropertyChanged(null, memberName: "KategorieBaum5");
+                        BeginEdit(); _kategorieBaum5 = value; FixupKategorieBaum5(oldValue); OnPropertyChanged(null, fieldName: "KategorieBaum5");
                     }
                     finally
                     {
@@ -224,8 +224,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         var repo = GetRepository<Kategorie>();
                         // The parent relation of ChildKategorieSet is keyed by SortierID, matching
                         // ParentKategorie.
-                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.SortierID == pk).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
-                        else { var liste = repo.Where(item => item.SortierID == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.ParentKategorie == this).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
+                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.SortierID == pk).ToList(); loader.Load(liste, true, true, liste.Count); }
+                        else { var liste = repo.Where(item => item.SortierID == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.ParentKategorie == this).ToList(); loader.Load(liste, true, true, liste.Count); }
                     }
                     // Subscribing after Load keeps the initial fill away from
                     // FixupChildKategorieSet.
@@ -238,7 +238,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadChildKategorieSet(List<Kategorie> liste)
         {
             var loader = new FixupCollection<Kategorie>();
-            loader.Load(liste, markAsFixedUp: false, copyAlsoUncommittedData: true, estimatedCount: liste.Count);
+            loader.Load(liste, false, true, liste.Count);
             loader.CollectionChanged += FixupChildKategorieSet;
             _childKategorieSet = loader;  
         }
@@ -295,7 +295,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         // Same guard as in the other navigation setters. The getter must not
                         // re-resolve SortierID while the fixup runs.
                         this.lockParentKategorie = true;
-                        BeginEdit(); _parentKategorie = value; FixupParentKategorie(oldValue); OnPropertyChanged(null, memberName: "ParentKategorie");
+                        BeginEdit(); _parentKategorie = value; FixupParentKategorie(oldValue); OnPropertyChanged(null, fieldName: "ParentKategorie");
                     }
                     finally
                     {
@@ -324,8 +324,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     {
                         var repo = GetRepository<Konto>();
                         // Accounts reference this category through TilgungskategorieID.
-                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.TilgungskategorieID == pk).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
-                        else { var liste = repo.Where(item => item.TilgungskategorieID == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.TilgungsKategorie == this).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
+                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.TilgungskategorieID == pk).ToList(); loader.Load(liste, true, true, liste.Count); }
+                        else { var liste = repo.Where(item => item.TilgungskategorieID == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.TilgungsKategorie == this).ToList(); loader.Load(liste, true, true, liste.Count); }
                     }
                     // The handler is attached after the initial fill so that only later additions
                     // and removals update TilgungskategorieID on the accounts.
@@ -338,7 +338,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadKontoTilgungskategorieSet(List<Konto> liste)
         {
             var loader = new FixupCollection<Konto>();
-            loader.Load(liste, markAsFixedUp: false, copyAlsoUncommittedData: true, estimatedCount: liste.Count);
+            loader.Load(liste, false, true, liste.Count);
             loader.CollectionChanged += FixupKontoTilgungskategorieSet;
             _kontoTilgungskategorieSet = loader;  
         }
@@ -385,8 +385,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         // A second, independent relation from Konto to Kategorie over
                         // ZinskategorieID. An account may appear both here and in
                         // KontoTilgungskategorieSet of the same or another category.
-                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.ZinskategorieID == pk).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
-                        else { var liste = repo.Where(item => item.ZinskategorieID == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.ZinsKategorie == this).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
+                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.ZinskategorieID == pk).ToList(); loader.Load(liste, true, true, liste.Count); }
+                        else { var liste = repo.Where(item => item.ZinskategorieID == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.ZinsKategorie == this).ToList(); loader.Load(liste, true, true, liste.Count); }
                     }
                     // Subscribed after Load for the same reason as in the other sets.
                     loader.CollectionChanged += FixupKontoZinskategorieSet;
@@ -398,7 +398,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadKontoZinskategorieSet(List<Konto> liste)
         {
             var loader = new FixupCollection<Konto>();
-            loader.Load(liste, markAsFixedUp: false, copyAlsoUncommittedData: true, estimatedCount: liste.Count);
+            loader.Load(liste, false, true, liste.Count);
             loader.CollectionChanged += FixupKontoZinskategorieSet;
             _kontoZinskategorieSet = loader;  
         }
@@ -448,8 +448,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         // Termin has two category keys. This set follows KategorieID1 only, so a
                         // Termin using this category as KategorieID2 appears in
                         // TerminMitKategorie2Set instead.
-                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.KategorieID1 == pk).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
-                        else { var liste = repo.Where(item => item.KategorieID1 == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.Kategorie1 == this).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
+                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.KategorieID1 == pk).ToList(); loader.Load(liste, true, true, liste.Count); }
+                        else { var liste = repo.Where(item => item.KategorieID1 == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.Kategorie1 == this).ToList(); loader.Load(liste, true, true, liste.Count); }
                     }
                     loader.CollectionChanged += FixupTerminMitKategorie1Set;
                     _terminMitKategorie1Set = loader;                   
@@ -460,7 +460,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadTerminMitKategorie1Set(List<Termin> liste)
         {
             var loader = new FixupCollection<Termin>();
-            loader.Load(liste, markAsFixedUp: false, copyAlsoUncommittedData: true, estimatedCount: liste.Count);
+            loader.Load(liste, false, true, liste.Count);
             loader.CollectionChanged += FixupTerminMitKategorie1Set;
             _terminMitKategorie1Set = loader;  
         }
@@ -509,8 +509,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         var repo = GetRepository<Termin>();
                         // Follows KategorieID2. A Termin whose two keys both point at this
                         // category is listed in both sets.
-                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.KategorieID2 == pk).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
-                        else { var liste = repo.Where(item => item.KategorieID2 == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.Kategorie2 == this).ToList(); loader.Load(liste, markAsFixedUp: true, copyAlsoUncommittedData: true, estimatedCount: liste.Count); }
+                        if (HasId()) { var pk = GetId(); var liste = repo.Where(item => item.KategorieID2 == pk).ToList(); loader.Load(liste, true, true, liste.Count); }
+                        else { var liste = repo.Where(item => item.KategorieID2 == 0 /* Ziel ist New-Datensatz ; Navigationsproperty greift aber noch nicht,weil PK-Wert nicht gesetzt */ && item.Kategorie2 == this).ToList(); loader.Load(liste, true, true, liste.Count); }
                     }
                     // Attached after the initial fill so loading does not trigger
                     // FixupTerminMitKategorie2Set.

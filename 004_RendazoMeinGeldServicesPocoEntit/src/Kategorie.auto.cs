@@ -539,8 +539,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         #region Fixup
 #pragma warning disable 108
         /// <summary>
-        /// Lists this category's links: with References, one entry per non-null foreign key (tree,
-        /// the four other-tree categories, the parent); with Collections, one entry per member of
+        /// Lists this category's links: with Parents, one entry per non-null foreign key (tree,
+        /// the four other-tree categories, the parent); with Children, one entry per member of
         /// each child set; with All, both, references first. Order within each part is fixed by the
         /// code, so callers that index or diff the result depend on it.
         /// </summary>
@@ -550,7 +550,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // A fresh list per call; callers may change it without affecting the entity.
             var ret = new List<ILinkedEntity>();
 
-            if ((type == LinkedEntityType.All) || (type == LinkedEntityType.References))
+            if ((type == LinkedEntityType.All) || (type == LinkedEntityType.Parents))
             {
                 // The entry is decided by the ID, not by the navigation property, so a set BaumID
                 // with an unloaded Baum still yields an entry whose Entity is null but whose Id
@@ -589,7 +589,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
             // Collection entries carry no Id or IdName, only the member entity and the set name,
             // so consumers must tell them apart by Name and IsSet.
-            if((type == LinkedEntityType.All) || (type == LinkedEntityType.Collections))            {
+            if((type == LinkedEntityType.All) || (type == LinkedEntityType.Children))            {
                 // With skipNullSets true, a set whose backing field is still null is skipped, so a
                 // lazy collection is never created just to be listed. With skipNullSets false,
                 // reading the property goes through EnsureCollection and may create or load the

@@ -429,7 +429,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities {
 
         public CategoryTrees Tree {
             // Categories without a Baum are treated as income categories.
-            get { return Baum?.TreeEnum ?? CategoryTrees.Einnahmen; }
+            get { return Baum?.TreeEnum ?? CategoryTrees.Tree1; }
         }
 
         /// <summary>

@@ -15,6 +15,8 @@ using Rendazo.MeinGeld.DatabaseAccess.RepositoryInterfaces;
 
 namespace Rendazo.MeinGeld.Services.PocoEntities
 {
+    using Utils = Rendazo.Utils.Classes.Utils;
+
     /// <summary>
     /// Category template entity. ParentKategorie and ChildKategorieSet are kept in step with
     /// ParentId: changing either side updates the other and the parent's child set.
@@ -691,7 +693,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var collection = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.ReferencesAndReferenced || type == LinkedEntityType.OnlyReferencedByOtherEntity)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 if (ParentId.HasValue)
                 {
@@ -699,7 +701,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     collection.Add(new LinkedEntity() { Entity = ParentKategorie, IsSet = false, Name = "ParentKategorie", Id = ParentId, IdName = CFieldParentId });
                 }
             }
-            if (type == LinkedEntityType.ReferencesAndReferenced || type == LinkedEntityType.OnlyEntitiesThatReferenceThis)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
                 // If skipNullSets is false, reading ChildKategorieSet may query the repository to
                 // fill a set that was not loaded yet.

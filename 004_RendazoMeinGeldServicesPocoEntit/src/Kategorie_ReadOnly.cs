@@ -112,7 +112,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 
     /// <summary>Attribute _kategorieID corresponding to field KategorieID.</summary>
-    private int _kategorieID;
 
     /// <summary>Gets or sets the value of field KategorieID in attribute _kategorieID.</summary>
     /// <value>Integer value.</value>
@@ -145,7 +144,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     #endregion Basisentity
 
     /// <summary>Attribute _sortierID corresponding to field SortierID.</summary>
-    private int? _sortierID;
 
     /// <summary>Gets or sets the value of field SortierID in attribute _sortierID.</summary>
     /// <value>Integer value.</value>
@@ -182,7 +180,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _baumID corresponding to field BaumID.</summary>
-    private int? _baumID;
 
     /// <summary>Gets or sets the value of field BaumID in attribute _baumID.</summary>
     /// <value>Integer value.</value>
@@ -216,7 +213,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _kategoriename corresponding to field Kategoriename.</summary>
-    private string _kategoriename;
 
     /// <summary>Gets or sets the value of field Kategoriename in attribute _kategoriename.</summary>
     /// <value>String value.</value>
@@ -289,7 +285,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     }
 
     /// <summary>Attribute _kategoriebezeichnung corresponding to field Kategoriebezeichnung.</summary>
-    private string _kategoriebezeichnung;
 
     /// <summary>
     ///   Gets or sets the value of field Kategoriebezeichnung in attribute
@@ -359,7 +354,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     }
 
     /// <summary>Attribute _kategorieIDBaum2 corresponding to field KategorieIDBaum2.</summary>
-    private int? _kategorieIDBaum2;
 
     /// <summary>
     ///   Gets or sets the value of field KategorieIDBaum2 in attribute _kategorieIDBaum2.
@@ -395,7 +389,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _kategorieIDBaum3 corresponding to field KategorieIDBaum3.</summary>
-    private int? _kategorieIDBaum3;
 
     /// <summary>
     ///   Gets or sets the value of field KategorieIDBaum3 in attribute _kategorieIDBaum3.
@@ -431,7 +424,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _kategorieIDBaum4 corresponding to field KategorieIDBaum4.</summary>
-    private int? _kategorieIDBaum4;
 
     /// <summary>
     ///   Gets or sets the value of field KategorieIDBaum4 in attribute _kategorieIDBaum4.
@@ -467,7 +459,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _kategorieIDBaum5 corresponding to field KategorieIDBaum5.</summary>
-    private int? _kategorieIDBaum5;
 
     /// <summary>
     ///   Gets or sets the value of field KategorieIDBaum5 in attribute _kategorieIDBaum5.
@@ -503,7 +494,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _mwstSatz corresponding to field MwstSatz.</summary>
-    private decimal? _mwstSatz;
 
     /// <summary>Gets or sets the value of field MwstSatz in attribute _mwstSatz.</summary>
     /// <value>Decimal value.</value>
@@ -525,7 +515,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _zeitraumMonat corresponding to field ZeitraumMonat.</summary>
-    private int? _zeitraumMonat;
 
     /// <summary>Gets or sets the value of field ZeitraumMonat in attribute _zeitraumMonat.</summary>
     /// <value>Integer value.</value>
@@ -547,7 +536,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _vorzeichen corresponding to field Vorzeichen.</summary>
-    private int? _vorzeichen;
 
     /// <summary>Gets or sets the value of field Vorzeichen in attribute _vorzeichen.</summary>
     /// <value>Integer value.</value>
@@ -569,7 +557,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _startseite corresponding to field Startseite.</summary>
-    private int? _startseite;
 
     /// <summary>Gets or sets the value of field Startseite in attribute _startseite.</summary>
     /// <value>Integer value.</value>
@@ -591,7 +578,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _fahrzeugID corresponding to field FahrzeugID.</summary>
-    private int? _fahrzeugID;
 
     /// <summary>Gets or sets the value of field FahrzeugID in attribute _fahrzeugID.</summary>
     /// <value>Integer value.</value>
@@ -613,7 +599,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _verbraucherID corresponding to field VerbraucherID.</summary>
-    private int? _verbraucherID;
 
     /// <summary>Gets or sets the value of field VerbraucherID in attribute _verbraucherID.</summary>
     /// <value>Integer value.</value>
@@ -635,7 +620,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _kennzahl corresponding to field Kennzahl.</summary>
-    private string _kennzahl;
 
     /// <summary>Gets or sets the value of field Kennzahl in attribute _kennzahl.</summary>
     /// <value>String value.</value>
@@ -703,7 +687,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     }
 
     /// <summary>Attribute _folge corresponding to field Folge.</summary>
-    private int? _folge;
 
     /// <summary>Gets or sets the value of field Folge in attribute _folge.</summary>
     /// <value>Integer value.</value>
@@ -725,7 +708,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _ident corresponding to field Ident.</summary>
-    private int? _ident;
 
     /// <summary>Gets or sets the value of field Ident in attribute _ident.</summary>
     /// <value>Integer value.</value>
@@ -747,7 +729,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _tC_LeftID corresponding to field TC_LeftID.</summary>
-    private int? _tC_LeftID;
 
     /// <summary>Gets or sets the value of field TC_LeftID in attribute _tC_LeftID.</summary>
     /// <value>Integer value.</value>
@@ -769,7 +750,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _tC_RightID corresponding to field TC_RightID.</summary>
-    private int? _tC_RightID;
 
     /// <summary>Gets or sets the value of field TC_RightID in attribute _tC_RightID.</summary>
     /// <value>Integer value.</value>
@@ -791,7 +771,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _sSMA_TimeStamp corresponding to field SSMA_TimeStamp.</summary>
-    private byte[] _sSMA_TimeStamp;
 
     /// <summary>Gets or sets the value of field SSMA_TimeStamp in attribute _sSMA_TimeStamp.</summary>
     /// <value>Byte array value.</value>
@@ -817,7 +796,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _steuerRelevant corresponding to field SteuerRelevant.</summary>
-    private bool? _steuerRelevant;
 
     /// <summary>Gets or sets the value of field SteuerRelevant in attribute _steuerRelevant.</summary>
     /// <value>bool value.</value>
@@ -839,7 +817,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _inaktiv corresponding to field Inaktiv.</summary>
-    private bool? _inaktiv;
 
     /// <summary>Gets or sets the value of field Inaktiv in attribute _inaktiv.</summary>
     /// <value>bool value.</value>
@@ -861,7 +838,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       }
     }
     /// <summary>Attribute _fixkosten corresponding to field Fixkosten.</summary>
-    private bool _fixkosten;
 
     /// <summary>Gets or sets the value of field Fixkosten in attribute _fixkosten.</summary>
     /// <value>bool value.</value>

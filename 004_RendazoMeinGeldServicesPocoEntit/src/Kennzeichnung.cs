@@ -610,7 +610,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                             // key. The (Int32?) cast matches the nullable key type.
                             Int32 id = GetId();
                             List<Adresse> liste = repository.Where(item => (Int32?)item.KennzeichnungID == id).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
@@ -618,7 +618,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                             // therefore found by reference to this instance, among those whose key
                             // is still 0.
                             List<Adresse> liste = repository.Where(item => item.KennzeichnungID == 0 && item.Kennzeichnung == this).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                     }
                     // The handler is attached after Load, so the loaded addresses do not pass
@@ -639,7 +639,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadAdresseSet(List<Adresse> liste)
         {
             var collection = new FixupCollection<Adresse>();
-            collection.Load(liste, Inserted: false, Loaded: true, CountForNewCollection: liste.Count);
+            collection.Load(liste, false, true, liste.Count);
             collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupAdresseSet);
 
             _adresseSet = collection;
@@ -701,12 +701,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         {
                             Int32 id = GetId();
                             List<Buchung> liste = repository.Where(item => (Int32?)item.KennzeichnungID == id).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             List<Buchung> liste = repository.Where(item => item.KennzeichnungID == 0 && item.Kennzeichnung == this).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                     }
                     collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupBuchungSet);
@@ -721,7 +721,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadBuchungSet(List<Buchung> liste)
         {
             var collection = new FixupCollection<Buchung>();
-            collection.Load(liste, Inserted: false, Loaded: true, CountForNewCollection: liste.Count);
+            collection.Load(liste, false, true, liste.Count);
             collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupBuchungSet);
 
             _buchungSet = collection;
@@ -778,12 +778,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         {
                             Int32 id = GetId();
                             List<DepotOrder> liste = repository.Where(item => (Int32?)item.KennzeichnungID == id).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             List<DepotOrder> liste = repository.Where(item => item.KennzeichnungID == 0 && item.Kennzeichnung == this).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                     }
                     collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupDepotOrderSet);
@@ -798,7 +798,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadDepotOrderSet(List<DepotOrder> liste)
         {
             var collection = new FixupCollection<DepotOrder>();
-            collection.Load(liste, Inserted: false, Loaded: true, CountForNewCollection: liste.Count);
+            collection.Load(liste, false, true, liste.Count);
             collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupDepotOrderSet);
 
             _depotOrderSet = collection;
@@ -855,12 +855,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         {
                             Int32 id = GetId();
                             List<Konto> liste = repository.Where(item => (Int32?)item.KennzeichnungID == id).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             List<Konto> liste = repository.Where(item => item.KennzeichnungID == 0 && item.Kennzeichnung == this).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                     }
                     collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupKontoSet);
@@ -875,7 +875,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadKontoSet(List<Konto> liste)
         {
             var collection = new FixupCollection<Konto>();
-            collection.Load(liste, Inserted: false, Loaded: true, CountForNewCollection: liste.Count);
+            collection.Load(liste, false, true, liste.Count);
             collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupKontoSet);
 
             _kontoSet = collection;
@@ -932,12 +932,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         {
                             Int32 id = GetId();
                             List<VDAutoBenzin> liste = repository.Where(item => (Int32?)item.KennzeichnungID == id).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             List<VDAutoBenzin> liste = repository.Where(item => item.KennzeichnungID == 0 && item.Kennzeichnung == this).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                     }
                     collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupVDAutoBenzinSet);
@@ -952,7 +952,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadVDAutoBenzinSet(List<VDAutoBenzin> liste)
         {
             var collection = new FixupCollection<VDAutoBenzin>();
-            collection.Load(liste, Inserted: false, Loaded: true, CountForNewCollection: liste.Count);
+            collection.Load(liste, false, true, liste.Count);
             collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupVDAutoBenzinSet);
 
             _vDAutoBenzinSet = collection;
@@ -1009,12 +1009,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         {
                             Int32 id = GetId();
                             List<VdSwhDaten> liste = repository.Where(item => (Int32?)item.KennzeichnungID == id).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             List<VdSwhDaten> liste = repository.Where(item => item.KennzeichnungID == 0 && item.Kennzeichnung == this).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                     }
                     collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupVdSwhDatenSet);
@@ -1029,7 +1029,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadVdSwhDatenSet(List<VdSwhDaten> liste)
         {
             var collection = new FixupCollection<VdSwhDaten>();
-            collection.Load(liste, Inserted: false, Loaded: true, CountForNewCollection: liste.Count);
+            collection.Load(liste, false, true, liste.Count);
             collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupVdSwhDatenSet);
 
             _vdSwhDatenSet = collection;
@@ -1086,12 +1086,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         {
                             Int32 id = GetId();
                             List<Dokument> liste = repository.Where(item => (Int32?)item.KennzeichnungID == id).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             List<Dokument> liste = repository.Where(item => item.KennzeichnungID == 0 && item.Kennzeichnung == this).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                     }
                     collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupDokumentSet);
@@ -1106,7 +1106,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadDokumentSet(List<Dokument> liste)
         {
             var collection = new FixupCollection<Dokument>();
-            collection.Load(liste, Inserted: false, Loaded: true, CountForNewCollection: liste.Count);
+            collection.Load(liste, false, true, liste.Count);
             collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupDokumentSet);
 
             _dokumentSet = collection;
@@ -1163,12 +1163,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         {
                             Int32 id = GetId();
                             List<Termin> liste = repository.Where(item => (Int32?)item.KennzeichnungID == id).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             List<Termin> liste = repository.Where(item => item.KennzeichnungID == 0 && item.Kennzeichnung == this).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                     }
                     collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupTerminSet);
@@ -1183,7 +1183,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadTerminSet(List<Termin> liste)
         {
             var collection = new FixupCollection<Termin>();
-            collection.Load(liste, Inserted: false, Loaded: true, CountForNewCollection: liste.Count);
+            collection.Load(liste, false, true, liste.Count);
             collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupTerminSet);
 
             _terminSet = collection;
@@ -1241,12 +1241,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         {
                             Int32 id = GetId();
                             List<Vertrag> liste = repository.Where(item => (Int32?)item.KennzeichnungID == id).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                         else
                         {
                             List<Vertrag> liste = repository.Where(item => item.KennzeichnungID == 0 && item.Kennzeichnung == this).ToList();
-                            collection.Load(liste, Inserted: true, Loaded: true, CountForNewCollection: liste.Count);
+                            collection.Load(liste, true, true, liste.Count);
                         }
                     }
                     collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupVertraege);
@@ -1261,7 +1261,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         private void PreloadVertraege(List<Vertrag> liste)
         {
             var collection = new FixupCollection<Vertrag>();
-            collection.Load(liste, Inserted: false, Loaded: true, CountForNewCollection: liste.Count);
+            collection.Load(liste, false, true, liste.Count);
             collection.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(FixupVertraege);
 
             _vertraege = collection;
@@ -1612,13 +1612,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// <summary>
         /// With skipNullSets false, every set is read through its property, which loads any set not
         /// yet loaded from the repository. With true, only sets already loaded are listed. Any type
-        /// other than NavigationProperty or Undefined yields an empty list.
+        /// other than All or Children yields an empty list.
         /// </summary>
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             List<ILinkedEntity> list = new List<ILinkedEntity>();
 
-            if (type == LinkedEntityType.NavigationProperty || type == LinkedEntityType.Undefined)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
                 if (_adresseSet != null || !skipNullSets)
                 {

@@ -7,7 +7,6 @@ using Rendazo.MeinGeld.Services.PocoEntities.Interface;
 
 namespace Rendazo.MeinGeld.Services.PocoEntities
 {
-    [ExcludeFromCodeCoverage]
     public partial class KeywordDokumentArt : KeywordDokumentArtBase, IKeywordDefinitionConnector
     {
         /// <summary>

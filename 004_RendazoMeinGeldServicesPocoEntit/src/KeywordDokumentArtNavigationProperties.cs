@@ -11,7 +11,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     /// The Poco entity that references some navigation properties by using the
     /// underlying loading functionality of the PocoBase class
     /// </summary>
-    [ExcludeFromCodeCoverage]
     public partial class KeywordDokumentArt : KeywordDokumentArtBase, IKeywordDokumentArtPlain
     {
         #region navigation property variable and property
@@ -258,7 +257,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
             // Only foreign keys that are set are listed; Entity is read through the getter and may
             // load it. skipNullSets is not used here.
-            if (type == LinkedEntityType.NavigationProperties || type == LinkedEntityType.Both)
+            if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
             {
                 if (DokumentArtID != null)
                 {

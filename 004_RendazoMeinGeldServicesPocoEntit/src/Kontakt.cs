@@ -523,7 +523,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, Boolean skipNullSets)
       {
          List<ILinkedEntity> linkList = new List<ILinkedEntity>();
-         if (type == LinkedEntityType.Children || type == LinkedEntityType.Undefined)
+         if (type == LinkedEntityType.Children || type == LinkedEntityType.All)
          {
             // With skipNullSets false the Kontoes getter is called, which can load the set from
             // the repository as a side effect.

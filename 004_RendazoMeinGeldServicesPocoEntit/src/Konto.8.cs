@@ -19,10 +19,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             // The list is never null, only possibly empty. References come first, each carrying
             // its key in Id and the key's field constant in IdName; items of dependent collections
-            // follow with IsSet true and no key. Both fills both parts, References only the first,
-            // Dependents only the second; a value matching none of these gives an empty list.
+            // follow with IsSet true and no key. All fills both parts, Parents only the first,
+            // Children only the second; a value matching none of these gives an empty list.
             var list = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.Both || type == LinkedEntityType.References)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 // Adresse is tested on the object itself, not on a key, so an address whose object
                 // is not present here is left out.
@@ -154,7 +154,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             }
             // Collection entries carry only Entity, IsSet and Name; Id and IdName stay at their
             // defaults.
-            if (type == LinkedEntityType.Both || type == LinkedEntityType.Dependents)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
                 // With skipNullSets true, a collection whose backing field is still null is not
                 // read at all, so its property getter is never called for it. With false, every

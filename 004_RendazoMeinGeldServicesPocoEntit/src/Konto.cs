@@ -44,7 +44,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			}
 
             // The payout calculation runs only for credit-card accounts. A null Kontotyp skips it.
-            if (Kontotyp?.AccountType == AccountTypeEnum.Kreditkartenkonto)
+            if (Kontotyp?.AccountType == Rendazo.MeinGeld.LetsTrade.Constanten.AccountType.Kreditkarte)
                 this.CalculateSparplanAuszahlung();
 
 		    UpdateWarning();

@@ -421,7 +421,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             
             
             bool reverseOneToMany = (type == LinkedEntityType.Children) || 
-                                        (type == LinkedEntityType.Any);
+                                        (type == LinkedEntityType.All);
 
             if (reverseOneToMany)
             {

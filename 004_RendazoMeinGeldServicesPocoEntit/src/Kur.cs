@@ -482,7 +482,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             List<ILinkedEntity> res = new List<ILinkedEntity>();
             // Only the delete-related kinds return the parent security; any other type gives an
             // empty list, and skipNullSets is ignored.
-            if ((type == LinkedEntityType.MustDelete) || (type == LinkedEntityType.CanDelete))
+            if ((type == LinkedEntityType.All) || (type == LinkedEntityType.Parents))
             {
                 // Reading Wertpapier here may load it from the repository; with no unit of work,
                 // Entity can be null even though an id is present.

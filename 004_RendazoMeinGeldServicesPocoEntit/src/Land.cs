@@ -505,7 +505,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             var result = new List<ILinkedEntity>();
 
-            if ((type == LinkedEntityType.Masters) || (type == LinkedEntityType.Both))
+            if ((type == LinkedEntityType.Children) || (type == LinkedEntityType.All))
             {
                 // When skipNullSets is false, reading Wertpapiers forces the set to load.
                 if ((_wertpapiers != null) || (!skipNullSets))

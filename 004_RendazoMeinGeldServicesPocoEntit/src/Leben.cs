@@ -268,7 +268,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		{
 			get
 			{
-				return EnumHelper.ConvertEnumToString(Kreditbaustein.Leben);
+				return EnumHelper.ConvertEnumToString(Kreditbaustein.Lebensversicherung);
 			}
 		}
 
@@ -302,7 +302,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		{
 			get
 			{
-				return BausteinType.Lebens;
+				return BausteinType.Lebensversicherung;
 			}
 		}
 
@@ -2277,7 +2277,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			var ret = new List<ILinkedEntity>();
 
 			// single relationships (well related…)
-			if ((type == LinkedEntityType.Both) || (type == LinkedEntityType.Single))
+			if ((type == LinkedEntityType.All) || (type == LinkedEntityType.Parents))
 			{
 				// The master is listed only when the foreign key is set, and reading it can load
 				// it from the repository.
@@ -2288,7 +2288,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			}
 
 			// sets (name collections)
-			if ((type == LinkedEntityType.Both) || (type == LinkedEntityType.Collection))
+			if ((type == LinkedEntityType.All) || (type == LinkedEntityType.Children))
 			{
 				// If skipNullSets is false, reading LebensFoerders can create the set and query
 				// the repository.

@@ -496,7 +496,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
             // Uses the key rather than the object, so reading Leben here can load the parent from
             // the repository.
-            if ((type == LinkedEntityType.Both) || (type == LinkedEntityType.Children))
+            if ((type == LinkedEntityType.All) || (type == LinkedEntityType.Parents))
             {
                 if (LebensID != null)
                 {

@@ -555,7 +555,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     {
       var result = new List<ILinkedEntity>();
 
-      if (type == LinkedEntityType.ForeignKeyOnly || type == LinkedEntityType.Normal)
+      if (type == LinkedEntityType.Parents || type == LinkedEntityType.All)
       {
         // This may lazy-load the connection. If it cannot be loaded, the key is not reported
         // either.

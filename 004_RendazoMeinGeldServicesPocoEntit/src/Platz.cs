@@ -418,7 +418,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public override IEnumerable<ILinkedEntity> GetLinkedEntities( LinkedEntityType type, bool skipNullSets )
 		{
 			var listOfLinkedEntities = new List<ILinkedEntity>();
-			if( type == LinkedEntityType.All || type == LinkedEntityType.Child )
+			if( type == LinkedEntityType.All || type == LinkedEntityType.Children )
 			{
 				// With skipNullSets set, a set that was never loaded is skipped instead of being
 				// fetched from the repository.

@@ -701,7 +701,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public override System.Collections.Generic.IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
 		{
 			var result = new List<ILinkedEntity>();
-			if (type == LinkedEntityType.CascadeDelete || type == LinkedEntityType.Default)
+			if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
 			{
 				// With skipNullSets, a set that was never loaded is left out instead of being
 				// loaded by the getter below.

@@ -349,7 +349,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public override IEnumerable<ILinkedEntity> GetLinkedEntities( LinkedEntityType type, bool skipNullSets )
 		{
 			var listOfLinkedEntities = new List<ILinkedEntity>();
-			if( type == LinkedEntityType.All || type == LinkedEntityType.Dependent )
+			if( type == LinkedEntityType.All || type == LinkedEntityType.Parents )
 			{
 				// The linked account is reported by ID even when Konto resolves to null, for
 				// example when there is no unit of work.

@@ -885,7 +885,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
     {
       var result = new List<ILinkedEntity>();
-      if (type == LinkedEntityType.CompleteGraph || type == LinkedEntityType.ParentList)
+      if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
       {
         // The page is listed only if it can be loaded or is cached. Reading Startseite may hit the
         // repository.

@@ -3044,7 +3044,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // has no effect here.
             var linkage = new List<ILinkedEntity>();
             // all types, parents, refrences
-		    if (type == LinkedEntityType.All || type == LinkedEntityType.ParentTo)
+		    if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
 		        // The link is listed whenever a foreign key exists. Entity comes from the Konto
 		        // getter, so it can be null when no UnitOfWork is attached or the account cannot

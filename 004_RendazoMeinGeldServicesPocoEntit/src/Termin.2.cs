@@ -7,6 +7,7 @@ using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 using Rendazo.MeinGeld.Services.Base;
 using Rendazo.MeinGeld.Services.Base.Adresse;
 using Rendazo.MeinGeld.Services.Base.Enums;
+using Rendazo.MeinGeld.LetsTrade.Constanten;
 using Rendazo.MeinGeld.Services.Base.PlatzhalterHelper;
 using Rendazo.MeinGeld.Services.PocoEntities.HelperClasses;
 using Rendazo.MeinGeld.Services.PocoEntities.Interface;

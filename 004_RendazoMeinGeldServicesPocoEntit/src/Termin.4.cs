@@ -13,25 +13,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     [DebuggerDisplay("Termin-ID {TerminID} Betrag {Betrag} Status {TerminStatus} Hash {GetHashCode()}")]
     public partial class Termin : TerminBase, ISplitablePoco, IPocoWithDocument, IMergeable, IMarkablePoco, ITerminPlain
     {
-        /// <summary>
-        /// Shortens newContent to CDescriptorMaxLength and returns true if anything was cut. With
-        /// exceptOnCut set, an overlong value throws before the assignment, so Descriptor keeps its
-        /// previous value.
-        /// </summary>
-        public bool SetDescriptorSafe(string newContent, bool exceptOnCut)
-        {
-            bool cut;
-            string text = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CDescriptorMaxLength, out cut);
-            if (cut && exceptOnCut)
-            {
-                throw new Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.StringPropertyToLongException { PropertyName = nameof(Descriptor), MaxLength = CDescriptorMaxLength };
-            }
-            // The assignment goes through the Descriptor property, so the usual change tracking
-            // applies to the shortened text.
-            Descriptor = text;
-            return cut;
-        }
-
         public virtual int? AnzahlBuchungen
         {
             get { return _anzahlBuchungen; }

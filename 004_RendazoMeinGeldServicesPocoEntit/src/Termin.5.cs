@@ -45,13 +45,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public static Kategorie KategorieAutomatischeGegenbuchung { get; } = new Kategorie { BaumID = -1, KategorieID = -3, Kategoriename = "Automatische Gegenbuchung" };
 
 		/// <summary>
-		/// Lists the records this entry refers to: with LinkedOnly the single-valued links, with
-		/// NavigationOnly the child sets, with Any both, linked records first.
+		/// Lists the records this entry refers to: with Parents the single-valued links, with
+		/// Children the child sets, with All both, linked records first.
 		/// </summary>
 		public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
 		{
 			var toReturn = new List<ILinkedEntity>();
-			if (type == LinkedEntityType.Any || type == LinkedEntityType.LinkedOnly)
+			if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
 			{
 				// A link is listed only when its id is set; Entity may still be null if the
 				// related record has not been loaded, so callers should go by Id and IdName.
@@ -110,7 +110,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				}
 			}
 
-			if (type == LinkedEntityType.Any || type == LinkedEntityType.NavigationOnly)
+			if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
 			{
 				// When skipNullSets is true, a child set whose backing field is still null is
 				// skipped rather than read; reading the property is expected to fill it, so

@@ -10,7 +10,6 @@ using Rendazo.MeinGeld.Services.Auswertung.Interfaces;
 using Rendazo.MeinGeld.Services.Base;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.Base.PlatzhalterHelper;
-using Rendazo.MeinGeld.Services.PocoEntities.Base;
 using Rendazo.MeinGeld.Services.PocoEntities.Interface;
 using Rendazo.Utils.Classes;
 
@@ -673,7 +672,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 case OrderType.KontoabbuchungSEPASollfaelligkeitErinnerung:
                     return Buchungsart.Flexibel;
                 default:
-                    return Buchungsart.Unknown;
+                    return Buchungsart.Unbekannt;
             }
         }
 

@@ -682,7 +682,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var result = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.Loaded || type == LinkedEntityType.ParentToChild)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 // The parent link is reported only when a key is set; reading VdSwhZaehler here
                 // can load the meter from the repository.

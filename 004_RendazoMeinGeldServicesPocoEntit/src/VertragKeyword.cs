@@ -784,7 +784,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             List<ILinkedEntity> linkedEntities = new List<ILinkedEntity>();
             // Only parents with a set foreign key are listed. Reading Entity here may load the
             // parent through the repository.
-            if(type == LinkedEntityType.AsDependend || type == LinkedEntityType.Both)
+            if(type == LinkedEntityType.Parents || type == LinkedEntityType.All)
             {
                 if(VertragID.HasValue)
                 {

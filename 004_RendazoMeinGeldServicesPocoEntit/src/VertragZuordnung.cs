@@ -1331,13 +1331,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		}
 
         /// <summary>
-        /// Only Standard and Full return entries. Any other type returns an empty list.
+        /// Only Parents and All return entries. Any other type returns an empty list.
         /// </summary>
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets = true)
         {
             var res = new List<ILinkedEntity>();
 
-            if(type == LinkedEntityType.Standard || type == LinkedEntityType.Full)
+            if(type == LinkedEntityType.Parents || type == LinkedEntityType.All)
             {
                 // An entry is added for each key that is set, whether or not its item exists.
                 // Reading Entity may load the item from its repository.

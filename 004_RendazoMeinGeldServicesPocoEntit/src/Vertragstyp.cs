@@ -665,9 +665,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 	        var linkedEntities = new List<ILinkedEntity>();
 
 	        // Other values of LinkedEntityType return an empty list.
-	        if (type == LinkedEntityType.ToAny ||
-	            type == LinkedEntityType.ToAnyExceptToBeDeleted ||
-	            type == LinkedEntityType.ToAnyExceptLogging)
+	        if (type == LinkedEntityType.All ||
+	            type == LinkedEntityType.Children)
 	        {
 		        // When skipNullSets is false, reading the property loads the set from the
 		        // repository, so this may cause a database query.

@@ -957,7 +957,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
             var list = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.Navigation || type == LinkedEntityType.Key)
+            if (type == LinkedEntityType.Children || type == LinkedEntityType.All)
             {
                 // When skipNullSets is true, an unloaded set is skipped. Otherwise the KontoSet
                 // getter is used, which may load the accounts from the repository first.

@@ -2286,11 +2286,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// <returns>Dupletten von <see cref="ILinkedEntity"/></returns>
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
-            // Target entries are added only for set foreign keys, and reading Branche and the
-            // others may load them. Source entries list every child of each set, so one child can
+            // Parents entries are added only for set foreign keys, and reading Branche and the
+            // others may load them. Children entries list every child of each set, so one child can
             // appear once per set.
             var result = new List<ILinkedEntity>();
-            if (type == LinkedEntityType.Both || type == LinkedEntityType.Target)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 if (BrancheID != null)
                 {
@@ -2309,7 +2309,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     result.Add(new LinkedEntity { Entity = Segment, IsSet = false, Name = "Segment", Id = SegmentID, IdName = CFieldSegmentID });
                 }
             }
-            if (type == LinkedEntityType.Both || type == LinkedEntityType.Source)
+            if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
             {
                 // With skipNullSets false, reading the property loads a set that was not loaded
                 // yet; with true, sets not yet loaded are skipped.

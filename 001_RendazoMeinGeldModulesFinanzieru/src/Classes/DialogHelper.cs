@@ -18,7 +18,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Classes
 	/// </summary>
 	public class DialogHelper
 	{
-		private Services.PopupSizeManager _notizenSizeManager;
+		private Rendazo.MeinGeld.Services.PopupSizeManager _notizenSizeManager;
 
 		public DialogHelper(IUnityContainer container)
 		{
@@ -236,11 +236,11 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Classes
 		/// The size manager is created lazily, once per helper, with a 600 x 400 default. Reads and
 		/// writes go through this one instance.
 		/// </summary>
-		private Services.PopupSizeManager CheckNotizenSizeManager()
+		private Rendazo.MeinGeld.Services.PopupSizeManager CheckNotizenSizeManager()
 		{
 			if (_notizenSizeManager == null)
 			{
-				_notizenSizeManager = new Services.PopupSizeManager("Finanzierung-Notizen", 600, 400);
+				_notizenSizeManager = new Rendazo.MeinGeld.Services.PopupSizeManager("Finanzierung-Notizen", 600, 400);
 			}
 
 			return _notizenSizeManager;

@@ -114,7 +114,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
             switch (baustein.KreditType) 
             {
                 // Darlehen
-                case BausteinType.Hypothek:
+                case BausteinType.HypothekDarlehen:
                     // BausteinViewModel ermitteln
                     this.ViewModel = new HypoViewModel(this.Container, this.Baustein, String.Empty);
                     this.ViewModel.PropertyChanged += OnViewModelPropertyChanged;
@@ -132,7 +132,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
                     // dialog.
                     Tabs.Add(new HypoUeberblickViewModel((HypoViewModel)this.ViewModel, this.Container, true));
                     break;
-                case BausteinType.HypothekVariabel:
+                case BausteinType.HypothekVariableDarlehen:
                     // BausteinViewModel ermitteln
                     this.ViewModel = new HypoVarViewModel(this.Container, this.Baustein, String.Empty);
                     this.ViewModel.PropertyChanged += OnViewModelPropertyChanged;
@@ -147,7 +147,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
                     Tabs.Add(new HypoSondertilgungenViewModel((HypoVarViewModel)this.ViewModel));
                     Tabs.Add(new HypoUeberblickViewModel((HypoVarViewModel)this.ViewModel, this.Container, true));
                     break;
-                case BausteinType.HypothekTilgung:
+                case BausteinType.HypothekTilgungsdarlehen:
                     // BausteinViewModel ermitteln
                     this.ViewModel = new TilgungsdarlehenViewModel(this.Container, this.Baustein, String.Empty);
                     this.ViewModel.PropertyChanged += OnViewModelPropertyChanged;
@@ -162,7 +162,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
                     Tabs.Add(new HypoSondertilgungenViewModel((TilgungsdarlehenViewModel)this.ViewModel));
                     Tabs.Add(new TilgungsdarlehenUeberblickViewModel((TilgungsdarlehenViewModel)this.ViewModel, this.Container, true));
                     break;
-                case BausteinType.HypoThekTilgungsfrei:
+                case BausteinType.HypothekTilgungsfreiesDarlehen:
                     // BausteinViewModel ermitteln
                     this.ViewModel = new TilgFreiViewModel(this.Container, this.Baustein, String.Empty);
                     this.ViewModel.PropertyChanged += OnViewModelPropertyChanged;

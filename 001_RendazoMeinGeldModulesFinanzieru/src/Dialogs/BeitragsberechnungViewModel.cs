@@ -34,7 +34,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
             // The plan object must use the global remaining-debt rule, or the balances here would
             // differ from those of the main loan plan.
             LVBeitraege.RateRestschuld = FinanzGlobals.GlobalRateRestschuld;
-            LVBeitraege.KreditType = TKreditType.Lebensvers;
+            LVBeitraege.KreditType = TKreditType.LVersicherungBeitraege;
 
             DarlehensbetragCommand = new DelegateCommand<object>(Darlehensbetrag_Execute);
             BeitragCommand = new DelegateCommand<object>(Beitrag_Execute);

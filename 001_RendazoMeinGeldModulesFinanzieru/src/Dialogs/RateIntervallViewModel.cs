@@ -112,7 +112,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
                     case TBuchungsIntervall.Jaehrlich:
                         FFaktor = 12;
                         break;
-                    case TBuchungsIntervall.Halbjahr:
+                    case TBuchungsIntervall.HalbJaehrlich:
                         FFaktor = 6;
                         break;
                     case TBuchungsIntervall.Quartal:

@@ -15,7 +15,6 @@ using Rendazo.Utils.Classes;
 using Microsoft.Practices.Unity;
 using BausteinType = Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.BausteinType;
 using IBaustein = Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.IBaustein;
-using LVKredit = Rendazo.MeinGeld.Services.PocoEntities.Finanzierung.LVKredit;
 
 namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
 {
@@ -60,14 +59,14 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
             return itemsSource;
         }
 
-        public Services.Interfaces.SplitResult SplittBuchung(Buchung buchung, Konto konto, out Collection<Buchung> splittBuchungen,
+        public SplitResult SplittBuchung(Buchung buchung, Konto konto, out Collection<Buchung> splittBuchungen,
             IUnitOfWork unitOfWork)
         {
             splittBuchungen = new Collection<Buchung>();
 
             if (IsEnabled == false)
             {
-                return Services.Interfaces.SplitResult.KeineKreditBuchungsart;
+                return SplitResult.KeineKreditBuchungsart;
             }
 
             // konto.FPlanMaster and FPlan are dereferenced without a null check, so a booking
@@ -83,7 +82,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
                 var hypo = GetHypo(konto, unitOfWork);
                 if (hypo == null)
                 {
-                    return Services.Interfaces.SplitResult.KeinKredit;
+                    return SplitResult.KeinKredit;
                 }
 
                 // Nothing is deleted or changed until the plan gives a valid split. If no split is
@@ -91,7 +90,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
                 // bookings.
                 if (hypo.FindZinsTilg(valuta, ref tilgung, ref zins, ref betrag) == false)
                 {
-                    return Services.Interfaces.SplitResult.KeineBuchung;
+                    return SplitResult.KeineBuchung;
                 }
 
                 // alte Splittbuchungen löschen
@@ -112,13 +111,13 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
                     splittBuchungen.Add(ausgleichsbuchung);
                     // When a balancing split was needed, the result is AlleSplitBuchungenErkannt.
                     // A clean split with no remainder returns Splittbuchungen.
-                    return Services.Interfaces.SplitResult.AlleSplitBuchungenErkannt;
+                    return SplitResult.AlleSplitBuchungenErkannt;
                 }
 
-                return Services.Interfaces.SplitResult.Splittbuchungen;
+                return SplitResult.Splittbuchungen;
             }
 
-            return Services.Interfaces.SplitResult.KeinKredit;
+            return SplitResult.KeinKredit;
         }
 
         public Collection<FPlanMaster> GetFPlans()
@@ -199,10 +198,10 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
                 {
                     switch (baustein.KreditType)
                     {
-                        case BausteinType.HDarlehenFestVar:
-                        case BausteinType.Annuitaet:
-                        case BausteinType.Tilgung:
-                        case BausteinType.Sonderdarlehen:
+                        case BausteinType.HypothekDarlehen:
+                        case BausteinType.HypothekTilgungsdarlehen:
+                        case BausteinType.HypothekVariableDarlehen:
+                        case BausteinType.HypothekTilgungsfreiesDarlehen:
                             // The valid value of art depends on the part type: 1 for plain loans,
                             // 1 to 2 for life insurance (loan, premiums), and 1 to 3 for building
                             // savings (saving, loan, advance loan). A larger value returns false.
@@ -231,7 +230,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
                                 }
                             }
                             break;
-                        case BausteinType.Bauspar:
+                        case BausteinType.Bausparvertrag:
                             if (art > 3)
                             {
                                 return false;
@@ -351,12 +350,12 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
             var hypoth = unitOfWork.GetRepository<Hypoth>().FirstOrDefault(h => h.HypothID == k.KreditId);
             if (hypoth != null)
             {
-                if (hypoth.KreditType == BausteinType.HDarlehenFestVar)
+                if (hypoth.KreditType == BausteinType.HypothekDarlehen)
                 {
                     hypoKredit = hypoth.HypoFest.HypoKredit;
                 }
 
-                if (hypoth.KreditType == BausteinType.Tilgung)
+                if (hypoth.KreditType == BausteinType.HypothekVariableDarlehen)
                 {
                     hypoKredit = hypoth.HypoVar.HypoKredit;
                 }
@@ -498,7 +497,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
             terminEinzahlung.LocationEnum = Buchungsstandort.Aufteilen;
             // Building savings accounts get only the first order, on day 1. Other loans also get a
             // second order on day 2, which has no StartDatum set.
-            if (konto.KreditTyp == (int)BausteinType.Bauspar)
+            if (konto.KreditTyp == (int)BausteinType.Bausparvertrag)
             {
                 return;
             }
@@ -570,10 +569,10 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
             // set, so the account must link to an existing plan part.
             switch (baustein.KreditType)
             {
-                case BausteinType.HDarlehenFestVar:
-                case BausteinType.Annuitaet:
-                case BausteinType.Tilgung:
-                case BausteinType.Sonderdarlehen:
+                case BausteinType.HypothekDarlehen:
+                case BausteinType.HypothekTilgungsdarlehen:
+                case BausteinType.HypothekVariableDarlehen:
+                case BausteinType.HypothekTilgungsfreiesDarlehen:
                     var kredit = baustein.Kredit;
                     // Each plan is built for 600 periods before it is asked for the remaining debt
                     // at the 30/360 day number.
@@ -593,7 +592,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
                     }
 
                     break;
-                case BausteinType.Bauspar:
+                case BausteinType.Bausparvertrag:
                     if (baustein is Bauspar bsv)
                     {
                         bsv.BSVKredit.AnsparPhase.BuildPlan(600);

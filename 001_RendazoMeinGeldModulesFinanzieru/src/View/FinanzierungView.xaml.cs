@@ -11,6 +11,9 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.View
    using Rendazo.MeinGeld.Services.Base.ReportHelper;
    using System;
    using System.Windows.Media.Effects;
+   using System.Collections.Specialized;
+   using System.Linq;
+   using Rendazo.MeinGeld.Modules.Finanzierung.ViewModel;
 
    /// <summary>
    /// View für die Finanzierung
@@ -56,7 +59,39 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.View
          }
       }
 
+      /// <summary>
+      /// Die Toolbar meldet ihr Laden an das ViewModel (Drucken-Befehl neu prüfen).
+      /// </summary>
+      private void ToolBar_OnLoaded(object sender, RoutedEventArgs e)
+      {
+         (DataContext as FinanzierungViewModel)?.OnToolbarLoaded(sender, e);
+      }
 
+      /// <summary>
+      /// Der Finanzierungsplan baut in der Detailansicht seine Spalten (eine je Kredit) selbst auf;
+      /// die Tabelle übernimmt sie, solange das ViewModel welche liefert, sonst gelten ihre eigenen Spalten.
+      /// </summary>
+      private void FinanzierungsplanGrid_OnLoaded(object sender, RoutedEventArgs e)
+      {
+         var grid = (DataGrid)sender;
+         if (grid.Tag != null || !(grid.DataContext is FinanzierungsplanViewModel viewModel))
+         {
+            return;
+         }
+
+         var standardColumns = grid.Columns.ToList();
+         grid.Tag = standardColumns;
+         NotifyCollectionChangedEventHandler update = (s, args) =>
+         {
+            grid.Columns.Clear();
+            foreach (var column in viewModel.ColumnCollection.Count > 0 ? viewModel.ColumnCollection.ToList() : standardColumns)
+            {
+               grid.Columns.Add(column);
+            }
+         };
+         viewModel.ColumnCollection.CollectionChanged += update;
+         update(viewModel.ColumnCollection, null);
+      }
 
       #endregion
 

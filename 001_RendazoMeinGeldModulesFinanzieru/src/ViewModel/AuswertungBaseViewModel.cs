@@ -77,7 +77,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             case TKreditType.LVersicherungBeitraege:
                desc = "LV-Beiträge";
                break;
-            case TKreditType.BSparkasse: // Ansparphase
+            case TKreditType.ANSPARPHASE: // Ansparphase
                desc = "BSV-Ansparphase";
                break;
             case TKreditType.Bauspardarlehen:
@@ -86,7 +86,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             case TKreditType.Annuitaet:
                desc = "Tilgungsdarlehen";
                break;
-            case TKreditType.Fest:
+            case TKreditType.KTILG_FREI:
                desc = "Tilgungsfreies Darlehen";
                break;
             default:

@@ -305,7 +305,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
           IsAltvertrag = false;
         // For the constant model, the allocation date is tied to the end of the bridging loan and
         // the bridging loan is switched on.
-        if(_vertragsart == BausparVertragsart.KONSTANT)
+        if(_vertragsart == BausparVertragsart.Konstantspardarlehen)
         {
           ZuteilungAm = LaufzeitBis;
           VorausdarlehenVerwenden = true;
@@ -1236,7 +1236,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
           IsKontoGebuehrVisible = false;
           HeaderPage1 = "Vertragsangaben eines vorhandenen BSV";
           break;
-        case BausparVertragsart.KONSTANT:
+        case BausparVertragsart.Konstantspardarlehen:
           IsAbschlussgebuehrVisible = true;
           IsGuthabenVisible = false;
           IsSparzinsVisible = false;
@@ -1361,19 +1361,19 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
         d = _date.Day;
         switch (item.Periode)
         {
-          case TBuchungsIntervall.MON:
+          case TBuchungsIntervall.Monatlich:
             _intervall = 1;
             break;
-          case TBuchungsIntervall.TMO:
+          case TBuchungsIntervall.Monat14Tage:
             _intervall = 2;
             break;
-          case TBuchungsIntervall.QTL:
+          case TBuchungsIntervall.Quartal:
             _intervall = 3;
             break;
-          case TBuchungsIntervall.HLY:
+          case TBuchungsIntervall.HalbJaehrlich:
             _intervall = 6;
             break;
-          case TBuchungsIntervall.YER:
+          case TBuchungsIntervall.Jaehrlich:
             _intervall = 12;
             break;
           default:
@@ -1758,19 +1758,19 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
       // interval unchanged.
       if (BSVKondition.F117 == "monatlich")
       {
-        KreditBauObject.BauDarlehen.RatenPeriode = TBuchungsIntervall.MON;
+        KreditBauObject.BauDarlehen.RatenPeriode = TBuchungsIntervall.Monatlich;
       }
       if (BSVKondition.F117 == "quartal")
       {
-        KreditBauObject.BauDarlehen.RatenPeriode = TBuchungsIntervall.QTL;
+        KreditBauObject.BauDarlehen.RatenPeriode = TBuchungsIntervall.Quartal;
       }
       if (BSVKondition.F118 == "monatlich")
       {
-        KreditBauObject.BauDarlehen.VerrechPeriode = TBuchungsIntervall.MON;
+        KreditBauObject.BauDarlehen.VerrechPeriode = TBuchungsIntervall.Monatlich;
       }
       if (BSVKondition.F118 == "quartal")
       {
-        KreditBauObject.BauDarlehen.VerrechPeriode = TBuchungsIntervall.QTL;
+        KreditBauObject.BauDarlehen.VerrechPeriode = TBuchungsIntervall.Quartal;
       }
 
       string TAB = "\t";
@@ -1925,15 +1925,15 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
         KreditType = TKreditType.ANSPARPHASE
       };
       // Sparzins Gutschriften
-      curKredit.SchreibeBuchung(TBuchungstyp.ZINS, TBuchungsIntervall.MON, TBuchungsArt.AM, -1, BausparvertragVom.AddDays(-1), Sparzins);
+      curKredit.SchreibeBuchung(TBuchungstyp.ZINS, TBuchungsIntervall.Monatlich, TBuchungsArt.AM, -1, BausparvertragVom.AddDays(-1), Sparzins);
       // Abschlussgebühren
       if (Abschlussgebuehr > 0 && !IsAltvertrag)
       {
         if (AbschlussMitfinanziert)
-          curKredit.SchreibeBuchung(TBuchungstyp.KREDIT, TBuchungsIntervall.MON, TBuchungsArt.AM, -1, // mitfinanziert
+          curKredit.SchreibeBuchung(TBuchungstyp.KREDIT, TBuchungsIntervall.Monatlich, TBuchungsArt.AM, -1, // mitfinanziert
             BausparvertragVom, Abschlussgebuehr);
         else
-          curKredit.SchreibeBuchung(TBuchungstyp.TILGUNG, TBuchungsIntervall.MON, TBuchungsArt.AM, -1, // Abzug vom Konto
+          curKredit.SchreibeBuchung(TBuchungstyp.TILGUNG, TBuchungsIntervall.Monatlich, TBuchungsArt.AM, -1, // Abzug vom Konto
             BausparvertragVom, Abschlussgebuehr);
       }
       // Sparraten monatlich falls Rate > 0
@@ -1941,24 +1941,24 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
       d1++;
       if (MtlSparrate > 0 && d1 > 0)
       {
-        curKredit.SchreibeBuchung(TBuchungstyp.RATE, TBuchungsIntervall.MON, TBuchungsArt.AM, d1, ErsteRateAm, MtlSparrate, "Rate");
+        curKredit.SchreibeBuchung(TBuchungstyp.RATE, TBuchungsIntervall.Monatlich, TBuchungsArt.AM, d1, ErsteRateAm, MtlSparrate, "Rate");
       }
       // Soforteinzahlung auf den BSV
       if (Soforteinzahlung > 0)
       {
-        curKredit.SchreibeBuchung(TBuchungstyp.ZUSATZ, TBuchungsIntervall.MON, TBuchungsArt.AM, -1, BausparvertragVom, Soforteinzahlung, "Soforteinzahlung");
+        curKredit.SchreibeBuchung(TBuchungstyp.ZUSATZ, TBuchungsIntervall.Monatlich, TBuchungsArt.AM, -1, BausparvertragVom, Soforteinzahlung, "Soforteinzahlung");
       }
       // jaehrliche Kontogebühren
       if (JaehrlicheKtoGebuehren > 0)
       {
         if (KontoGebuehrenMitfinanziert)
-          curKredit.SchreibeBuchung(TBuchungstyp.KB_KREDIT, TBuchungsIntervall.YER, TBuchungsArt.AM, -1, BausparvertragVom, JaehrlicheKtoGebuehren);
+          curKredit.SchreibeBuchung(TBuchungstyp.KB_KREDIT, TBuchungsIntervall.Jaehrlich, TBuchungsArt.AM, -1, BausparvertragVom, JaehrlicheKtoGebuehren);
         else
-          curKredit.SchreibeBuchung(TBuchungstyp.KB_TILGUNG, TBuchungsIntervall.YER, TBuchungsArt.AM, -1, BausparvertragVom, JaehrlicheKtoGebuehren);
+          curKredit.SchreibeBuchung(TBuchungstyp.KB_TILGUNG, TBuchungsIntervall.Jaehrlich, TBuchungsArt.AM, -1, BausparvertragVom, JaehrlicheKtoGebuehren);
       }
       // A zero-amount yearly booking is written in every case, so the plan always contains this
       // posting type even without fees.
-      curKredit.SchreibeBuchung(TBuchungstyp.KG_TILGUNG, TBuchungsIntervall.YER, TBuchungsArt.AM, -1,
+      curKredit.SchreibeBuchung(TBuchungstyp.KG_TILGUNG, TBuchungsIntervall.Jaehrlich, TBuchungsArt.AM, -1,
         BausparvertragVom, 0);
 
       // Sondertilgungen
@@ -1977,7 +1977,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
           if (itemDatum > BausparvertragVom)
           {
             if (item.Betrag > 0)
-              curKredit.SchreibeBuchung(TBuchungstyp.ZUSATZ, TBuchungsIntervall.MON, TBuchungsArt.AM, -1,
+              curKredit.SchreibeBuchung(TBuchungstyp.ZUSATZ, TBuchungsIntervall.Monatlich, TBuchungsArt.AM, -1,
                 itemDatum, item.Betrag, "WOP");
           }
         }
@@ -1996,7 +1996,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
       }
       // The end posting must come after all other bookings and after the final allocation date is
       // known, because the plan is built up to it.
-      curKredit.SchreibeBuchung(TBuchungstyp.TILG_ENDE, TBuchungsIntervall.YER, TBuchungsArt.AM, -1,
+      curKredit.SchreibeBuchung(TBuchungstyp.TILG_ENDE, TBuchungsIntervall.Jaehrlich, TBuchungsArt.AM, -1,
         ZuteilungAm, 0, "Abschluß");
       // The argument is passed as is to BuildPlan. Its meaning is defined there.
       curKredit.BuildPlan(600);
@@ -2062,7 +2062,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
       // This only runs inside the wizard (isAssi) and only for the constant model. In every other
       // case, LaufzeitBis and NominalzinsVod changes do not touch the savings rate.
       if (!isAssi) return;
-      if (Vertragsart != BausparVertragsart.KONSTANT) return;
+      if (Vertragsart != BausparVertragsart.Konstantspardarlehen) return;
       // Bei neuem BSV-Vertrag ist nur Zinssatz des Vorausdarlehens und Sparzins einzugeben
       // Bei Aenderung der Laufzeit / des Zinssatzes des Vorausdarlehens muss sich das Zuteilungdatum ergeben
       // Die Sparrate muss sich auch aendern
@@ -2090,7 +2090,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
           MindestguthabenProz = MindestguthabenProzent,
           MindestguthabenDEM = Mindestguthaben,
           Sparzins = Sparzins,
-          BeginnDate = GetZahlungsdatum(BausparvertragVom, TBuchungsArt.AM, TBuchungsIntervall.MON),
+          BeginnDate = GetZahlungsdatum(BausparvertragVom, TBuchungsArt.AM, TBuchungsIntervall.Monatlich),
           MtlSparrate = 1,
           AbschlussGebuehrDEM = Abschlussgebuehr,
           AbschlussGebuehrProz = AbschlussgebuehrProzent,
@@ -2123,13 +2123,13 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
       KreditBauObject2.VorausDarlehen.HypoDarlehen.NominalBetrag = KreditBauObject2.BauDarlehen.BausparSumme;
       KreditBauObject2.VorausDarlehen.HypoDarlehen.NominalZins = NominalzinsVod;
       KreditBauObject2.VorausDarlehen.HypoDarlehen.VertragAbDate = BausparvertragVom;
-      KreditBauObject2.BauDarlehen.BeginnDate = GetZahlungsdatum(BausparvertragVom, TBuchungsArt.AM, TBuchungsIntervall.MON);
+      KreditBauObject2.BauDarlehen.BeginnDate = GetZahlungsdatum(BausparvertragVom, TBuchungsArt.AM, TBuchungsIntervall.Monatlich);
       // DateToInt values are day numbers, so this fixed-interest span is a count of days.
       // TilgFreiMonate below divides the same span by 30. For example, 3600 days gives 120
       // repayment-free months.
       KreditBauObject2.VorausDarlehen.HypoDarlehen.Zinsfestschreibung = FinanzUtils.DateToInt(LaufzeitBis) - FinanzUtils.DateToInt(BausparvertragVom);
       KreditBauObject2.VorausDarlehen.HypoDarlehen.TilgFreiMonate = (FinanzUtils.DateToInt(LaufzeitBis) - FinanzUtils.DateToInt(BausparvertragVom))/30;
-      KreditBauObject2.VorausDarlehen.HypoDarlehen.VerrechnungsDate = GetZahlungsdatum(BausparvertragVom, TBuchungsArt.AM, TBuchungsIntervall.MON);
+      KreditBauObject2.VorausDarlehen.HypoDarlehen.VerrechnungsDate = GetZahlungsdatum(BausparvertragVom, TBuchungsArt.AM, TBuchungsIntervall.Monatlich);
 
       // The constant rate is the monthly interest on the bridging loan plus the monthly savings
       // rate. For example, 50000 at 3 % gives 50000 / 1200 * 3 = 125, and with a savings rate of

@@ -398,11 +398,11 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 			int BuchungsIntervall;
 			switch ( intervall )
 			{
-				case TBuchungsIntervall.Jahr:
+				case TBuchungsIntervall.Jaehrlich:
 					BuchungsIntervall = 12;
 					break;
 
-				case TBuchungsIntervall.HalbJahr:
+				case TBuchungsIntervall.HalbJaehrlich:
 					BuchungsIntervall = 6;
 					break;
 
@@ -410,7 +410,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 					BuchungsIntervall = 4;
 					break;
 
-				case TBuchungsIntervall.Monat:
+				case TBuchungsIntervall.Monatlich:
 					BuchungsIntervall = 2;
 					break;
 
@@ -432,7 +432,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 			int iJahr = 0;
 			int iMonat = 0;
 			int iTag = 0;
-			FinanzUtils.DecodeIntDate(iDate, ref iJahr, ref iMonat, ref iTag);
+			FinanzUtils.DecodeIntDate(iDate, out iJahr, out iMonat, out iTag);
 
 			// Zahltag
 			if ( buchungsArt == TBuchungsArt.Nachzahlung )

@@ -4,6 +4,7 @@ using System.Linq;
 using Rendazo.MeinGeld.Modules.Finanzierung.Classes;
 using Rendazo.MeinGeld.Modules.Finanzierung.Reports;
 using Rendazo.MeinGeld.Services;
+using Rendazo.MeinGeld.Services.BaseClasses;
 using Rendazo.MeinGeld.Services.Interface;
 using Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung;
 

@@ -1130,7 +1130,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             ZinsfreiBis = (KreditLebenObject.LebenData.ZinsfreieMonate + KreditLebenObject.LebenData.DatumAuszahlung.DateToInt()).IntDateToDateTime();
             Zinszuschlag = KreditLebenObject.LebenData.TeilZinsZuschlag;
             Teilauszahlungszuschlag = KreditLebenObject.LebenData.TeilZuschlag;
-            VerrechnungBeiJeder = KreditLebenObject.LebenData.BereitZinsAt ? VerrechnungBeiJeder.AktuelleMonatsraten : VerrechnungBeiJeder.WichtigsteAuszahlung;
+            VerrechnungBeiJeder = KreditLebenObject.LebenData.BereitZinsAt ? VerrechnungBeiJeder.JederVermietungsMonat : VerrechnungBeiJeder.NurVermietungsBeginn;
 
             //Teilauszahlungen
             Teilauszahlungen = new ObservableCollection<Teilauszahlung>();
@@ -1219,7 +1219,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             KreditLebenObject.LebenData.ZinsfreieMonate = ZinsfreiBis.DateToInt() - Auszahlungsdatum.DateToInt();
             KreditLebenObject.LebenData.TeilZinsZuschlag = Zinszuschlag;
             KreditLebenObject.LebenData.TeilZuschlag = Teilauszahlungszuschlag;
-            KreditLebenObject.LebenData.BereitZinsAt = VerrechnungBeiJeder == VerrechnungBeiJeder.AktuelleMonatsraten;
+            KreditLebenObject.LebenData.BereitZinsAt = VerrechnungBeiJeder == VerrechnungBeiJeder.JederVermietungsMonat;
 
             // Teilauszahlungen
             KreditLebenObject.LebenData.TeilZahlungListe.Clear();

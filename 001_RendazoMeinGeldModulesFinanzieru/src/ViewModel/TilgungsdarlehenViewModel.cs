@@ -177,14 +177,14 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 			Verrechnungsintervall = KreditTilgObject.HypoDarlehen.Termin;
 			Verrechnungstermin = KreditTilgObject.HypoDarlehen.VMNTermin;
 			VerrechnungsterminTaggenau = KreditTilgObject.HypoDarlehen.VerrechnungsDate;
-			ZinszahlungBisTilgungsbeginn = KreditTilgObject.HypoDarlehen.ZinsKumulu ? ZinszahlungBisTilgungsbeginn.Akummuliert : ZinszahlungBisTilgungsbeginn.Geteilt;
+			ZinszahlungBisTilgungsbeginn = KreditTilgObject.HypoDarlehen.ZinsKumulu ? ZinszahlungBisTilgungsbeginn.AufTilgungsKonto : ZinszahlungBisTilgungsbeginn.AufGesondertemKonto;
 			SofortigeTilgung = KreditTilgObject.HypoDarlehen.TilgSofort;
 			ErstenRate = HoeheDerErstenRate.Standard;
 			TilgungsVerrechnungsIntervall = KreditTilgObject.HypoDarlehen.TilgTermin;
 			TilgungVerrechnungsTermin = KreditTilgObject.HypoDarlehen.TMNTermin;
 			TilgungVerrechnungsTerminTaggenau = KreditTilgObject.HypoDarlehen.TilgVerrechDate;
 			Tilgungsfrei = KreditTilgObject.HypoDarlehen.TilgFreiMonate;
-			VerrechnungBeiJeder = KreditTilgObject.HypoDarlehen.BereitZinsAt ? VerrechnungBeiJeder.tBA12 : VerrechnungBeiJeder.A360;
+			VerrechnungBeiJeder = KreditTilgObject.HypoDarlehen.BereitZinsAt ? VerrechnungBeiJeder.JederVermietungsMonat : VerrechnungBeiJeder.NurVermietungsBeginn;
 			Bereitstellungszinsen = KreditTilgObject.HypoDarlehen.BereitstellungsZinsen;
 			Teilauszahlungszuschlag = KreditTilgObject.HypoDarlehen.TeilZuschlag;
 			Zinszuschlag = KreditTilgObject.HypoDarlehen.TeilZinsZuschlag;
@@ -278,7 +278,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 			// With day-exact scheduling the entered date becomes the first rate. Otherwise the
 			// first rate is derived from the contract date plus 30 integer-date units per
 			// repayment-free month, then aligned to the chosen payment term on a monthly grid.
-			if (Zahlungstermin == TBuchungsArt.Taggenau)
+			if (Zahlungstermin == TBuchungsArt.fixierterTag)
 			{
 				KreditHypoObject.HypoDarlehen.ErsteRateDate = Taggenau;
 			}
@@ -307,7 +307,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 			// Interest-free and fixed-interest periods are stored back as differences from the
 			// contract date. This mirrors the conversion in GetValues.
 			KreditTilgObject.HypoDarlehen.BZinsfreieMonate = FinanzUtils.DateToInt(ZinsfreiBis) - FinanzUtils.DateToInt(Vertragsabschluss);
-			KreditTilgObject.HypoDarlehen.BereitZinsAt = VerrechnungBeiJeder == VerrechnungBeiJeder.tBA12;
+			KreditTilgObject.HypoDarlehen.BereitZinsAt = VerrechnungBeiJeder == VerrechnungBeiJeder.JederVermietungsMonat;
 			KreditTilgObject.HypoDarlehen.TeilZuschlag = Teilauszahlungszuschlag;
 			KreditTilgObject.HypoDarlehen.TeilZinsZuschlag = Zinszuschlag;
 
@@ -354,7 +354,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 			KreditTilgObject.HypoDarlehen.TilgFreiMonate = FinanzUtils.GetDauer(KreditTilgObject.HypoDarlehen.VertragAbDate, KreditTilgObject.HypoDarlehen.ErsteRateDate);
 
 			KreditTilgObject.HypoDarlehen.VerrechnungsDate = VerrechnungsterminTaggenau;
-			KreditTilgObject.HypoDarlehen.ZinsKumulu = ZinszahlungBisTilgungsbeginn == ZinszahlungBisTilgungsbeginn.Akummuliert;
+			KreditTilgObject.HypoDarlehen.ZinsKumulu = ZinszahlungBisTilgungsbeginn == ZinszahlungBisTilgungsbeginn.AufTilgungsKonto;
 
 			KreditTilgObject.HypoDarlehen.TMNTermin = TilgungVerrechnungsTermin;
 			KreditTilgObject.HypoDarlehen.TilgTermin = TilgungsVerrechnungsIntervall;

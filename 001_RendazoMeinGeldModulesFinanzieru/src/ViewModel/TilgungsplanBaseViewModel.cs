@@ -5,6 +5,7 @@ using System.Linq;
 using Rendazo.MeinGeld.Modules.Finanzierung.Classes;
 using Rendazo.MeinGeld.Modules.Finanzierung.Reports;
 using Rendazo.MeinGeld.Services;
+using Rendazo.MeinGeld.Services.BaseClasses;
 using Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung;
 using Rendazo.Utils.Classes.Extensions;
 
@@ -96,8 +97,8 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             string fname = String.Empty;
             string fseg = String.Empty;
 
-            SelectedAnsicht.GetSummary(out nominalzins, out effzinsAlt, out restschuld, out gesamtaufwand, out zinsen
-                , out effAuszahlung, out disagio, out gebuehren, out ns, out nsa, out fname, out fseg);
+            SelectedAnsicht.GetSummary(ref nominalzins, ref effzinsAlt, ref restschuld, ref gesamtaufwand, ref zinsen
+                , ref effAuszahlung, ref disagio, ref gebuehren, ref ns, ref nsa, ref fname, ref fseg);
 
             // EffAuszahlung receives the effzinsAlt output, not effAuszahlung; the effAuszahlung,
             // disagio, ns, nsa, fname and fseg outputs are left unused here.
@@ -147,8 +148,8 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             string fname = "";
             string fseg = "";
 
-            SelectedAnsicht.GetSummary(out nominalzins, out effzinsAlt, out restschuld, out gesamtaufwand,
-                out zinsen, out effAuszahlung, out disagio, out gebuehren, out ns, out nsa , out fname, out fseg);
+            SelectedAnsicht.GetSummary(ref nominalzins, ref effzinsAlt, ref restschuld, ref gesamtaufwand,
+                ref zinsen, ref effAuszahlung, ref disagio, ref gebuehren, ref ns, ref nsa , ref fname, ref fseg);
 
             var rh = new PrintHelper
             {
@@ -164,7 +165,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
                 Effektivzins = Effektivzins,
                 Barwert = Barwert,
                 ColumnCollection =
-                    new List<Services.Interface.IPrintableGridItem>
+                    new List<Rendazo.MeinGeld.Services.Interface.IPrintableGridItem>
                     {
                         new GridSettingItem {Header = "Datum", PropertyName = "Datum", StringFormat = "{0:dd.MM.yyyy}"},
                         new GridSettingItem {Header = "Text", PropertyName = "Text"},

@@ -53,7 +53,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.GridColumnChooserDialog
 
             try
             {
-                var popupService = DataProviderContainer.Resolve<Microsoft.Practices.Unity.IUnityContainer>()
+                var popupService = DataProviderContainer.Resolve<Unity.IUnityContainer>()
                     .Resolve<IPopupService>("GridColumnChooserDialog");
 
                 var popupArgs = new PopupArgs("Ansicht anpassen") { CanResize = false };

@@ -38,7 +38,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.KategorieAuswahlFilterDialog
             // The window size is stored under the dialog's name, with 450 by 500 as the fallback,
             // and the closing action writes back whatever size the user left the window at.
             var popupSizeManager = new PopupSizeManager("KategorieAuswahlMitSucheDialog", 450, 500);
-            var popupService = DataProviderContainer.Resolve<Microsoft.Practices.Unity.IUnityContainer>()
+            var popupService = DataProviderContainer.Resolve<Unity.IUnityContainer>()
                                             .Resolve<IPopupService>("KategorieAuswahlMitSucheDialog", null);
             var popupArgs = new PopupArgs("Kategorien auswählen") { CanResize = true, WindowSize = popupSizeManager.GetWindowSize(),
                                               ClosingAction = service =>

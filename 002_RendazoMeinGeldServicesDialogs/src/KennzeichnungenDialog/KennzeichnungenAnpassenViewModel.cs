@@ -28,7 +28,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.KennzeichnungenDialog
 
 		public static bool ShowDialog(BereichKennzeichnung bereich)
 		{
-			var popupService = DataProviderContainer.Resolve<Microsoft.Practices.Unity.IUnityContainer>().Resolve<ApplicationModel.Services.IPopupService>("KennzeichnungAnpassenDialog");
+			var popupService = DataProviderContainer.Resolve<Unity.IUnityContainer>().Resolve<ApplicationModel.Services.IPopupService>("KennzeichnungAnpassenDialog");
 
 			var args = new ApplicationModel.Services.PopupArgs("Kennzeichnungen")
 			{

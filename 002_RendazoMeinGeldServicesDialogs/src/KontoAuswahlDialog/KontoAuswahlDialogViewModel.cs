@@ -29,7 +29,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.KontoAuswahlDialog
 
 		public static bool ShowDialogByViewModel(KontoAuswahlDialogViewModel vm)
 		{
-			var popupService = DataProviderContainer.Resolve<Microsoft.Practices.Unity.IUnityContainer>().Resolve<ApplicationModel.Services.IPopupService>(DialogConst.KontoAuswahlDialog);
+			var popupService = DataProviderContainer.Resolve<Unity.IUnityContainer>().Resolve<ApplicationModel.Services.IPopupService>(DialogConst.KontoAuswahlDialog);
 
 			var args = new ApplicationModel.Services.PopupArgs("Kontenauswahl")
 			{
@@ -76,7 +76,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.KontoAuswahlDialog
 
 
 		/// <summary>
-		/// Depot accounts and accounts whose type is Withdrawal are left out unless their flag is
+		/// Depot accounts and point accounts (AccountType.Punktekonto) are left out unless their flag is
 		/// true.
 		/// </summary>
 		public KontoAuswahlDialogViewModel(IUnitOfWork unitOfWork, bool depotAccounts = false, bool pointAccounts = false)
@@ -88,7 +88,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.KontoAuswahlDialog
 			}
 			if (!pointAccounts)
 			{
-				_konten = _konten.Where(k => k.Kontotyp.AccountType != Common.AccountEnums.AccountType.Withdrawal);
+				_konten = _konten.Where(k => k.Kontotyp.AccountType != LetsTrade.Constanten.AccountType.Punktekonto);
 			}
 
 			FilterCollection();
@@ -117,7 +117,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.KontoAuswahlDialog
 				}
 				if (!pointAccounts)
 				{
-					_konten = _konten.Where(k => k.Kontotyp.AccountType != Common.AccountEnums.AccountType.Withdrawal);
+					_konten = _konten.Where(k => k.Kontotyp.AccountType != LetsTrade.Constanten.AccountType.Punktekonto);
 				}
 			}
 			else
@@ -131,7 +131,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.KontoAuswahlDialog
 				}
 				if (!pointAccounts)
 				{
-					_konten = _konten.Where(k => k.Kontotyp.AccountType != Common.AccountEnums.AccountType.Withdrawal && k.IsOnlineKonto);
+					_konten = _konten.Where(k => k.Kontotyp.AccountType != LetsTrade.Constanten.AccountType.Punktekonto && k.IsOnlineKonto);
 				}
 			}
 

@@ -39,8 +39,8 @@ namespace Rendazo.MeinGeld.Services.Dialogs.PrintPreview
 
       printControl1.PrintingSystem = report.PrintingSystem;
 
-      // GetMargin reads the report's page settings, which are now the control's, so each side is
-      // replaced in turn.
+      // Each side of the control's page settings gets the margin stored for the report type, or the
+      // report's own margin.
       printControl1.PrintingSystem.PageSettings.LeftMargin = GetMargin(PageMargin.Left);
       printControl1.PrintingSystem.PageSettings.RightMargin = GetMargin(PageMargin.Right);
       printControl1.PrintingSystem.PageSettings.TopMargin = GetMargin(PageMargin.Top);
@@ -49,7 +49,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.PrintPreview
       try
       {
         // If this fails, the report's printer settings stay and the preview still opens.
-        printControl1.PrintingSystem.PageSettings.AssignPrinterSettings(Einstellungen.ProgrammEinstellungen.DruckerStandardDrucker, string.Empty, new DevExpress.XtraPrinting.PrinterSettingsUsing());
+        printControl1.PrintingSystem.PageSettings.AssignPrinterSettings(Configurations.Einstellungen.ProgrammEinstellungen.DruckerStandardDrucker, string.Empty, new DevExpress.XtraPrinting.PrinterSettingsUsing());
       }
       catch (Exception)
       {
@@ -78,20 +78,21 @@ namespace Rendazo.MeinGeld.Services.Dialogs.PrintPreview
       switch (side)
       {
           case PageMargin.Left:
-            (margin) = _report.PrintingSystem.PageSettings.LeftMargin;
+            (margin) = _report.Margins.Left;
             break;
           case PageMargin.Right:
-            (margin) = _report.PrintingSystem.PageSettings.RightMargin;
+            (margin) = _report.Margins.Right;
             break;
           case PageMargin.Top:
-            (margin) = _report.PrintingSystem.PageSettings.TopMargin;
+            (margin) = _report.Margins.Top;
             break;
           case PageMargin.Bottom:
-            (margin) = _report.PrintingSystem.PageSettings.BottomMargin;
+            (margin) = _report.Margins.Bottom;
             break;
       }
 
-      // The report's own margin is the fallback when nothing is stored under this key.
+      // The report's own margin (not the page setting, which the preview changes) is the fallback
+      // when nothing is stored under this key.
       return Config.GetIntProperty(nameof(PrintPreview), reportName, margin);
     }
 

@@ -13,9 +13,9 @@ namespace Rendazo.MeinGeld.Services.Dialogs.ProgressDialog
         protected override void OnClosing(CancelEventArgs e)
         {
             base.OnClosing(e);
-            // Set after the base call so it overrides any Closing handler; this also cancels
-            // Close() from code, not just the user.
-            e.Cancel = true;
+            // Set after the base call so it overrides any Closing handler: while the progress is
+            // still running the window stays open; once it is complete, Close() closes it.
+            e.Cancel = ProgressBar.Value < ProgressBar.Maximum;
         }
 
         public void SetProgress(double progress)

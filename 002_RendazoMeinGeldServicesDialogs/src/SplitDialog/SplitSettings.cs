@@ -52,7 +52,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.SplitDialog
          Columns.Add(Notiz);
          // Without this setting there is no column with ColumnId 11 and position 10, and Fixkosten
          // keeps ColumnId 12.
-         if (Einstellungen.ProgrammEinstellungen.AuswertungsdatumVerwenden)
+         if (Configurations.Einstellungen.ProgrammEinstellungen.AuswertungsdatumVerwenden)
          {
             Auswertungsdatum = new GridSettingItemV2("Auswertungsdatum", false, 10) { ColumnId = 11, CanSort = false };
             Columns.Add(Auswertungsdatum);

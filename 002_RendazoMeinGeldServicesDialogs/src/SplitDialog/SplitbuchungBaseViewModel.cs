@@ -269,7 +269,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.SplitDialog
 		{
 			// With SplitInvertieren the sign is kept; otherwise -50 becomes 50. A null amount
 			// counts as 0.
-			if (Einstellungen.ProgrammEinstellungen.SplitInvertieren)
+			if (Configurations.Einstellungen.ProgrammEinstellungen.SplitInvertieren)
 			{
 				Betrag = betrag ?? 0;
 			}
@@ -440,7 +440,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.SplitDialog
 			// set, so 50 becomes -50.
 			if (!gewechseltZuLastschrift)
 			{
-				if (Einstellungen.ProgrammEinstellungen.SplitInvertieren)
+				if (Configurations.Einstellungen.ProgrammEinstellungen.SplitInvertieren)
 				{
 					betrag = decimal.Negate(betrag);
 				}

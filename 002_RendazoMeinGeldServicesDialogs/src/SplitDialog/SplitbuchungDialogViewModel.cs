@@ -51,7 +51,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.SplitDialog
         /// </summary>
         public void SetBetrag(decimal? betrag)
         {
-            if (Einstellungen.ProgrammEinstellungen.SplitInvertieren)
+            if (Configurations.Einstellungen.ProgrammEinstellungen.SplitInvertieren)
             {
                 Betrag = betrag ?? 0;
             }

@@ -50,7 +50,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.TextEingabeDialog
         /// </summary>
         public static string InputText(string title, string defaultValue)
         {
-            var popupService = DataProviderContainer.Resolve<Microsoft.Practices.Unity.IUnityContainer>()?.Resolve<IPopupService>("DatenImportTextEingabe");
+            var popupService = DataProviderContainer.Resolve<Unity.IUnityContainer>()?.Resolve<IPopupService>("DatenImportTextEingabe");
 
             var popupArgs = new PopupArgs(title) { CanResize = false, WindowSize = new Size(350, 200), ShowInTaskbar = false };
 

@@ -261,18 +261,20 @@ namespace Rendazo.MeinGeld.Services.Dialogs.UmbuchungDialog
 
         /// <summary>
         /// Both option commands close through the base OK path, so the dialog ends as confirmed
-        /// while Result carries the chosen option. The parameter must be the Window, otherwise null
+        /// while Result carries the chosen option in the names UmbuchungsModel acts on: keeping the
+        /// counter-booking cuts the link only (Update), resetting also turns the counter-booking back
+        /// into a normal booking (UpdateAndUndo). The parameter must be the Window, otherwise null
         /// is passed.
         /// </summary>
         private void Beibehalten(object obj)
         {
-            Result = DeleteUmbuchungResults.KeepGegenbuchung;
+            Result = DeleteUmbuchungResults.Update;
             base.Ok_Execute(obj as Window);
         }
 
         private void Zuruecksetzen(object obj)
         {
-            Result = DeleteUmbuchungResults.ResetUmbuchung;
+            Result = DeleteUmbuchungResults.UpdateAndUndo;
             base.Ok_Execute(obj as Window);
         }
     }

@@ -74,7 +74,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.UmbuchungDialog
         {
             if (vm == null) throw new ArgumentNullException("vm");
 
-            IPopupService popupService = Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.DataProviderContainer.Resolve<Microsoft.Practices.Unity.IUnityContainer>()
+            IPopupService popupService = Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.DataProviderContainer.Resolve<Unity.IUnityContainer>()
                 .Resolve<IPopupService>(DialogConst.UmbuchungDialog);
 
             // The closing action stores the final window size, so the next dialog opens with the
@@ -440,8 +440,8 @@ namespace Rendazo.MeinGeld.Services.Dialogs.UmbuchungDialog
             try
             {
                 IPopupService popupService =
-                    Microsoft.Practices.Unity.UnityContainerExtensions.Resolve<IPopupService>(
-                        Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.DataProviderContainer.Resolve<Microsoft.Practices.Unity.IUnityContainer>(),
+                    Unity.UnityContainerExtensions.Resolve<IPopupService>(
+                        Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.DataProviderContainer.Resolve<Unity.IUnityContainer>(),
                         "GridColumnChooserDialog");
 
                 var args = new PopupArgs("Ansicht anpassen")

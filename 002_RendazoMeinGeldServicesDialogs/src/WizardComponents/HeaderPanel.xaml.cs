@@ -46,10 +46,10 @@ namespace Rendazo.MeinGeld.Services.Dialogs.WizardComponents
 
 
         public static readonly DependencyProperty AllPagesProperty =
-            DependencyProperty.Register( "AllPages", typeof( int ), typeof( HeaderPanel ), new PropertyMetadata( null ) );
+            DependencyProperty.Register( "AllPages", typeof( int ), typeof( HeaderPanel ), new PropertyMetadata( 0 ) );
 
         public static readonly DependencyProperty CurrentPageProperty =
-            DependencyProperty.Register( "CurrentPage", typeof( int ), typeof( HeaderPanel ), new PropertyMetadata( null ) );
+            DependencyProperty.Register( "CurrentPage", typeof( int ), typeof( HeaderPanel ), new PropertyMetadata( 0 ) );
 
         public static readonly DependencyProperty CaptionProperty =
             DependencyProperty.Register( "Caption", typeof( string ), typeof( HeaderPanel ), new PropertyMetadata(string.Empty) );

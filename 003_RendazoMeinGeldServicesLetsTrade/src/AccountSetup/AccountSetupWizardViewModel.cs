@@ -19,6 +19,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Navigation;
 using System.Windows.Threading;
 
 namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup
@@ -46,6 +47,26 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup
         public DelegateCommand<object> NextPageCommand { get; set; }
         public DelegateCommand<object> LastPageCommand { get; set; }
         public DelegateCommand<Window> CancelCommand { get; set; }
+
+        /// <summary>
+        /// Legt das Model und die Seiten an und zeigt die erste Seite (Auswahl der Kontoart).
+        /// </summary>
+        public AccountSetupWizardViewModel(NavigationService navigationService)
+            : base(navigationService)
+        {
+            _model = new AccountSetupModel();
+            _frame = new DispatcherFrame();
+            _model.SetupProcessCompleted += OnSetupProcessCompleted;
+
+            NextPageCommand = new DelegateCommand<object>(MoveToNextPage_Execute, MoveToNextPage_CanExecute);
+            LastPageCommand = new DelegateCommand<object>(MoveToLastPage_Execute, MoveToLastPage_CanExecute);
+            CancelCommand = new DelegateCommand<Window>(Cancel_Execute, Cancel_CanExecute);
+
+            Titel = "Konto einrichten";
+            HelpContent = new FaqsHelpPanel();
+            RegisterPages();
+            MoveToPage<SimpleSelectAccountTypePage>(1, 4);
+        }
 
         /// <summary>
         /// Runs once per CreateAccounts call: it unsubscribes itself, so each new call must

@@ -23,7 +23,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs
 
 			// Creating a vault starts with its name; every other mode focuses the first password
 			// field instead.
-			if (viewModel.SelectedMode == DtMode.Create)
+			if (viewModel.SelectedMode == DtMode.Neu)
 			{
 				FocusHelper.Focus(nameTxtBox);
 			}

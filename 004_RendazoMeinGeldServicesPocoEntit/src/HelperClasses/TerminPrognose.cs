@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 using Rendazo.MeinGeld.Services.Base;
 using Rendazo.MeinGeld.Services.Base.Enums;
+using Rendazo.MeinGeld.LetsTrade.Constanten;
 using Rendazo.MeinGeld.Services.LicenseAccess;
 using Rendazo.MeinGeld.Services.PocoEntities.Interface;
 using Rendazo.MeinGeld.Services.PocoEntities.SubscriberArgs;

@@ -10,8 +10,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog
 	{
 		public BausparAuswahlPage()
 		{
-			// InitializeComponent loads the XAML markup; the page is empty, so this only applies
-			// the name Page to the instance.
+			// InitializeComponent loads the XAML markup.
 			InitializeComponent();
 		}
 	}

@@ -10,8 +10,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog
 	{
 		public BausparSofortPage()
 		{
-			// InitializeComponent loads the XAML markup; the page declares no controls, only the
-			// name Page.
+			// InitializeComponent loads the XAML markup.
 			InitializeComponent();
 		}
 	}

@@ -10,8 +10,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog
 	{
 		public FertigstellenPage()
 		{
-			// InitializeComponent loads the XAML markup; the page is empty apart from the name
-			// Page.
+			// InitializeComponent loads the XAML markup.
 			InitializeComponent();
 		}
 	}

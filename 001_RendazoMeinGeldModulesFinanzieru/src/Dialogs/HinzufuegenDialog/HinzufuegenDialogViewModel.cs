@@ -218,7 +218,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog
             {
                 CreateLebensversicherung();
             }
-            else if (Baustein == Kreditbaustein.Bausparen)
+            else if (Baustein == Kreditbaustein.Bauspardarlehen)
             {
                 CreateBausparvertrag();
             }
@@ -393,7 +393,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog
                 WizardPages.Add(fertigstellenPage);
             }
             //######### Bauspar
-            if (baustein == Kreditbaustein.Bausparen)
+            if (baustein == Kreditbaustein.Bauspardarlehen)
             {
                 AllPages = 9;
                 Titel = "Bausparvertrag erfassen";

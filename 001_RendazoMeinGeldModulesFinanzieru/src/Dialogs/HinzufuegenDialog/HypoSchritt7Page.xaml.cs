@@ -10,7 +10,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog
 	{
 		public HypoSchritt7Page()
 		{
-			// InitializeComponent loads the XAML markup; the page contains no controls.
+			// InitializeComponent loads the XAML markup.
 			InitializeComponent();
 		}
 	}

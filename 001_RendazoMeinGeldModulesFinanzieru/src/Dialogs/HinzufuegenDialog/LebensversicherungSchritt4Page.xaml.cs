@@ -10,8 +10,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog
 	{
 		public LebensversicherungSchritt4Page()
 		{
-			// InitializeComponent loads the XAML markup; this page defines no controls, only the
-			// name Page.
+			// InitializeComponent loads the XAML markup.
 			InitializeComponent();
 		}
 	}

@@ -207,16 +207,16 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
                     var hinweis = HinweisProvider.Show(HinweisKonstanten.HGeldkarteEinrichten);
                     switch (hinweis)
                     {
-                        case 1:
+                        case HinweisResult.Yes:
                             AccountCommands.SetupChipCardReader.Execute(null);
                             break;
-                        case 2:
+                        case HinweisResult.No:
                             // After a retry, this call goes on as well. It returns true and sets
                             // offline mode whatever the retry did.
                             this.StartMoneyCardSetup();
                             break;
-                        case 3:
-                            // Only the third choice cancels. Any other result falls through and
+                        case HinweisResult.Cancel:
+                            // Only Cancel cancels. Any other result falls through and
                             // returns true.
                             return false;
                     }
@@ -1546,7 +1546,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
                 // Depots are processed as portfolios, and every other account as bookings.
                 if (!helper.Konto.IsWertpapierDepot)
                 {
-                    var requestHelper = helper.TransactionServicesHelper.HandleTransactions(backWorker, helper.LtTransactions, helper.Konto);
+                    var requestHelper = helper.TransactionServicesHelper.HandleTransactions(backWorker, helper.LtTransactions, helper.Konto, null, null, false);
 
                     if (requestHelper == null || requestHelper.Status == Rendazo.Banking.Adapter.Interfaces.BankingResponseResult.Error)
                     {

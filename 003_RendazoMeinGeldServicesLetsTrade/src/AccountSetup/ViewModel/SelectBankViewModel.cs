@@ -93,17 +93,17 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
       // on.
       if ((SelectedBank != null) && (BankList.Contains(SelectedBank) == false))
       {
-        int pressedButton = HinweisProvider.Show(HinweisKonstanten.HUnbekannteBLZ, SelectedBank.AutoCompleteDisplayString);
+        var pressedButton = HinweisProvider.Show(HinweisKonstanten.HUnbekannteBLZ, SelectedBank.AutoCompleteDisplayString);
 
         switch (pressedButton)
         {
-          // Button 2 means go on offline, 3 or -1 (dialog closed) stays on the page, and any other
+          // No means go on offline, Cancel or None (dialog closed) stays on the page, and any other
           // button goes on online.
-          case 2:
+          case HinweisResult.No:
             MakeOffline = true;
             break;
-          case 3:
-          case -1:
+          case HinweisResult.Cancel:
+          case HinweisResult.None:
             return false;
         }
       }

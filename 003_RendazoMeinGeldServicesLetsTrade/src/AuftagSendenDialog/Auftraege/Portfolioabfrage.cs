@@ -66,12 +66,12 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
                 // answer leaves the field empty.
                 if (Konto.GetLtAccessType().IsChipDisk && string.IsNullOrEmpty(Konto.Sicherheitsfunktion))
                 {
-                    switch ((int)HinweisProvider.Show(HinweisKonstanten.HHbciSicherheitsVerfahrenFehlt))
+                    switch (HinweisProvider.Show(HinweisKonstanten.HHbciSicherheitsVerfahrenFehlt))
                     {
-                        case 1:
+                        case HinweisResult.Yes:
                             Konto.Sicherheitsfunktion = "Chipkarte";
                             break;
-                        case 2:
+                        case HinweisResult.No:
                             Konto.Sicherheitsfunktion = "File";
                             break;
                     }

@@ -112,7 +112,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
                 
                 try
                 {
-                    response.TransactionResult = TransactionResult.Error;
+                    response.TransactionResult = 1;
                     response.Message = Services.MeinGeldKonstanten.SignatureCheckFaild;
                 }
                 catch

@@ -6,6 +6,7 @@ using Rendazo.MeinGeld.LetsTrade.Contracts;
 using Rendazo.MeinGeld.LetsTrade.Contracts.LT5Types;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.LicenseAccess;
+using LT5Banking.Interface;
 using LT5Banking.Request;
 using LT5Banking.Response;
 

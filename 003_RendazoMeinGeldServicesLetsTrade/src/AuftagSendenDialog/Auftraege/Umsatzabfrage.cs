@@ -78,16 +78,16 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
                 // the summary message.
                 var letzteAbfrage = Konto.SaldoVom;
 
-                // Chip-disk access needs a security function; answer 1 picks chip card, 2 picks
+                // Chip-disk access needs a security function; Yes picks chip card, No picks
                 // file, and any other answer leaves it empty.
                 if (this.Konto.GetLtAccessType().IsChipDisk && string.IsNullOrEmpty(this.Konto.Sicherheitsfunktion))
                 {
                     var result = HinweisProvider.Show(HinweisKonstanten.HHbciSicherheitsVerfahrenFehlt);
-                    if (result == 1)
+                    if (result == HinweisResult.Yes)
                     {
                         this.Konto.Sicherheitsfunktion = "Chipkarte";
                     }
-                    else if (result == 2)
+                    else if (result == HinweisResult.No)
                     {
                         this.Konto.Sicherheitsfunktion = "File";
                     }

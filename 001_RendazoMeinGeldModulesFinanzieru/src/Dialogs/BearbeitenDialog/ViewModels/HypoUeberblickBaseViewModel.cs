@@ -5,7 +5,7 @@ using Rendazo.MeinGeld.Modules.Finanzierung.ViewModel;
 using Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Unity;
-using static Rendazo.Utils.Classes.Extensions.DoubleExtensions;
+using Rendazo.Utils.Classes.Extensions;
 
 namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.BearbeitenDialog.ViewModels
 {

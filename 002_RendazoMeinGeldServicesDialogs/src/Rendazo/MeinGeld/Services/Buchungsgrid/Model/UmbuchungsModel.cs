@@ -252,7 +252,7 @@ namespace Rendazo.MeinGeld.Services.Buchungsgrid.Model
             {
                 // A counter-entry is only created in accounts that are synchronised or offline.
                 // Otherwise only this entry is marked as a transfer.
-                if (konto.AbgleichGenauigkeitEnum != SynchronisationsConstants.Unsynchronized || konto.IsOfflineKonto)
+                if (konto.AbgleichGenauigkeitEnum != AbgleichGenauigkeitStufe.keinAbgleich || konto.IsOfflineKonto)
                 {
                     buchung.CreateGegenbuchung(konto);
                 }
@@ -278,14 +278,14 @@ namespace Rendazo.MeinGeld.Services.Buchungsgrid.Model
                 // Linking to an entry that points to a different account needs the user's
                 // confirmation. A counter-entry that already has a partner always asks, and it is
                 // replaced on yes.
-                if (gegenbuchung.GegenkontoID != konto.KontoID && HinweisProvider.Show(HinweisKonstanten.HUmbuchungZuAnderemKonto, gegenbuchung.GegenKonto.Kontoname) != DialogResult.Yes)
+                if (gegenbuchung.GegenkontoID != konto.KontoID && HinweisProvider.Show(HinweisKonstanten.HUmbuchungZuAnderemKonto, gegenbuchung.GegenKonto.Kontoname) != HinweisResult.Yes)
                 {
                     return ValidateGegenbuchungType.Cancel;
                 }
             }
             if (gegenbuchung.IsUmbuchungWithGegenbuchung)
             {
-                if (HinweisProvider.Show(HinweisKonstanten.HBuchungHatGegenbuchung) != DialogResult.Yes)
+                if (HinweisProvider.Show(HinweisKonstanten.HBuchungHatGegenbuchung) != HinweisResult.Yes)
                 {
                     return ValidateGegenbuchungType.Cancel;
                 }
@@ -824,7 +824,7 @@ namespace Rendazo.MeinGeld.Services.Buchungsgrid.Model
         internal bool CheckGegenbuchungAktualisieren()
         {
             var result = HinweisProvider.Show(HinweisKonstanten.BetragAnGegenbuchungAendern);
-            return result == DialogResult.Yes;
+            return result == HinweisResult.Yes;
         }
 
         internal void GegenbuchungAktualisieren(IEnumerable<Buchung> buchungen)

@@ -1,0 +1,20 @@
+using System;
+
+namespace Rendazo.MeinGeld.Services.Interfaces
+{
+    /// <summary>
+    /// Anzahl der Schritte einer laufenden Aktualisierung.
+    /// </summary>
+    public class MaxProgressEventArgs : EventArgs
+    {
+        public MaxProgressEventArgs(int max)
+        {
+            Max = max;
+        }
+
+        /// <summary>
+        /// Anzahl der Schritte
+        /// </summary>
+        public int Max { get; }
+    }
+}
