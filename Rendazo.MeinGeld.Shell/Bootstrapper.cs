@@ -93,6 +93,12 @@ namespace Rendazo.MeinGeld.Shell
             #region 002 Dialoge (p002)
 
             container.RegisterType<Rendazo.Utils.Interfaces.IBusyStateProvider, Rendazo.Utils.Classes.BusyStateProvider>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IWaehrungsCache, Rendazo.MeinGeld.Services.Waehrungen.WaehrungsCache>(new ContainerControlledLifetimeManager(), new Unity.Injection.InjectionConstructor());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IWaehrungsCalculator, Rendazo.MeinGeld.Services.Waehrungen.WaehrungsCalculator>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IBaumManager, Rendazo.MeinGeld.Services.Kategorien.BaumManager>(new ContainerControlledLifetimeManager(), new Unity.Injection.InjectionConstructor());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IDocumentCreator, Rendazo.MeinGeld.Services.Dokumente.DocumentCreator>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IDocumentFolderPicker, Rendazo.MeinGeld.Services.Dokumente.DocumentFolderPicker>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Rendazo.MeinGeld.Services.Schnellerfassung.Interfaces.IBseManager, Rendazo.MeinGeld.Services.Schnellerfassung.DataManager.BseManager>(new ContainerControlledLifetimeManager());
 
             #endregion
 
@@ -109,6 +115,12 @@ namespace Rendazo.MeinGeld.Shell
             #endregion
 
             #region 001 Finanzierung (p001)
+
+            // Die Dienste des Finanzierungsmoduls für die anderen Module (Kreditkonten, Aufteilung von
+            // Kreditbuchungen in Zins und Tilgung); welche Konten aufgeteilt werden, bestimmt jedes Konto.
+            container.RegisterInstance<Rendazo.MeinGeld.Services.Interfaces.IFinanzierungManager>(
+                new Rendazo.MeinGeld.Modules.Finanzierung.Manager.FinanzierungManager(container, true));
+            Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung.FinanzGlobals.initialization();
 
             #endregion
         }
@@ -163,6 +175,8 @@ namespace Rendazo.MeinGeld.Shell
             container.RegisterInstance<IPopupService>("KategorieAuswahlMitSucheDialog", new PopupService<Rendazo.MeinGeld.Services.Dialogs.KategorieAuswahlFilterDialog.CategoryFilterSelectionView>());
             container.RegisterInstance<IPopupService>("AdressenZusammenfassenDialog", new PopupService<Rendazo.MeinGeld.Services.Dialogs.AdresseZusammenfuehren.AdressenZusammenfassenView>());
             container.RegisterInstance<IPopupService>("AdressenUebersichtDialog", new PopupService<Rendazo.MeinGeld.Services.Dialogs.AdressenUebersichtDialog.AdressenUebersichtDialogView>());
+            container.RegisterInstance<IPopupService>(Rendazo.MeinGeld.Services.Dokumente.DocumentFolderPicker.DialogName, new PopupService<Rendazo.MeinGeld.Services.Dialogs.DokumentOrdnerAuswahl.DokumentOrdnerAuswahlView>());
+            container.RegisterInstance<IPopupService>("TransaktionsprotokollDialog", new PopupService<Rendazo.MeinGeld.Services.Dialogs.TransaktionsprotokollDialog.TransaktionsprotokollDialogView>());
 
             #endregion
 
@@ -177,6 +191,8 @@ namespace Rendazo.MeinGeld.Shell
         /// </summary>
         private static void InitializeModules(IUnityContainer container)
         {
+            // 001 Finanzierung (p001)
+            container.Resolve<Rendazo.MeinGeld.Modules.Finanzierung.FinancingModule>().Initialize();
         }
 
         #endregion

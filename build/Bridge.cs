@@ -145,6 +145,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs { }
 namespace Rendazo.MeinGeld.Services.LetsTradeInterface.Helper { }
 namespace Rendazo.MeinGeld.Services.LicenseAccess { }
 namespace Rendazo.MeinGeld.Services.LicenseAccess.Interfaces { }
+namespace Rendazo.MeinGeld.Services.OrderTypes { }
 namespace Rendazo.MeinGeld.Services.PocoEntities { }
 namespace Rendazo.MeinGeld.Services.PocoEntities.AdditionalSets { }
 namespace Rendazo.MeinGeld.Services.PocoEntities.BankGeparsterUmsatz { }

@@ -767,7 +767,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs
                 // Buchungsdatum starts equal to Valuta, and the handler added below keeps the two
                 // equal on every later Valuta change.
                 CurrentTransaction.Buchungsdatum = CurrentTransaction.Valuta;
-                CurrentTransaction.ArtEnum = Buchungsart.unbekannt;
+                CurrentTransaction.ArtEnum = Buchungsart.Unbekannt;
                 CurrentTransaction.Buchungstyp = 3;
                 CurrentTransaction.Vorgang = SelectedType == EinnahmeAusgabe.Ausgabe ? "Ausgabe" : "Einnahme/Gutschrift";
                 CurrentTransaction.KategorieID1 = 0;

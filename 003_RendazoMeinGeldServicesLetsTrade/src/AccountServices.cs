@@ -58,7 +58,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                     {
                         // A failed update only ends the setup if its exception type is not
                         // StartAddKonto.
-                        if (updateService.ExceptionType != LT5Types.Update.ExceptionType.StartAddKonto)
+                        if (updateService.ExceptionType != LetsTrade.Contracts.LT5Types.Update.ExceptionType.StartAddKonto)
                             return;
                     }
                 }

@@ -15,6 +15,7 @@ using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.Export;
 using Rendazo.MeinGeld.Services.Hinweise;
 using Rendazo.MeinGeld.Services.Interfaces;
+using Rendazo.MeinGeld.Services.Schnellerfassung.DataManager;
 using Rendazo.MeinGeld.Services.PocoEntities;
 using Rendazo.UI.Controls;
 using Rendazo.Utils.Classes;

@@ -79,7 +79,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
         {
             // Accounts whose Kontotyp has AccountType 501 never get a transaction query here.
             // HandleSaldenabfrage treats the same accounts the other way round.
-            if (konto.Kontotyp != null && konto.Kontotyp.AccountType == 501)
+            if (konto.Kontotyp != null && (int)konto.Kontotyp.AccountType == 501)
             {
                 return null;
             }
@@ -121,7 +121,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
         {
             // For AccountType 501 the requested type is created without any availability check, so
             // the factory's result is returned as is.
-            if (konto.Kontotyp != null && konto.Kontotyp.AccountType == 501)
+            if (konto.Kontotyp != null && (int)konto.Kontotyp.AccountType == 501)
             {
                 return AuftragFactory(type, konto); // Saldenabfrage bzw. NonKontoiSpezifischeAnfragen für Static Accounts 
             }
@@ -297,9 +297,9 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                 // below.
                 TransactionType accountStatementType = TransactionType.Ukuaz;
                 // Kontoauszug takes precedence over the no-lock-display variant.
-                if (konto.CheckTransactionType(TransactionType.Kontoauszug))
+                if (konto.IsTransactionAvailable(TransactionType.Kontoauszug))
                     accountStatementType = TransactionType.Kontoauszug;
-                else if (konto.CheckTransactionType(TransactionType.KeineSperranzeigenKontoauszug))
+                else if (konto.IsTransactionAvailable(TransactionType.KeineSperranzeigenKontoauszug))
                     accountStatementType = TransactionType.KeineSperranzeigenUkuaz;
                 
                 // The factory may return null, for example when a license feature is missing. In

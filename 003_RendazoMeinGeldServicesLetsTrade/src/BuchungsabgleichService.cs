@@ -39,7 +39,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
     #region Methods
 
-    private static IEnumerable<Abgleichbewertung> Abgleich(IEnumerable<Buchung> erwarteteBuchungen, IEnumerable<Buchung> buchungen, Abgleichgenauigkeit abgleichgenauigkeit)
+    private static IEnumerable<Abgleichbewertung> Abgleich(IEnumerable<Buchung> erwarteteBuchungen, IEnumerable<Buchung> buchungen, AbgleichGenauigkeitStufe abgleichgenauigkeit)
     {
       try
       {
@@ -91,7 +91,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
     /// means not a candidate. Each part can reject on its own threshold, and every threshold rises
     /// with the Abgleichgenauigkeit value.
     /// </summary>
-    public static Abgleichbewertung BewerteBuchung(Buchung erwartete, Buchung buchung, Abgleichgenauigkeit genauigkeit)
+    public static Abgleichbewertung BewerteBuchung(Buchung erwartete, Buchung buchung, AbgleichGenauigkeitStufe genauigkeit)
     {
       try
       {

@@ -159,9 +159,9 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
                             // The busy state is pushed around the modal dialog. If the dialog
                             // throws, Pop is skipped.
-                            DataProviderContainer.Resolve<IBusyStateProvider>().Push(Utils.Interfaces.BusyState.Normal, null);
+                            DataProviderContainer.Resolve<Utils.Interfaces.IBusyStateProvider>().Push(Utils.Interfaces.BusyState.Normal, null);
 							var dsResult = ds.ShowViewModelInDialog(vm, popupArgs);
-                            DataProviderContainer.Resolve<IBusyStateProvider>().Pop(Utils.Interfaces.BusyState.Normal);
+                            DataProviderContainer.Resolve<Utils.Interfaces.IBusyStateProvider>().Pop(Utils.Interfaces.BusyState.Normal);
 
 							// Only an explicit true counts; false or null from the dialog refuses
 							// the merge.

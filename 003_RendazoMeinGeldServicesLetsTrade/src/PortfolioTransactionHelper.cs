@@ -1,3 +1,4 @@
+using Rendazo.MeinGeld.DatabaseAccess.RepositoryInterfaces;
 using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.Configurations;
@@ -218,7 +219,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             // _handlePortfolioMethod, which GetKurs and ErzeugeWertpapier read.
             CheckNominalWert(data, accountPortfolioResponses.ToList());
 
-            if (Einstellungen.ProgrammEinstellungen.LoggingLog)
+            if (Configurations.Einstellungen.ProgrammEinstellungen.LoggingLog)
             {
                 DefaultLogging.Log(Utils.Interfaces.RendazoLoggingCategory.Functional, "Abgleich Wertpapiere...");
             }
@@ -374,7 +375,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
         internal virtual void HandleUnhandledWertpapier(ISupportData data, WertpapierForAbgleich wp)
         {
-            if (Einstellungen.ProgrammEinstellungen.LoggingLog)
+            if (Configurations.Einstellungen.ProgrammEinstellungen.LoggingLog)
             {
                 var sb = new StringBuilder();
                 sb.AppendFormat(System.Globalization.CultureInfo.CurrentCulture, "Wertpapier nicht in Anfrage: {0} (Id: {1} ISIN {2})\n", wp.Wertpapier.Wertpapiername, wp.Wertpapier.WertpapierID, wp.Wertpapier.ISIN);
@@ -398,7 +399,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
         internal bool BankKursEintragen(Wertpapier wertpapier)
         {
-            if (Einstellungen.ProgrammEinstellungen.KursdiensteBevorzugtAbrufen)
+            if (Configurations.Einstellungen.ProgrammEinstellungen.KursdiensteBevorzugtAbrufen)
             {
                 return !wertpapier.KursVomKursdienst.GetValueOrDefault();
             }
@@ -412,7 +413,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
         {
             if (accountPortfolioResponse == null || data == null || data.WertpapiereAe == null)
             {
-                if (Einstellungen.ProgrammEinstellungen.LoggingLog)
+                if (Configurations.Einstellungen.ProgrammEinstellungen.LoggingLog)
                 {
                     DefaultLogging.Log(Utils.Interfaces.RendazoLoggingCategory.Functional, "Daten fehlerhaft, Datensatz übersprungen");
                 }
@@ -457,7 +458,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             // Wertpapier erzeugen bzw. Wertpapier updaten
             if (tWertpapier == null)
             {
-                if (Einstellungen.ProgrammEinstellungen.LoggingLog)
+                if (Configurations.Einstellungen.ProgrammEinstellungen.LoggingLog)
                 {
                     var sb = new StringBuilder();
                     sb.AppendLine("Wertpapier nicht gefunden");
@@ -487,7 +488,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                 // whose price came from such a service, and kurs stays null.
                 if (BankKursEintragen(wertpapier))
                 {
-                    if (Einstellungen.ProgrammEinstellungen.LoggingLog)
+                    if (Configurations.Einstellungen.ProgrammEinstellungen.LoggingLog)
                     {
                         var sb = new StringBuilder();
                         sb.AppendFormat(System.Globalization.CultureInfo.CurrentCulture, "Wertpapier gefunden: {0} (ID {1} ISIN {2}){3}", wertpapier.Wertpapiername, wertpapier.WertpapierID, wertpapier.ISIN, Environment.NewLine);

@@ -151,11 +151,11 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                 adapter.UnRegisterCallback();
                 adapter.RegisterCallback(new LetsTradeCallback());
                 adapter.LoadTechDB += OnLoadTechDb;
-                UserPasswortDialog.ProxyAuthenticationModel.UnregisterLtEvent();
-                UserPasswortDialog.ProxyAuthenticationModel.RegisterLtEvent();
+                Services.Dialogs.UserPasswortDialog.ProxyAuthenticationModel.UnregisterLtEvent();
+                Services.Dialogs.UserPasswortDialog.ProxyAuthenticationModel.RegisterLtEvent();
                 if (ProductConfigurationManager.Instance.IsStick)
                 {
-                    string executingDirectory = Utils.GetExecutingDirectory();
+                    string executingDirectory = Utils.Classes.Utils.GetExecutingDirectory();
                     adapter.SetStickPath(executingDirectory);
                 }
                 adapter.InitContactStore();

@@ -328,7 +328,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
                 msg.AppendLine("           sepaUmsatzabfrage: true");
 
-                msg.AppendLine("           Grenztag: " + konto.Grenztag);
+                msg.AppendLine("           Grenztag: " + konto.UmsaetzeAmGrenztag);
 
 
 
@@ -5079,7 +5079,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
 
             // Unsupported types give null, as do types without a case below.
-            if (!konto.CheckTransactionType(transactionType))
+            if (!konto.IsTransactionAvailable(transactionType))
 
             {
                 return null;

@@ -114,20 +114,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
             if (parameter.MitVorlagen)
             {
-                foreach (var auftrag in parameter.UnitOfWork.GetRepository<Ausgangskorb>().Where(a => !string.IsNullOrEmpty(a.AkEmpfName)).ToList())
-                {
-                    var sepa = SepaUtils.IsSepa(auftrag.AkEmpfKtoNr, auftrag.AkEmpfBlz);
-                    result.Add(new Empfaenger
-                    {
-                        Name = auftrag.AkEmpfName,
-                        DisplayedName = auftrag.AkEmpfName,
-                        Kontonummer = sepa ? null : auftrag.AkEmpfKtoNr,
-                        Blz = sepa ? null : auftrag.AkEmpfBlz,
-                        IBAN = sepa ? auftrag.AkEmpfKtoNr : null,
-                        BIC = sepa ? auftrag.AkEmpfBlz : null,
-                        UseSepafileds = sepa,
-                    });
-                }
+                result.AddRange(GetAuftragsEmpfaenger(parameter));
             }
 
             if (parameter.Distinct)
@@ -139,6 +126,27 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             }
 
             return result.OrderBy(e => e.DisplayedName, StringComparer.CurrentCultureIgnoreCase).ToList();
+        }
+
+        /// <summary>
+        /// Die Empfänger der Aufträge im Ausgangskorb (ohne Adresse).
+        /// </summary>
+        private static IEnumerable<Empfaenger> GetAuftragsEmpfaenger(GetCollectionParameter parameter)
+        {
+            foreach (var auftrag in parameter.UnitOfWork.GetRepository<Ausgangskorb>().Where(a => !string.IsNullOrEmpty(a.AkEmpfName)).ToList())
+            {
+                var sepa = SepaUtils.IsSepa(auftrag.AkEmpfKtoNr, auftrag.AkEmpfBlz);
+                yield return new Empfaenger
+                {
+                    Name = auftrag.AkEmpfName,
+                    DisplayedName = auftrag.AkEmpfName,
+                    Kontonummer = sepa ? null : auftrag.AkEmpfKtoNr,
+                    Blz = sepa ? null : auftrag.AkEmpfBlz,
+                    IBAN = sepa ? auftrag.AkEmpfKtoNr : null,
+                    BIC = sepa ? auftrag.AkEmpfBlz : null,
+                    UseSepafileds = sepa,
+                };
+            }
         }
 
         /// <summary>

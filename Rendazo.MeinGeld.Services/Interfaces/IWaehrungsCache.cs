@@ -25,7 +25,7 @@ namespace Rendazo.MeinGeld.Services.Interfaces
 
         /// <summary>
         /// Der Kurswert der Währung am Datum (Einheiten der Währung je Einheit der Hauswährung):
-        /// 1 für die Hauswährung, 0, wenn kein Kurs gespeichert ist.
+        /// 1 für die Hauswährung, ohne Kurs zum Datum der Kurs der Währung, 0, wenn keiner gespeichert ist.
         /// </summary>
         decimal GetKursValueByDate(Waehrung waehrung, DateTime datum);
     }

@@ -81,7 +81,7 @@ namespace Rendazo.MeinGeld.Services.Waehrungen
             {
                 return decimal.One;
             }
-            return GetKursByDate(waehrung, datum)?.Kurs ?? decimal.Zero;
+            return GetKursByDate(waehrung, datum)?.Kurs ?? waehrung.Kurs ?? decimal.Zero;
         }
 
         #endregion

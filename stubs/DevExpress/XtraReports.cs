@@ -727,7 +727,15 @@ namespace DevExpress.XtraReports.UI
                 {
                     return null;
                 }
-                current = property.GetValue(current, null);
+                try
+                {
+                    current = property.GetValue(current, null);
+                }
+                catch (TargetInvocationException)
+                {
+                    // A member that fails to deliver its value prints nothing, as a failing binding does.
+                    return null;
+                }
             }
             return current;
         }

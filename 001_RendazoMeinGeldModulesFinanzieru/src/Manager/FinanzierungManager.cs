@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Rendazo.MeinGeld.DatabaseAccess.RepositoryInterfaces;
 using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
+using Rendazo.MeinGeld.LetsTrade.Constanten;
 using Rendazo.MeinGeld.Services;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.Configurations.Einstellungen;
@@ -376,8 +377,8 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
         }
         public void CheckBeforeSave(Konto selectedEntity, System.Collections.Generic.List<string> modProps, HinweisCallback callback)
         {
-            if (selectedEntity == null || selectedEntity.Kontotyp == null || ((int)selectedEntity.Kontotyp.AccountType != (int)Kontotypen.Girokonto 
-                && (int)selectedEntity.Kontotyp.AccountType != (int)Kontotypen.Kreditkartenkonto && (int)selectedEntity.Kontotyp.AccountType != (int)Kontotypen.Darlehenskonto))
+            if (selectedEntity == null || selectedEntity.Kontotyp == null || ((int)selectedEntity.Kontotyp.AccountType != (int)AccountType.Girokonto 
+                && (int)selectedEntity.Kontotyp.AccountType != (int)AccountType.Kreditkarte && (int)selectedEntity.Kontotyp.AccountType != (int)AccountType.Darlehenskonto))
             {
                 return;
             }

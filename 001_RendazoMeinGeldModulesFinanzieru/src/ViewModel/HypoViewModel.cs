@@ -13,6 +13,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Unity;
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
 using MTermin = Rendazo.MeinGeld.Services.Base.Enums.TBuchungsArt;

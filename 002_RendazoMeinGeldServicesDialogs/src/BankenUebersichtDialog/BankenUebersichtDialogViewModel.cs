@@ -26,7 +26,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.BankenUebersichtDialog
                       {
                         CanResize = true,
                         WindowSize = sizeManager.GetWindowSize(),
-                        CloseAction = x =>
+                        ClosingAction = x =>
                                         sizeManager.SetWindowSize(x.GetActualWindowSize())
                       };
 

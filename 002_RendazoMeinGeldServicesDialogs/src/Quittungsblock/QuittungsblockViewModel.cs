@@ -629,7 +629,8 @@ namespace Rendazo.MeinGeld.Services.Dialogs.Quittungsblock
 
             buchung.Vorgang = "Ausgabe";
 
-            buchung.SetCategoryRelatedData(SelectedKategorie);
+            // The VAT rate is not taken from the category: the dialog's own rate is set below.
+            buchung.SetCategoryRelatedData(SelectedKategorie, false);
 
             // Without a category, the id is set to 0 explicitly.
             if (buchung.Kategorie1 == null)

@@ -18,7 +18,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
     {
         #region private fields
 
-        private readonly Dictionary<int, IDialogParameters> _dialogParameter = new Dictionary<int, IDialogParameters>();
+        private readonly Dictionary<string, IDialogParameters> _dialogParameter = new Dictionary<string, IDialogParameters>();
         private AuftragBase _selectedAuftrag;
         private bool _isCapLockActiv;
         private bool _isRunning;
@@ -199,14 +199,14 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
         {
             var auftrag = (AuftragBase)sender;
             var kontaktId = auftrag.Konto?.KontaktID;
-            if (kontaktId == null)
+            if (string.IsNullOrEmpty(kontaktId))
             {
                 return;
             }
 
             var index = Auftraege.IndexOf(auftrag);
             e.HoldConnection = Auftraege.Skip(index + 1).Any(a => a.Konto?.KontaktID == kontaktId);
-            if (_dialogParameter.TryGetValue(kontaktId.Value, out var parameter))
+            if (_dialogParameter.TryGetValue(kontaktId, out var parameter))
             {
                 e.DialogParameters = parameter;
             }
@@ -215,18 +215,18 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
         private void OnSaveHoldConnectionParameters(object sender, SaveHoldConnectionEventArgs e)
         {
             var kontaktId = ((AuftragBase)sender).Konto?.KontaktID;
-            if (kontaktId == null)
+            if (string.IsNullOrEmpty(kontaktId))
             {
                 return;
             }
 
             if (e.DialogParameters == null)
             {
-                _dialogParameter.Remove(kontaktId.Value);
+                _dialogParameter.Remove(kontaktId);
             }
             else
             {
-                _dialogParameter[kontaktId.Value] = e.DialogParameters;
+                _dialogParameter[kontaktId] = e.DialogParameters;
             }
         }
 

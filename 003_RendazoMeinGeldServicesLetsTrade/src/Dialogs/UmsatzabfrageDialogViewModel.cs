@@ -217,7 +217,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs
 
       // With the setting that refreshes only held items, the exchange-rate service is offered only
       // when a currency cache resolves and reports at least one used currency.
-      if (Einstellungen.ProgrammEinstellungen.OnlineCenterRefreshOnlyHoldExchangesAndSecurities)
+      if (Configurations.Einstellungen.ProgrammEinstellungen.OnlineCenterRefreshOnlyHoldExchangesAndSecurities)
       {
         var cache = DataProviderContainer.Resolve<IWaehrungsCache>();
         if (cache == null || !cache.GetUsedCurrencies().Any())
@@ -249,7 +249,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs
 
       // With the same setting, the security-price service needs both at least one security and at
       // least one account of type 501.
-      if (Einstellungen.ProgrammEinstellungen.OnlineCenterRefreshOnlyHoldExchangesAndSecurities)
+      if (Configurations.Einstellungen.ProgrammEinstellungen.OnlineCenterRefreshOnlyHoldExchangesAndSecurities)
       {
         var wertpapiere = DataProviderContainer.DefaultUnitOfWork.GetRepository<Wertpapier>().GetAll();
         var depotKonten = DataProviderContainer.DefaultUnitOfWork.GetRepository<Konto>().Where(k => k.KontotypID == 501);
@@ -693,7 +693,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs
         var selectedKonten = parameter.SelectedKonten?.ToList();
         var storedKontoIds = GetStoredKontoIds();
 
-        var alleKonten = DataProviderContainer.DefaultUnitOfWork.GetRepository<Konto>().Where(k => k.OnlineZugang != 0 && k.KontoAktiv).ToList();
+        var alleKonten = DataProviderContainer.DefaultUnitOfWork.GetRepository<Konto>().Where(k => k.OnlineZugang != 0 && k.KontoAktiv == true).ToList();
         if (parameter.MakeBestandsabfrage)
         {
           // A holdings query (Bestandsabfrage) leaves out depot and points accounts before any

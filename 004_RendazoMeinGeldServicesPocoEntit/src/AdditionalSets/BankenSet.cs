@@ -12,14 +12,27 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.AdditionalSets
     public static class BankenSet
     {
         /// <summary>
-        /// Alle Banken des Verzeichnisses; ohne Datenquelle keine.
+        /// Alle Banken des Verzeichnisses. Ohne Datenquelle, oder wenn ihr Datenmodell keine Tabelle
+        /// BankAusHB3 enthält, ist das Verzeichnis leer.
         /// </summary>
         public static List<BankAusHB3> Banken
         {
             get
             {
                 var unitOfWork = DataProviderContainer.DefaultUnitOfWork;
-                return unitOfWork == null ? new List<BankAusHB3>() : unitOfWork.GetRepository<BankAusHB3>().GetAll().ToList();
+                if (unitOfWork == null)
+                {
+                    return new List<BankAusHB3>();
+                }
+                try
+                {
+                    return unitOfWork.GetRepository<BankAusHB3>().GetAll().ToList();
+                }
+                catch (InvalidOperationException)
+                {
+                    // Das Bankenverzeichnis gehört nicht zum Datenmodell der Datenbank.
+                    return new List<BankAusHB3>();
+                }
             }
         }
 

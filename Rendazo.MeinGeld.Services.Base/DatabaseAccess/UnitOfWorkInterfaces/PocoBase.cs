@@ -27,6 +27,7 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
         private static readonly Dictionary<Type, List<string>> SetNavProps = new Dictionary<Type, List<string>>();
 
         private PocoBase _originalState;
+        private bool _restoring;
         private readonly List<string> _modifiedProperties = new List<string>();
 
         #endregion Fields
@@ -256,7 +257,7 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
         /// <param name="fieldName">Das Feld, das sich ändert</param>
         public void BeginEdit(string fieldName = null)
         {
-            if (LoadingFromDatabase)
+            if (LoadingFromDatabase || _restoring)
             {
                 return;
             }
@@ -389,7 +390,16 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
             {
                 return;
             }
-            original.CopyTo(this);
+            // CopyTo darf Eigenschaften setzen; das Zurückschreiben ist keine neue Änderung.
+            _restoring = true;
+            try
+            {
+                original.CopyTo(this);
+            }
+            finally
+            {
+                _restoring = false;
+            }
             OnPropertyChanged(string.Empty);
             foreach (var name in GetNavPropNames(GetType()))
             {

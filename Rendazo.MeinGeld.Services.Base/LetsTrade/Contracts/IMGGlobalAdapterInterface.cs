@@ -55,7 +55,7 @@ namespace Rendazo.MeinGeld.LetsTrade.Contracts
         ISinglePostingResponse SepaPostdatedSingleDirDeb(ISinglePostingRequest request, out string message);
         ISinglePostingResponse CancelPostdatedSEPASingDirDeb(ISinglePostingRequest request, out string message);
         ISinglePostingResponse CancelPostdatedSEPAB2BSingDirDeb(ISinglePostingRequest request, out string message);
-        ISinglePostingResponse SubmitSEPADirDebReject(ISinglePostingRequest request, out string message);
+        IBaseResponseNew SubmitSEPADirDebReject(ISinglePostingRequest request, out string message);
 
         #endregion
 

@@ -210,7 +210,7 @@ namespace LT5Banking
             => AuftragLoeschen(request, request.Posting?.OrderId, out message, nameof(SepaPostdatedSingleDirDeb) + "B2B");
 
         /// <summary>Widerruf einer Lastschrift: die Bank schreibt den Betrag dem Konto wieder gut.</summary>
-        public ISinglePostingResponse SubmitSEPADirDebReject(ISinglePostingRequest request, out string message)
+        public IBaseResponseNew SubmitSEPADirDebReject(ISinglePostingRequest request, out string message)
         {
             return Ausfuehren(request, nameof(SubmitSEPADirDebReject), true, out message, (store, konto, response) =>
             {

@@ -507,7 +507,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
                 }
             }
 
-            var konto = new AccountViewModel(new Contracts.LT5Types.AccountImpl()
+            var konto = new AccountViewModel(new LetsTrade.Contracts.LT5Types.AccountImpl()
             {
                 AccountHolder1 = selectedAdresse.SpeichernUnter,
                 Currency = this.OfflineCurrency?.Kuerzel,
@@ -1351,7 +1351,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
                 helper.AccountViewModel = account;
 
                 // The dialog parameters from this request are carried on to the next stage.
-                if (konto.CheckTransactionType(TransactionType.GetExistentPayeeAcct))
+                if (konto.IsTransactionAvailable(TransactionType.GetExistentPayeeAcct))
                 {
                     var responseXsti = helper.TransactionServicesHelper.GetAndSetBanksidedAccounts(konto, true, helper.Model.DialogParameters);
                     helper.Model.DialogParameters = responseXsti.DialogParameters;
@@ -1633,12 +1633,12 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
                     return;
                 }
 
-                if (helper.Konto.CheckTransactionType(TransactionType.GetStatusOfSecuritiesAccount) ||
-                    helper.Konto.CheckTransactionType(TransactionType.GetSecuritiesAccountBalance) ||
-                    helper.Konto.CheckTransactionType(TransactionType.GetBalanceOfPrepaidCardChipBased) ||
-                    helper.Konto.CheckTransactionType(TransactionType.GetBalanceOfPrepaidCardServerBased) ||
-                    helper.Konto.CheckTransactionType(TransactionType.GetBalancesOfPrepaidCardsChipBased) ||
-                    helper.Konto.CheckTransactionType(TransactionType.GetBalancesOfPrepaidCardsServerBased))
+                if (helper.Konto.IsTransactionAvailable(TransactionType.GetStatusOfSecuritiesAccount) ||
+                    helper.Konto.IsTransactionAvailable(TransactionType.GetSecuritiesAccountBalance) ||
+                    helper.Konto.IsTransactionAvailable(TransactionType.GetBalanceOfPrepaidCardChipBased) ||
+                    helper.Konto.IsTransactionAvailable(TransactionType.GetBalanceOfPrepaidCardServerBased) ||
+                    helper.Konto.IsTransactionAvailable(TransactionType.GetBalancesOfPrepaidCardsChipBased) ||
+                    helper.Konto.IsTransactionAvailable(TransactionType.GetBalancesOfPrepaidCardsServerBased))
                 {
                     var response = helper.TransactionServicesHelper.Bestandsabfrage(helper.Konto, helper.Model.DialogParameters);
                     if (response == null || response.TransactionResult == 1)

@@ -49,7 +49,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
 
       // The name is proposed anew on every visit, so a name typed earlier is overwritten after
       // going back and changing the account type.
-      AccountName = _model.HandleKontoname(EnumHelper.ConvertEnumToString(_model.AccountType));
+      AccountName = _model.HandleKontoname(EnumHelper.ConvertEnumToString(_model.AccountType), Enumerable.Empty<string>());
     }
 
     /// <summary>
@@ -134,7 +134,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
       try
       {
         Adresse selectedAdresse =
-          Dialogs.AdressenUebersichtDialog.AdressenUebersichtDialogViewModel.ShowDialog(true, DataProviderContainer.DefaultUnitOfWork);
+          Services.Dialogs.AdressenUebersichtDialog.AdressenUebersichtDialogViewModel.ShowDialog(true, DataProviderContainer.DefaultUnitOfWork);
 
         if (selectedAdresse != null)
         {

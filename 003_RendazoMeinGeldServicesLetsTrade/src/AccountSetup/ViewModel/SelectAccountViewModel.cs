@@ -98,7 +98,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _sortInfo)
         {
           _sortInfo = value;
-          OnPropertyChanged(propertyName: "SortInfo");
+          OnPropertyChanged(property: "SortInfo");
         }
       }
     }
@@ -109,7 +109,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
       set
       {
         _showList = value;
-        OnPropertyChanged(propertyName: "ShowList");
+        OnPropertyChanged(property: "ShowList");
       }
     }
 
@@ -121,7 +121,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _accountListEditBlocked)
         {
           _accountListEditBlocked = value;
-          OnPropertyChanged(propertyName: "AccountListEditBlocked");
+          OnPropertyChanged(property: "AccountListEditBlocked");
         }
       }
     }
@@ -138,7 +138,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _showWizardKontoProgressbar)
         {
           _showWizardKontoProgressbar = value;
-          OnPropertyChanged(propertyName: "ShowWizardKontoProgressbar");
+          OnPropertyChanged(property: "ShowWizardKontoProgressbar");
         }
       }
     }
@@ -151,7 +151,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _kontoProgressbar)
         {
           _kontoProgressbar = value;
-          OnPropertyChanged(propertyName: "KontoProgressbar");
+          OnPropertyChanged(property: "KontoProgressbar");
         }
       }
     }
@@ -164,7 +164,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _kontoOperationProgressbar)
         {
           _kontoOperationProgressbar = value;
-          OnPropertyChanged(propertyName: "KontoOperationProgressbar");
+          OnPropertyChanged(property: "KontoOperationProgressbar");
         }
       }
     }
@@ -177,7 +177,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _isEndless)
         {
           _isEndless = value;
-          OnPropertyChanged(propertyName: "IsEndless");
+          OnPropertyChanged(property: "IsEndless");
         }
       }
     }
@@ -190,7 +190,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _countInfo)
         {
           _countInfo = value;
-          OnPropertyChanged(propertyName: "CountInfo");
+          OnPropertyChanged(property: "CountInfo");
         }
       }
     }   
@@ -205,7 +205,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
       set
       {
         _stepMaxWizardProgressbar = value;
-        OnPropertyChanged(propertyName: "StepMaxWizardProgressbar");
+        OnPropertyChanged(property: "StepMaxWizardProgressbar");
       }
     }
 
@@ -215,7 +215,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
       set
       {
         _stepWizardProgressbar = value;
-        OnPropertyChanged(propertyName: "StepWizardProgressbar");
+        OnPropertyChanged(property: "StepWizardProgressbar");
       }
     }
 
@@ -227,7 +227,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _showStatus)
         {
           _showStatus = value;
-          OnPropertyChanged(propertyName: "ShowStatus");
+          OnPropertyChanged(property: "ShowStatus");
         }
       }
     }
@@ -240,7 +240,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _changeAccessType)
         {
           _changeAccessType = value;
-          OnPropertyChanged(propertyName: "ChangeAccessType");
+          OnPropertyChanged(property: "ChangeAccessType");
         }
       }
     }
@@ -253,7 +253,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _changeAccount)
         {
           _changeAccount = value;
-          OnPropertyChanged(propertyName: "ChangeAccount");
+          OnPropertyChanged(property: "ChangeAccount");
         }
       }
     }
@@ -266,7 +266,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value != _infoText)
         {
           _infoText = value;
-          OnPropertyChanged(propertyName: "InfoText");
+          OnPropertyChanged(property: "InfoText");
         }
       }
     }
@@ -308,7 +308,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         {
           // A missing product name is handled as the fixed name "PayPal" before HandleKontoname
           // runs.
-          string name = _model.HandleKontoname(ltAccount.ProductName ?? "PayPal");
+          string name = _model.HandleKontoname(ltAccount.ProductName ?? "PayPal", Enumerable.Empty<string>());
           position = 6;
 
           // Reads CreatedContact without a null check, although the check above allows null; the

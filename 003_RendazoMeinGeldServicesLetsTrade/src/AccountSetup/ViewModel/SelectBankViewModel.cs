@@ -38,7 +38,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (!Equals(value, _bankList))
         {
           _bankList = value;
-          this.OnPropertyChanged(propertyName: "BankList");
+          this.OnPropertyChanged(property: "BankList");
         }
       }
     }
@@ -53,14 +53,14 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         if (value == null)
         {
           _selectedBank = null;
-          this.OnPropertyChanged(propertyName: "SelectedBank");
+          this.OnPropertyChanged(property: "SelectedBank");
           return;
         }
 
         if (value != _selectedBank)
         {
           _selectedBank = value;
-          this.OnPropertyChanged(propertyName: "SelectedBank");
+          this.OnPropertyChanged(property: "SelectedBank");
         }
       }
     }
@@ -123,7 +123,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
 
     private void ShowBankenuebersicht(object obj)
     {
-      var item = BankenUebersichtDialogViewModel.ShowDialog(readOnly: true);
+      var item = BankenUebersichtDialogViewModel.ShowDialog(showCommitButton: true);
 
       if (item != null)
       {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Rendazo.MeinGeld.LetsTrade.Constanten;
+using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.PocoEntities;
 using Rendazo.UI.Controls;
 using LT5Banking.Response;

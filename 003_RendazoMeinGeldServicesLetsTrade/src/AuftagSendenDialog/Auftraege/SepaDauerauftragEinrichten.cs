@@ -111,10 +111,10 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
 
 
       string error;
-      ISinglePostingResponse httpResponse = imgAdap.SetupSEPAStandingOrder(request, out error);
+      ISinglePostingResponse response = imgAdap.SetupSEPAStandingOrder(request, out error);
       request.Dispose();
 
-      return httpResponse;
+      return response;
     }
     #endregion
   }

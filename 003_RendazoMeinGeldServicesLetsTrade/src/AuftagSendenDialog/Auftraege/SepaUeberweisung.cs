@@ -70,10 +70,10 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
 
       string error;
       // The error text is not used; a null response is passed on to the base class.
-      ISinglePostingResponse httpResponse = imgAdap.SepaSingleRemitt(request, out error);
+      ISinglePostingResponse response = imgAdap.SepaSingleRemitt(request, out error);
       request.Dispose();
 
-      return httpResponse;
+      return response;
     }
 
     #endregion

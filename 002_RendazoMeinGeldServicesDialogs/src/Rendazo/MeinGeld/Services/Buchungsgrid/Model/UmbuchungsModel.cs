@@ -390,7 +390,7 @@ namespace Rendazo.MeinGeld.Services.Buchungsgrid.Model
                 CanResize = true,
                 WindowSize = _popupSizeManager.GetWindowSize(),
                 Icon = icon,
-                CloseAction = OnUndoDialogClosed
+                ClosingAction = OnUndoDialogClosed
             };
             DeleteUmbuchungDialogViewModel model = null;
 

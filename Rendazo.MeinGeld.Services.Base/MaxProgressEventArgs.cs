@@ -1,6 +1,6 @@
 using System;
 
-namespace Rendazo.MeinGeld.Services.Interfaces
+namespace Rendazo.MeinGeld.Services.Base
 {
     /// <summary>
     /// Anzahl der Schritte einer laufenden Aktualisierung.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 
-namespace Rendazo.MeinGeld.DatabaseAccess.RepositoryInterfaces
+namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
 {
     /// <summary>
     /// Die aktiven (nicht gelöschten) Entitäten eines Typs einer Arbeitseinheit.

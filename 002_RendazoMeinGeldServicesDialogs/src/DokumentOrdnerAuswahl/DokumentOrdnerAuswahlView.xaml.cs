@@ -1,0 +1,13 @@
+namespace Rendazo.MeinGeld.Services.Dialogs.DokumentOrdnerAuswahl
+{
+    /// <summary>
+    /// View der Ordnerauswahl der Dokumentenverwaltung (Dokumente.DokumentOrdnerAuswahlViewModel).
+    /// </summary>
+    public partial class DokumentOrdnerAuswahlView
+    {
+        public DokumentOrdnerAuswahlView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using Rendazo.MeinGeld.Services.Base.Enums;
+using Rendazo.MeinGeld.Services.Buchungsgrid.Model;
+using Rendazo.MeinGeld.Services.Dialogs.UmbuchungDialog;
+using Rendazo.MeinGeld.Services.Interfaces;
+using Rendazo.MeinGeld.Services.PocoEntities;
+using Rendazo.MeinGeld.Tests.Entities;
+using Xunit;
+
+namespace Rendazo.MeinGeld.Tests.Dialogs
+{
+    /// <summary>
+    /// Rebooking (D13/D14, UmbuchungsModel): booking a rebooking with its counter-booking and undoing it,
+    /// and the counter-bookings the rebooking picker proposes.
+    /// </summary>
+    [Collection(TestStore.Collection)]
+    public class UmbuchungTests
+    {
+        [Fact]
+        public void UmbuchungsModel_BuchtUmbuchungMitGegenbuchungUndMachtSieRueckgaengig()
+        {
+            using (var store = new TestStore())
+            {
+                var uow = store.UnitOfWork;
+                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
+                var giro = EntityTestData.Konto(uow, "Giro", eur);
+                var spar = EntityTestData.Konto(uow, "Spar", eur);
+                var buchung = EntityTestData.Buchung(uow, giro, new DateTime(2024, 3, 1), -100m);
+                uow.Save();
+                var model = new UmbuchungsModel
+                {
+                    Container = store.Container,
+                    UnitOfWork = uow,
+                    Buchungen = uow.CreateActiveEntities<Buchung>(),
+                    WaehrungsCalculator = store.Container.Resolve<IWaehrungsCalculator>()
+                };
+
+                Assert.True(model.HandleUmbuchung(new RebookingHelper { Gegenkonto = spar, GegenbuchungErzeugen = true }, new[] { buchung }));
+                uow.Save();
+
+                var gegenbuchung = buchung.GegenBuchung;
+                Assert.NotNull(gegenbuchung);
+                Assert.Same(spar, gegenbuchung.Konto);
+                Assert.Equal(100m, gegenbuchung.Betrag);
+                Assert.Same(spar, buchung.GegenKonto);
+
+                // "Zurücksetzen" in the undo dialog: both bookings become normal bookings again.
+                model.HandleUndoUmbuchung(DeleteUmbuchungResults.UpdateAndUndo, new[] { buchung });
+                uow.Save();
+
+                Assert.Null(buchung.GegenBuchung);
+                Assert.Null(buchung.GegenKonto);
+                Assert.Null(gegenbuchung.GegenKonto);
+                Assert.Equal(Buchungsart.Unbekannt, gegenbuchung.ArtEnum);
+            }
+        }
+
+        [Fact]
+        public void UmbuchungItemFactory_SchlaegtGegenbuchungMitGegenbetragInnerhalbVonFuenfTagenVor()
+        {
+            using (var store = new TestStore())
+            {
+                var uow = store.UnitOfWork;
+                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
+                var girokonto = uow.CreateObject<Kontotyp>();
+                girokonto.KontotypID = 100;
+                girokonto.Bezeichnung = "Girokonto";
+                uow.GetRepository<Kontotyp>().Add(girokonto);
+                var giro = EntityTestData.Konto(uow, "Giro", eur);
+                var spar = EntityTestData.Konto(uow, "Spar", eur);
+                var passend = EntityTestData.Buchung(uow, spar, new DateTime(2024, 3, 13), 100m);
+                EntityTestData.Buchung(uow, spar, new DateTime(2024, 3, 15), 100m);
+                EntityTestData.Buchung(uow, spar, new DateTime(2024, 3, 11), 90m);
+                foreach (var b in uow.GetRepository<Buchung>().GetAll())
+                {
+                    b.SetHauswaehrungsBetraege();
+                }
+                uow.Save();
+
+                var items = new UmbuchungItemFactory(uow).GetItems(new[] { giro }, new DateTime(2024, 3, 10), -100m).ToList();
+
+                var kontoZeile = Assert.Single(items, i => i.ParentId == 0);
+                Assert.Same(spar, kontoZeile.Konto);
+                var vorschlag = Assert.Single(items, i => i.ParentId == kontoZeile.Id);
+                Assert.Same(passend, vorschlag.Buchung);
+            }
+        }
+    }
+}
