@@ -81,12 +81,23 @@ namespace Rendazo.MeinGeld.Shell
             #region Datenzugriff (data): DataProviderContainer, SQLite-Arbeitseinheit
 
             DataProviderContainer.Container = container;
+            var unitOfWork = Rendazo.MeinGeld.DatabaseAccess.SqliteUnitOfWork.Open(datenbankPfad, new Rendazo.MeinGeld.Services.PocoEntities.ModelSetInfos());
+            container.RegisterInstance<IUnitOfWork>(unitOfWork);
+            container.RegisterInstance<IUnitOfWorkProvider>(unitOfWork);
+            DataProviderContainer.DefaultUnitOfWork = unitOfWork;
+            DataProviderContainer.UnitOfWorkProvider = unitOfWork;
 
             #endregion
 
             #region 004 Entitäten (p004)
 
             container.RegisterType<Rendazo.MeinGeld.Services.Base.Interfaces.ISimpleWaehrungsCache, Rendazo.MeinGeld.Services.PocoEntities.HelperClasses.SimpleWaehrungsCache>(new ContainerControlledLifetimeManager());
+
+            // Termine ausführen (services); die Prüfung der Umbuchungssplits ist zugleich der Regelmanager.
+            container.RegisterType<Rendazo.MeinGeld.Services.PocoEntities.Interface.ICheckTermine, Rendazo.MeinGeld.Services.Terminverwaltung.CheckTermine>(new ContainerControlledLifetimeManager());
+            var ruleManager = new Rendazo.MeinGeld.Services.Regeln.RuleManager();
+            container.RegisterInstance<Rendazo.MeinGeld.Services.Interfaces.IRuleManager>(ruleManager);
+            container.RegisterInstance<Rendazo.MeinGeld.Services.PocoEntities.Interface.IUmbuchungChecker>(ruleManager);
 
             #endregion
 
@@ -106,6 +117,9 @@ namespace Rendazo.MeinGeld.Shell
 
             container.RegisterType<Rendazo.Utils.Interfaces.ISubscriberListContainer, Rendazo.Utils.Classes.SubscriberListContainer>(new ContainerControlledLifetimeManager());
             container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.ILt5UpdateService, Rendazo.MeinGeld.Services.Base.Lt5UpdateService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Rendazo.Kontoticker.Interfaces.ITechDbService, Rendazo.MeinGeld.Services.LetsTradeInterface.TechDbService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IDatentresorService, Rendazo.MeinGeld.Services.LetsTradeInterface.DatentresorService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IDashboardBlockManager, Rendazo.MeinGeld.Services.DashboardBlockManager>(new ContainerControlledLifetimeManager());
             if (!container.IsRegistered<Rendazo.MeinGeld.Services.FileAccess.IFileAccess>())
             {
                 // Die SQLite-Datei hat kein Kennwort.
@@ -177,10 +191,21 @@ namespace Rendazo.MeinGeld.Shell
             container.RegisterInstance<IPopupService>("AdressenUebersichtDialog", new PopupService<Rendazo.MeinGeld.Services.Dialogs.AdressenUebersichtDialog.AdressenUebersichtDialogView>());
             container.RegisterInstance<IPopupService>(Rendazo.MeinGeld.Services.Dokumente.DocumentFolderPicker.DialogName, new PopupService<Rendazo.MeinGeld.Services.Dialogs.DokumentOrdnerAuswahl.DokumentOrdnerAuswahlView>());
             container.RegisterInstance<IPopupService>("TransaktionsprotokollDialog", new PopupService<Rendazo.MeinGeld.Services.Dialogs.TransaktionsprotokollDialog.TransaktionsprotokollDialogView>());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.ICategoryCreator, Rendazo.MeinGeld.Services.Dialogs.KategorieAuswahlFilterDialog.CategoryCreator>(new ContainerControlledLifetimeManager());
 
             #endregion
 
             #region 003 Online-Banking (p003)
+
+            container.RegisterInstance<IPopupService>(Rendazo.MeinGeld.Services.Base.Consts.DialogConst.PinDialog, new PopupService<Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs.PinDialog>());
+            container.RegisterInstance<IPopupService>("DatentresorverwaltungDialog", new PopupService<Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs.DatentresorverwaltungDialog>());
+            container.RegisterInstance<IPopupService>("UmsatzabfrageDialogView", new PopupService<Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs.UmsatzabfrageDialogView>());
+            container.RegisterInstance<IPopupService>("AuftragSendenDialog", new PopupService<Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.AuftragSendenDialog>());
+
+            // Nur der Start richtet die Onlinebanking-Komponente auf ihren Ordner in den Anwendungsdaten ein;
+            // die Tests richten sie selbst auf einen eigenen Ordner ein.
+            var techDbService = container.Resolve<Rendazo.Kontoticker.Interfaces.ITechDbService>();
+            techDbService.InitTechDb(techDbService.Techdb);
 
             #endregion
         }

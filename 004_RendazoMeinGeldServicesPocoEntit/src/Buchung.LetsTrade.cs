@@ -13,6 +13,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public bool CheckLegitimieren => Betrag < 0 && (Vorgang == "Lastschrift" || Vorgang == "SEPA-Lastschrift");
 
         /// <summary>
+        /// Hat die Buchung eine Bankverbindung des Empfängers (Bankleitzahl bzw. BIC und Kontonummer bzw. IBAN)
+        /// </summary>
+        public bool HatBankverbindung => !string.IsNullOrEmpty(EmpfBLZ) && !string.IsNullOrEmpty(EmpfKontonummer);
+
+        /// <summary>
         /// Entfernt doppelte Zuordnungen desselben Dokuments zu dieser Buchung.
         /// </summary>
         public void EliminateDuplicateDokumentZuordnungen()

@@ -162,5 +162,20 @@ namespace Rendazo.MeinGeld.Services.LicenseAccess
     public enum AccountTypes
     {
         Offline,
+        Bank,
+        Online_Bank,
+        Gesamt_Online,
+        FintsBanking,
+        Girokonto,
+        Sparkonto,
+        Mischkonto,
+        Prepaidkonto,
+        Kredit,
+        Verbindlichkeiten,
+        Depot,
+        Depotkonto,
+        Online_Depot,
+        Wertpapierkonto,
+        Wertpapierkonto_Online,
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Rendazo.MeinGeld.DatabaseAccess.RepositoryInterfaces;
 
@@ -6,8 +7,9 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
     /// <summary>
     /// Eine Arbeitseinheit über der Datenbank: hält die geladenen Entitäten und ihre Änderungen,
     /// bis <see cref="Save"/> sie schreibt oder <see cref="CancelEdit"/> sie verwirft.
+    /// Dispose gibt die geladenen Entitäten und die ungespeicherten Änderungen frei.
     /// </summary>
-    public interface IUnitOfWork
+    public interface IUnitOfWork : IDisposable
     {
         /// <summary>
         /// Wenn true, lädt <see cref="DetectChanges"/> beim Durchlaufen der Verknüpfungen keine

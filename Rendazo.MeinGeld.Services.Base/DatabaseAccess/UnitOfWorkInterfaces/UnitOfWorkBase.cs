@@ -158,8 +158,7 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
                     if (entity.GetLinkedEntities(LinkedEntityType.Parents, true)
                         .Any(link => link.Entity is PocoBase parent && parent.UnitOfWork == this && (!parent.IsNew || _tracked.Contains(parent))))
                     {
-                        entity.AddToRepository();
-                        added = true;
+                        added = false;
                     }
                 }
             }
@@ -352,6 +351,22 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
             foreach (var repository in added.Concat(deleted).Concat(modified).Select(e => GetRepository(e.GetType())).Distinct())
             {
                 repository.RaiseObjectSetChanged(ObjectSetChangedTypes.ObjectSetChanged);
+            }
+        }
+
+        /// <summary>
+        /// Gibt die geladenen Entitäten und die ungespeicherten Änderungen frei.
+        /// </summary>
+        public void Dispose()
+        {
+            lock (SyncRoot)
+            {
+                _repositories.Clear();
+                _added.Clear();
+                _modified.Clear();
+                _deleted.Clear();
+                _tracked.Clear();
+                _created.Clear();
             }
         }
 

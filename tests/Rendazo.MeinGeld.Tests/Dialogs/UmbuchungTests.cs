@@ -3,6 +3,7 @@ using System.Linq;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.Buchungsgrid.Model;
 using Rendazo.MeinGeld.Services.Dialogs.UmbuchungDialog;
+using Rendazo.MeinGeld.Services.Hinweise;
 using Rendazo.MeinGeld.Services.Interfaces;
 using Rendazo.MeinGeld.Services.PocoEntities;
 using Rendazo.MeinGeld.Tests.Entities;
@@ -53,6 +54,36 @@ namespace Rendazo.MeinGeld.Tests.Dialogs
                 Assert.Null(buchung.GegenKonto);
                 Assert.Null(gegenbuchung.GegenKonto);
                 Assert.Equal(Buchungsart.Unbekannt, gegenbuchung.ArtEnum);
+            }
+        }
+
+        [Fact]
+        public void GegenbuchungZuweisen_UmbuchungZuEinemAnderenKonto_NurNachRueckfrage()
+        {
+            using (var store = new TestStore())
+            {
+                var uow = store.UnitOfWork;
+                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
+                var giro = EntityTestData.Konto(uow, "Giro", eur);
+                var spar = EntityTestData.Konto(uow, "Spar", eur);
+                var tagesgeld = EntityTestData.Konto(uow, "Tagesgeld", eur);
+                var fremd = EntityTestData.Buchung(uow, spar, new DateTime(2024, 3, 1), 100m);
+                uow.Save();
+                fremd.MakeUmbuchung(tagesgeld);
+                Hinweis gefragt = null;
+                try
+                {
+                    HinweisProvider.Anzeige = (hinweis, wert) => { gefragt = hinweis; return HinweisResult.No; };
+                    Assert.Equal(ValidateGegenbuchungType.Cancel, UmbuchungsModel.ValidateAndHandleGegenbuchungZuweisen(giro, fremd));
+                    Assert.Same(HinweisKonstanten.HUmbuchungZuAnderemKonto, gefragt);
+
+                    HinweisProvider.Anzeige = (hinweis, wert) => HinweisResult.Yes;
+                    Assert.Equal(ValidateGegenbuchungType.UpdateGegenbuchung, UmbuchungsModel.ValidateAndHandleGegenbuchungZuweisen(giro, fremd));
+                }
+                finally
+                {
+                    HinweisProvider.Anzeige = null;
+                }
             }
         }
 

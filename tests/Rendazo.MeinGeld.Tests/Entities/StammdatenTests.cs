@@ -75,6 +75,36 @@ namespace Rendazo.MeinGeld.Tests.Entities
         }
 
         [Fact]
+        public void Kategorie_ReplaceKategorieInDependencies_MovesBookingsAndOrders()
+        {
+            using (var store = new TestStore())
+            {
+                var uow = store.UnitOfWork;
+                var alt = uow.CreateObject<Kategorie>();
+                alt.Kategoriename = "Umsatz (KZ 81)";
+                uow.GetRepository<Kategorie>().Add(alt);
+                var neu = uow.CreateObject<Kategorie>();
+                neu.Kategoriename = "Erlöse";
+                uow.GetRepository<Kategorie>().Add(neu);
+                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Waehrung(uow, "EUR", 1m, true));
+                var buchung = EntityTestData.Buchung(uow, konto, new DateTime(2024, 2, 1), 100m);
+                buchung.Kategorie1 = alt;
+                var termin = uow.CreateObject<Termin>();
+                termin.Kategorie2 = alt;
+                uow.GetRepository<Termin>().Add(termin);
+
+                Assert.Equal("81", alt.UstKennzahl);
+                Assert.True(alt.WirdVerwendet());
+                Assert.True(alt.ReplaceKategorieInDependencies(neu));
+
+                Assert.Same(neu, buchung.Kategorie1);
+                Assert.Equal(neu.KategorieID, buchung.KategorieID1);
+                Assert.Same(neu, termin.Kategorie2);
+                Assert.False(alt.WirdVerwendet());
+            }
+        }
+
+        [Fact]
         public void Kennzeichnung_GetByBereich_CreatesTheFiveDefaultsOnce()
         {
             using (var store = new TestStore())

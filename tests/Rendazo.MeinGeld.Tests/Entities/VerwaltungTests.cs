@@ -5,6 +5,7 @@ using Rendazo.MeinGeld.Services.Auswertung.Interfaces.Filter;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.PocoEntities;
 using Rendazo.MeinGeld.Services.PocoEntities.HelperClasses;
+using Rendazo.MeinGeld.Services.PocoEntitiesInterfaces;
 using Rendazo.Utils.Classes.StreamWriterReader;
 using Xunit;
 
@@ -72,6 +73,14 @@ namespace Rendazo.MeinGeld.Tests.Entities
                 hypoth.HypoFest = kredit;
                 Assert.Equal(4.25m, hypoth.NominalZins);
                 Assert.Equal(200000m, hypoth.NominalBetrag);
+                Assert.Equal(BausteinType.HypothekDarlehen, hypoth.KreditType);
+
+                // The financing plan takes the loan of each component.
+                var plan = store.UnitOfWork.CreateObject<FPlanMaster>();
+                plan.Bezeichnung = "Hausbau";
+                plan.Hypoths.Add(hypoth);
+                Assert.Equal("Hausbau", plan.FPlan.FPlanBez);
+                Assert.Single(plan.FPlan.FPlanKredite);
             }
         }
 

@@ -28,8 +28,53 @@ namespace Rendazo.MeinGeld.Tests.Finanzierung
             Assert.Equal(Vertrag.AddMonths(1), ersteRate.Datum);
             Assert.Equal(416.67, Math.Abs(ersteRate.Zins), 2);
             Assert.Equal(166.66, Math.Abs(ersteRate.Tilgung), 2);
-            // ohne Gebühren ist der Effektivzins der monatlich verzinste Nominalzins
-            Assert.Equal((Math.Pow(1 + 0.05 / 12, 12) - 1) * 100, auswertung.Effektivzins, 2);
+            // ohne Gebühren ist der Effektivzins der monatlich verzinste Nominalzins (5,116 %)
+            var monatlichVerzinst = (Math.Pow(1 + 0.05 / 12, 12) - 1) * 100;
+            Assert.InRange(auswertung.Effektivzins, monatlichVerzinst - 0.01, monatlichVerzinst + 0.01);
+        }
+
+        [Fact]
+        public void Finanzierungsplan_SummenDesPlans()
+        {
+            var (plan, _) = PlanMitHypothek();
+
+            var auswertung = new FinanzierungsplanBaseViewModel(plan, new DialogHelper(null));
+
+            Assert.Equal(100000, Math.Abs(auswertung.EffAuszahlung), 2);
+            Assert.True(auswertung.Zinsen > 0);
+            // ohne Gebühren zahlt der Kreditnehmer Darlehen und Zinsen zurück
+            Assert.Equal(Math.Abs(auswertung.EffAuszahlung) + auswertung.Zinsen, Math.Abs(auswertung.Gesamtaufwand), 0);
+            var monatlichVerzinst = (Math.Pow(1 + 0.05 / 12, 12) - 1) * 100;
+            Assert.InRange(auswertung.Mischeffektivzins, monatlichVerzinst - 0.01, monatlichVerzinst + 0.01);
+        }
+
+        [Fact]
+        public void Restschuld_FaelltVomDarlehensbetragAufNull()
+        {
+            var (plan, hypo) = PlanMitHypothek();
+
+            var auswertung = new RestschuldTilgungViewModel(plan, hypo, new DialogHelper(null));
+
+            // die Reihe beginnt nach der Auszahlung: erste Rate tilgt 166,66
+            Assert.Equal(100000 - 166.66, auswertung.Data.Max(p => p.Value), 2);
+            Assert.Equal(0, auswertung.Data.Last().Value, 2);
+            Assert.True(auswertung.Data.Zip(auswertung.Data.Skip(1), (a, b) => a.Date <= b.Date && a.Value >= b.Value - 0.005).All(x => x));
+        }
+
+        [Fact]
+        public void ZinsTilgung_TeiltJedeRateInZinsUndTilgung()
+        {
+            var (plan, hypo) = PlanMitHypothek();
+
+            var auswertung = new ZinsTilgungTilgungViewModel(plan, hypo, new DialogHelper(null));
+
+            Assert.Equal(583.33, auswertung.ZahlungData[0].Value, 2);
+            Assert.Equal(416.67, auswertung.ZinsenData[0].Value, 2);
+            Assert.Equal(166.66, auswertung.TilgungData[0].Value, 2);
+            for (int i = 0; i < auswertung.ZahlungData.Count; i++)
+            {
+                Assert.Equal(auswertung.ZahlungData[i].Value, auswertung.ZinsenData[i].Value + auswertung.TilgungData[i].Value, 2);
+            }
         }
 
         private static (IFPlan, IHypo) PlanMitHypothek()

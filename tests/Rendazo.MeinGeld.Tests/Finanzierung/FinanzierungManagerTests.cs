@@ -95,6 +95,28 @@ namespace Rendazo.MeinGeld.Tests.Finanzierung
             }
         }
 
+        [Fact]
+        public void GetBuchungenFuture_NaechsteRatenDesKreditsAbDemDatum()
+        {
+            using (var store = new TestStore())
+            {
+                var plan = Plan(store.UnitOfWork, "Haus");
+                var hypothek = Hypothek(store.UnitOfWork, plan);
+                store.UnitOfWork.Save();
+                var konto = Kreditkonto(store.UnitOfWork, plan, hypothek);
+                var manager = DataProviderContainer.Resolve<IFinanzierungManager>();
+                var datum = Vertrag.AddMonths(1).AddDays(1);
+
+                Assert.True(manager.GetBuchungenFuture(konto, 1, ref datum, out TBuchungSmallList kuenftige));
+
+                Assert.Equal(Vertrag.AddMonths(2), datum);
+                Assert.Equal(Vertrag.AddMonths(2), kuenftige[0].Datum);
+                Assert.Equal(583.33, kuenftige[0].Betrag, 2);
+                // ein Darlehen hat nur einen Zahlungsplan (Art 1)
+                Assert.False(manager.GetBuchungenFuture(konto, 2, ref datum, out kuenftige));
+            }
+        }
+
         #region Testdaten
 
         private static FPlanMaster Plan(IUnitOfWork unitOfWork, string bezeichnung)

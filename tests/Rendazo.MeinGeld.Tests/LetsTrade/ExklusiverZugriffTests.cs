@@ -19,38 +19,36 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
         [Fact]
         public void AndererHalter_SperrtZugriff_NachFreigabeZugriffMitKontotickerPause()
         {
-            using (var store = new TestStore())
+            using var store = new TestStore();
+            var meldungen = new List<bool>();
+            store.Container.Resolve<ISubscriberListContainer>().Published += (s, e) => meldungen.Add(((KontotickerStatusArgs)e).Start);
+
+            using (var gehalten = new ManualResetEventSlim())
+            using (var freigeben = new ManualResetEventSlim())
             {
-                var meldungen = new List<bool>();
-                store.Container.Resolve<ISubscriberListContainer>().Published += (s, e) => meldungen.Add(((KontotickerStatusArgs)e).Start);
-
-                using (var gehalten = new ManualResetEventSlim())
-                using (var freigeben = new ManualResetEventSlim())
+                var halter = new Thread(() =>
                 {
-                    var halter = new Thread(() =>
+                    using (var mutex = new Mutex(false, RequestLetstradeAccess.MutexForLetstrade))
                     {
-                        using (var mutex = new Mutex(false, RequestLetstradeAccess.MutexForLetstrade))
-                        {
-                            mutex.WaitOne();
-                            gehalten.Set();
-                            freigeben.Wait();
-                            mutex.ReleaseMutex();
-                        }
-                    });
-                    halter.Start();
-                    gehalten.Wait();
+                        mutex.WaitOne();
+                        gehalten.Set();
+                        freigeben.Wait();
+                        mutex.ReleaseMutex();
+                    }
+                });
+                halter.Start();
+                gehalten.Wait();
 
-                    Assert.False(RequestLetstradeAccess.Instance.GetExclusiveLetstrade());
+                Assert.False(RequestLetstradeAccess.Instance.GetExclusiveLetstrade());
 
-                    freigeben.Set();
-                    halter.Join();
-                }
-
-                Assert.True(RequestLetstradeAccess.Instance.GetExklusiveLetradeForMg());
-                RequestLetstradeAccess.Instance.OpenLetstradeFromMgForOthers();
-
-                Assert.Equal(new[] { false, true }, meldungen);
+                freigeben.Set();
+                halter.Join();
             }
+
+            Assert.True(RequestLetstradeAccess.Instance.GetExklusiveLetradeForMg());
+            RequestLetstradeAccess.Instance.OpenLetstradeFromMgForOthers();
+
+            Assert.Equal(new[] { false, true }, meldungen);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using Rendazo.MeinGeld.Modules.Finanzierung.ViewModel;
 
 namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog.Pages
 {
@@ -10,6 +11,14 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.HinzufuegenDialog.Pages
 		public BausparSparphasePage()
 		{
 			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Nach dem Bearbeiten einer Zeile rechnet der Bausparvertrag seine Ansparphase neu.
+		/// </summary>
+		private void BausparGrid_OnRowEditEnding(object sender, DataGridRowEditEndingEventArgs e)
+		{
+			(DataContext as BausparvertragViewModel)?.OnRowEditEnding(e, sender);
 		}
 	}
 }
