@@ -91,9 +91,14 @@ public class LetsTradeCallback : MarshalByRefObject, ILTCallback, IDisposable
       throw new NotSupportedException();
       }
 
+   /// <summary>
+   /// Fragt die TAN beim gerade laufenden Auftrag-senden-Dialog ab; ohne ihn bleibt es bei der Antwort der Komponente.
+   /// </summary>
+   public static Func<IQueryTanArgs, bool> TanAbfrage { get; set; }
+
    public bool QueryTan(IQueryTanArgs args)
       {
-      return true;
+      return TanAbfrage?.Invoke(args) ?? true;
       }
 
    public bool QueryNewPin(IQueryPinArgs args)

@@ -242,14 +242,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         }
 
         /// <summary>
-        /// Works out the run before letzte. A weekly schedule moves 7 days forward and ignores
-        /// turnus, while a monthly schedule moves back turnus months and picks ausfuehrungsTag in
-        /// that month.
+        /// Works out the run before letzte. A weekly schedule moves back turnus weeks, while a
+        /// monthly schedule moves back turnus months and picks ausfuehrungsTag in that month.
         /// </summary>
         public static DateTime BerechneVorherigeAusfuehrung(DateTime letzte, bool wocheMonat, int turnus, int ausfuehrungsTag)
         {
             if (wocheMonat)
-                return letzte.AddDays(7).Date;
+                return letzte.AddDays(-7 * turnus).Date;
 
             var year = letzte.Year;
             var month = letzte.Month;

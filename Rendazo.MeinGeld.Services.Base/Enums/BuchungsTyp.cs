@@ -9,10 +9,10 @@ namespace Rendazo.MeinGeld.Services.Base.Enums
     {
         Normal = 0,
         Bestätigt = 1,
-        Vorgemerkt = 2,
+        Erwartet = 2,
         Geplant = 3,
         Prognose = 4,
-        Erwartet = 5,
+        Vorgemerkt = 5,
         Gebucht = 6,
         BankBuchung = 7,
         UmbuchungA = 8,

@@ -1,12 +1,13 @@
 using System;
 using System.Linq;
 using System.Windows.Markup;
+using Rendazo.MeinGeld.Services.Base.Helper;
 
 namespace Rendazo.MeinGeld.Modules.Finanzierung.Classes
 {
 	/// <summary>
-	/// Liefert die Werte eines Enums als Auswahlliste einer ComboBox; gleiche Werte unter
-	/// mehreren Namen erscheinen einmal.
+	/// Liefert die Werte eines Enums als Auswahlliste einer ComboBox (SelectedValuePath "Wert",
+	/// DisplayMemberPath "Text"); gleiche Werte unter mehreren Namen erscheinen einmal.
 	/// </summary>
 	public class EnumWerteExtension : MarkupExtension
 	{
@@ -23,7 +24,25 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Classes
 
 		public override object ProvideValue(IServiceProvider serviceProvider)
 		{
-			return Enum.GetValues(EnumType).Cast<object>().Distinct().ToArray();
+			return Enum.GetValues(EnumType).Cast<Enum>().Distinct()
+			           .Select(wert => new EnumWert(wert, EnumHelper.ConvertEnumToString(wert)))
+			           .ToArray();
 		}
+	}
+
+	/// <summary>
+	/// Ein Eintrag der Auswahlliste: der Wert und sein Anzeigetext.
+	/// </summary>
+	public class EnumWert
+	{
+		public EnumWert(Enum wert, string text)
+		{
+			Wert = wert;
+			Text = text;
+		}
+
+		public Enum Wert { get; }
+
+		public string Text { get; }
 	}
 }

@@ -48,8 +48,12 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
             _dialogHelper = dialogHelper;
             _hypo = aHypo;
 
+            // Zahlungsplan des Kredits; ohne Zinsbindung gilt das Ende des Plans
+            _hypo.BuildPlan(600);
             _beginn = ((TZahlung)_hypo.PlanLst[0]).rZahlung.lStart360;
-            _zinsbindungEnde = _beginn + _hypo.ZinsFestSchreibung;
+            _zinsbindungEnde = _hypo.ZinsFestSchreibung > 0
+                ? _beginn + _hypo.ZinsFestSchreibung
+                : ((TZahlung)_hypo.PlanLst[_hypo.PlanLst.Count - 1]).rZahlung.lStart360;
             AbloeseterminMin = FinanzUtils.IntDateToDateTime(_beginn + 1);
             AbloeseterminMax = FinanzUtils.IntDateToDateTime(_zinsbindungEnde);
 

@@ -1,12 +1,17 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using Microsoft.Practices.Prism.Commands;
+using LT5Banking.Callback;
 using Rendazo.MeinGeld.LetsTrade.Constanten;
 using Rendazo.MeinGeld.Services.Base.BaseViewModel;
 using Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftraege;
+using Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Tan;
 using LT5Banking.Interface;
+using SharedLib.ViewModels.TransferWizard;
 
 namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
 {
@@ -25,6 +30,10 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
         private bool _isFinished;
         private bool _abbruch;
         private string _zusammenfassung;
+        private ITanGenerator _tanGenerator;
+        private string _tan;
+        private bool _tanAbgebrochen;
+        private readonly ManualResetEventSlim _tanEingegeben = new ManualResetEventSlim();
 
         #endregion
 
@@ -37,6 +46,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
         {
             Auftraege = new ObservableCollection<AuftragBase>(auftraege.Where(a => a != null));
             _selectedAuftrag = Auftraege.FirstOrDefault();
+            TanBestaetigenCommand = new DelegateCommand<object>(TanBestaetigen_Execute);
         }
 
         #endregion
@@ -129,6 +139,43 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
         }
 
         /// <summary>
+        /// Der TAN-Generator der laufenden TAN-Abfrage; null, solange keine TAN gefragt ist
+        /// </summary>
+        public ITanGenerator TanGenerator
+        {
+            get => _tanGenerator;
+            private set
+            {
+                if (value != _tanGenerator)
+                {
+                    _tanGenerator = value;
+                    OnPropertyChanged(null, nameof(TanGenerator));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Die eingegebene TAN
+        /// </summary>
+        public string Tan
+        {
+            get => _tan;
+            set
+            {
+                if (value != _tan)
+                {
+                    _tan = value;
+                    OnPropertyChanged(null, nameof(Tan));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Bestätigt die eingegebene TAN
+        /// </summary>
+        public DelegateCommand<object> TanBestaetigenCommand { get; }
+
+        /// <summary>
         /// Anzahl der erfolgreichen Aufträge
         /// </summary>
         public int AnzahlErfolgreich => Auftraege.Count(a => a.Status == StatusType.Ready || a.Status == StatusType.Warning);
@@ -154,6 +201,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
             }
 
             IsRunning = true;
+            LetsTradeCallback.TanAbfrage = FrageTan;
             try
             {
                 foreach (var auftrag in Auftraege.ToList())
@@ -184,6 +232,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
             }
             finally
             {
+                LetsTradeCallback.TanAbfrage = null;
                 IsRunning = false;
                 IsFinished = true;
                 Zusammenfassung = $"{AnzahlErfolgreich} von {Auftraege.Count} Aufträgen erfolgreich ausgeführt.";
@@ -230,6 +279,53 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
             }
         }
 
+        /// <summary>
+        /// Die Onlinebanking-Komponente fragt (auf dem Thread des Auftrags) nach der TAN: der Dialog zeigt den passenden
+        /// TAN-Generator und wartet auf die Eingabe oder den Abbruch.
+        /// </summary>
+        private bool FrageTan(IQueryTanArgs args)
+        {
+            using (var tanArgs = new QueryTanArgs
+            {
+                Account = args.Account,
+                Contact = args.Contact,
+                ChallengeText = args.ChallengeText,
+                TwoStepName = args.TwoStepName,
+                TwoStepId = args.TwoStepId,
+                StartCode = args.StartCode,
+                PhotoTanData = args.PhotoTanData,
+                PhotoTanMimeType = args.PhotoTanMimeType,
+                OptTanCode = args.OptTanCode,
+                VersionOpticalTan = args.VersionOpticalTan
+            })
+            {
+                ITanGenerator generator = tanArgs.PhotoTanData != null
+                    ? new PhotoTanViewModel(tanArgs)
+                    : !string.IsNullOrEmpty(tanArgs.OptTanCode)
+                        ? new FlickerCodeViewModel(tanArgs)
+                        : (ITanGenerator)new DefaultTanViewModel(tanArgs);
+                generator.Init();
+
+                Tan = string.Empty;
+                _tanAbgebrochen = false;
+                _tanEingegeben.Reset();
+                TanGenerator = generator;
+                SelectedAuftrag.Status = StatusType.QueryTan;
+                _tanEingegeben.Wait();
+                TanGenerator = null;
+                generator.Dispose();
+
+                args.Aborted = _tanAbgebrochen;
+                args.Tan = Tan;
+                return !_tanAbgebrochen;
+            }
+        }
+
+        private void TanBestaetigen_Execute(object obj)
+        {
+            _tanEingegeben.Set();
+        }
+
         #endregion
 
         #region Commands
@@ -251,6 +347,8 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog
             {
                 _abbruch = true;
                 SelectedAuftrag?.Cancel();
+                _tanAbgebrochen = true;
+                _tanEingegeben.Set();
                 return;
             }
 

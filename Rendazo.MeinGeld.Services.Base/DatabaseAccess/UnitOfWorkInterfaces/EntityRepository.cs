@@ -100,10 +100,12 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
                 }
                 if (poco.IsDeleted)
                 {
-                    // Eine gelöschte Entität kommt wieder; das Löschen entfällt.
+                    // Eine gelöschte Entität kommt wieder: ist das Löschen schon gespeichert, wird
+                    // sie neu eingefügt, sonst entfällt das Löschen.
+                    poco.IsNew = poco.IsNew || !poco.IsDeletedNotYetSaved;
                     poco.IsDeleted = false;
                     poco.IsDeletedNotYetSaved = false;
-                    _unitOfWork.RegisterDeleted(poco);
+                    _unitOfWork.UnregisterDeleted(poco);
                 }
                 poco.UnitOfWork = _unitOfWork;
                 Insert(entity);

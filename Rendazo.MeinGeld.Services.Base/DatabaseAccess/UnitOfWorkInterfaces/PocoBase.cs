@@ -149,6 +149,7 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
         /// Meldet eine einzelne Navigationseigenschaft der Klasse an (aus dem statischen
         /// Konstruktor der Basisklasse einer Entität).
         /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static void AddNavProp(string name)
         {
             Register(NavProps, new StackFrame(1).GetMethod().DeclaringType, name);
@@ -158,6 +159,7 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
         /// Meldet eine Navigationsmenge der Klasse an (aus dem statischen Konstruktor der
         /// Basisklasse einer Entität).
         /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static void AddSetNavProp(string name)
         {
             Register(SetNavProps, new StackFrame(1).GetMethod().DeclaringType, name);

@@ -158,7 +158,8 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
                     if (entity.GetLinkedEntities(LinkedEntityType.Parents, true)
                         .Any(link => link.Entity is PocoBase parent && parent.UnitOfWork == this && (!parent.IsNew || _tracked.Contains(parent))))
                     {
-                        added = false;
+                        entity.AddToRepository();
+                        added = true;
                     }
                 }
             }
@@ -435,6 +436,17 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
                 {
                     _deleted.Add(entity);
                     _tracked.Add(entity);
+                }
+            }
+        }
+
+        internal void UnregisterDeleted(PocoBase entity)
+        {
+            lock (SyncRoot)
+            {
+                if (_deleted.Remove(entity))
+                {
+                    _tracked.Remove(entity);
                 }
             }
         }

@@ -132,6 +132,25 @@ namespace LT5Banking
         }
 
         /// <summary>
+        /// Bucht auf einem Konto einen Umsatz (z.B. eine eingegangene Überweisung) und ändert seinen Saldo.
+        /// </summary>
+        public void AddPosting(string blz, string kontonummer, DateTime buchungstag, decimal betrag, string name, string verwendungszweck)
+        {
+            var konto = FindAccount(blz, kontonummer, null);
+            konto.Saldo += betrag;
+            konto.Umsaetze.Add(new UmsatzDaten
+            {
+                Nummer = NextNumber(),
+                Buchungstag = buchungstag,
+                Valuta = buchungstag,
+                Betrag = betrag,
+                Name = name,
+                Verwendungszweck = verwendungszweck,
+                Buchungstext = betrag < 0 ? "Lastschrift" : "Gutschrift"
+            });
+        }
+
+        /// <summary>
         /// Legt im Depot eines Kontos einen Bestandsposten an.
         /// </summary>
         public void AddHolding(string blz, string kontonummer, string isin, string wkn, string bezeichnung, decimal stueck,

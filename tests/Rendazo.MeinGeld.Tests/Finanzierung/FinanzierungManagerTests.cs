@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
+using Rendazo.MeinGeld.LetsTrade.Constanten;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.Interfaces;
 using Rendazo.MeinGeld.Services.PocoEntities;
@@ -114,6 +115,37 @@ namespace Rendazo.MeinGeld.Tests.Finanzierung
                 Assert.Equal(583.33, kuenftige[0].Betrag, 2);
                 // ein Darlehen hat nur einen Zahlungsplan (Art 1)
                 Assert.False(manager.GetBuchungenFuture(konto, 2, ref datum, out kuenftige));
+            }
+        }
+
+        [Fact]
+        public void CheckBeforeSave_KreditkontoVerknuepft_AufteilungsauftraegeUndEroeffnungssaldo()
+        {
+            using (var store = new TestStore())
+            {
+                var uow = store.UnitOfWork;
+                var darlehenskonto = uow.CreateObject<Kontotyp>();
+                darlehenskonto.KontotypID = 200;
+                darlehenskonto.Bezeichnung = "Darlehenskonto";
+                uow.GetRepository<Kontotyp>().Add(darlehenskonto);
+                var plan = Plan(uow, "Haus");
+                var hypothek = Hypothek(uow, plan);
+                uow.Save();
+                var konto = Kreditkonto(uow, plan, hypothek);
+
+                DataProviderContainer.Resolve<IFinanzierungManager>().CheckBeforeSave(konto);
+
+                var auftraege = uow.GetRepository<Termin>().Where(t => t.Konto == konto).ToList();
+                Assert.Equal(2, auftraege.Count);
+                Assert.All(auftraege, t => Assert.Equal(OrderType.KreditAuto, t.TypeEnum));
+                Assert.All(auftraege, t => Assert.Equal(Buchungsstandort.Aufteilen, t.LocationEnum));
+                var saldo = uow.GetRepository<Buchung>().Single(b => b.Konto == konto);
+                Assert.Equal("Eröffnungssaldo: Restschuld", saldo.Verwendungszweck);
+                Assert.Equal(DateTime.Today, saldo.Valuta);
+                // die Restschuld des Kredits von heute (bis auf den Tag, den der Manager am Monatsende anders zählt)
+                var restschuld = Math.Abs(hypothek.Kredit.GetRestschuldKTO(FinanzUtils.DateToInt(DateTime.Today)));
+                Assert.InRange((double)Math.Abs(saldo.Betrag), restschuld - 600, restschuld + 600);
+                Assert.True(restschuld < 100000);
             }
         }
 
