@@ -46,7 +46,7 @@ namespace Rendazo.MeinGeld.DatabaseAccess
         /// <summary>
         /// Pfad der Datenbankdatei.
         /// </summary>
-        public string DatabasePath { get; private set; }
+        private string DatabasePath { get; set; }
 
         /// <inheritdoc />
         protected override string DatabaseKey

@@ -36,10 +36,14 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
         #region Methods
 
         /// <summary>
-        /// Holt einen Dienst aus dem Container.
+        /// Holt einen Dienst aus dem Container; null, wenn kein Dienst dieser Schnittstelle registriert ist.
         /// </summary>
         public static T Resolve<T>()
         {
+            if (Container == null || (typeof(T).IsAbstract && !Container.IsRegistered<T>()))
+            {
+                return default(T);
+            }
             return Container.Resolve<T>();
         }
 

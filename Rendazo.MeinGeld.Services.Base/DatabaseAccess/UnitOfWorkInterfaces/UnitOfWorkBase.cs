@@ -53,7 +53,7 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
         /// <summary>
         /// Die Tabellen des Datenmodells.
         /// </summary>
-        public IModelSetInfos ModelSetInfos { get; private set; }
+        protected IModelSetInfos ModelSetInfos { get; private set; }
 
         /// <inheritdoc />
         /// <remarks>Vorgabe true: eine noch nicht geladene Menge kann keine ungespeicherte Entität
@@ -484,7 +484,7 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
         /// <summary>
         /// Die Tabelle der Entitätsklasse (oder ihrer nächsten Basisklasse im Datenmodell).
         /// </summary>
-        protected internal IModelSetInfo GetModelSetInfo(Type type)
+        private IModelSetInfo GetModelSetInfo(Type type)
         {
             for (var t = type; t != null; t = t.BaseType)
             {

@@ -187,5 +187,37 @@ namespace Rendazo.MeinGeld.Tests.DataAccess
                 Assert.Equal(2, store.NeueArbeitseinheit().GetRepository<Kur>().Count());
             }
         }
+
+        /// <summary>
+        /// The bulk preload gives each country the securities that point at it, also when a security points at a
+        /// country that does not exist (between two that do), and returns how many it placed.
+        /// </summary>
+        [Fact]
+        public void Vorabladen_OrdnetJedemLandSeineWertpapiereZu()
+        {
+            using (var store = new TestStore())
+            {
+                foreach (var landId in new[] { 10, 30 })
+                {
+                    var land = store.UnitOfWork.CreateObject<Land>();
+                    land.LandID = landId;
+                    store.UnitOfWork.GetRepository<Land>().Add(land);
+                }
+                foreach (var landId in new[] { 30, 20, 10, 30 })
+                {
+                    var wertpapier = store.UnitOfWork.CreateObject<Wertpapier>();
+                    wertpapier.LandID = landId;
+                    store.UnitOfWork.GetRepository<Wertpapier>().Add(wertpapier);
+                }
+                store.UnitOfWork.Save();
+
+                var arbeitseinheit = store.NeueArbeitseinheit();
+                Assert.Equal(3, Land.PreloadWertpapiers(arbeitseinheit));
+
+                var laender = arbeitseinheit.GetRepository<Land>();
+                Assert.Equal(new[] { 1, 2 }, new[] { 10, 30 }.Select(id => laender.GetById(id).Wertpapiers.Count));
+                Assert.All(laender.GetById(30).Wertpapiers, w => Assert.Same(laender.GetById(30), w.PreloadLand));
+            }
+        }
     }
 }

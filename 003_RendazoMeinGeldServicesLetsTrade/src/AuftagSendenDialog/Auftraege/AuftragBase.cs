@@ -538,17 +538,12 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
         }
 
         /// <summary>
-        /// Übernimmt einen von der Onlinebanking-Komponente geänderten Bankkontakt (z. B. neue Bankparameter) in den Kontakt des Kontos.
+        /// Übernimmt einen von der Onlinebanking-Komponente geänderten Bankkontakt (z. B. neue Bankparameter) in den Kontakt des Kontos;
+        /// gespeichert wird mit dem Auftrag.
         /// </summary>
         protected void CheckChangeContacts(IBaseResponse response)
         {
-            var kontakt = Konto?.Contact;
-            if (response == null || kontakt == null || !response.ContactChanged || string.IsNullOrEmpty(response.ContactBlob))
-            {
-                return;
-            }
-
-            kontakt.Blob = response.ContactBlob;
+            Konto?.CheckAndSaveContact(response, false);
         }
 
         /// <summary>
