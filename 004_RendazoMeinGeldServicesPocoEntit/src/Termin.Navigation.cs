@@ -1580,5 +1580,68 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             get { return EndDatum.HasValue && EndDatum.Value.Date < PocoBase.MaxPocoDate.Date ? EndDatum : null; }
         }
+    
+        /// <summary>
+        /// Löst vor dem Löschen jede Verbindung. Jede Referenz auf null führt ihre Fixup-Logik aus, die
+        /// diesen Termin aus der Menge des verbundenen Objekts nimmt und den Schlüssel leert.
+        /// </summary>
+        public override void UpdateNavPropsOnDelete()
+        {
+            base.UpdateNavPropsOnDelete();
+            this.Adresse = null;
+            this.Kategorie1 = null;
+            this.Kategorie2 = null;
+            this.Kategorie3 = null;
+            this.Kategorie4 = null;
+            this.Kategorie5 = null;
+            this.GegenKonto = null;
+            this.Konto = null;
+            this.Vertrag = null;
+            this.HauptSplittTermin = null;
+            this.HauptSammler = null;
+            this.Kennzeichnung = null;
+            if (AusgangskorbSetNotNull)
+            {
+                foreach (Ausgangskorb item in AusgangskorbSet.ToList())
+                {
+                    AusgangskorbSet.Remove(item);
+                }
+            }
+            if (BuchungSetNotNull)
+            {
+                foreach (Buchung item in BuchungSet.ToList())
+                {
+                    BuchungSet.Remove(item);
+                }
+            }
+            if (DokumentZuordnungSetNotNull)
+            {
+                foreach (DokumentZuordnung item in DokumentZuordnungSet.ToList())
+                {
+                    DokumentZuordnungSet.Remove(item);
+                }
+            }
+            if (VertragZuordnungSetNotNull)
+            {
+                foreach (VertragZuordnung item in VertragZuordnungSet.ToList())
+                {
+                    VertragZuordnungSet.Remove(item);
+                }
+            }
+            if (SplittTerminSetNotNull)
+            {
+                foreach (Termin item in SplittTerminSet.ToList())
+                {
+                    SplittTerminSet.Remove(item);
+                }
+            }
+            if (SammlerSetNotNull)
+            {
+                foreach (Termin item in SammlerSet.ToList())
+                {
+                    SammlerSet.Remove(item);
+                }
+            }
+        }
     }
 }

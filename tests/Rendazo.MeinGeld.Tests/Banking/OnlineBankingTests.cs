@@ -55,7 +55,7 @@ namespace Rendazo.MeinGeld.Tests.Banking
             using var bank = new TestBank();
             var konto = bank.KontoAnlegen(store.UnitOfWork, "1234567890", AccountType.Girokonto,
                 s => s.AddPosting(TestBank.Blz, "1234567890", DateTime.Today, 100m, "Erika Muster", "Miete"));
-            LetsTradeApp.Instance.GetAdapter().RegisterCallback(new Rueckruf { PinAbbrechen = true });
+            LetsTradeApp.Instance.GetAdapter().RegisterCallback(new PinAbbruch());
             var helper = new TransactionServicesHelper(store.UnitOfWork);
 
             var umsaetze = helper.GetTransactionAsync(konto, false).Result;
@@ -67,28 +67,17 @@ namespace Rendazo.MeinGeld.Tests.Banking
         }
 
         /// <summary>
-        /// Answers the kernel's PIN and TAN queries as the user would in the program's dialogs: with the customer's PIN
-        /// and a TAN, or by aborting.
+        /// The user aborts every query of the kernel.
         /// </summary>
-        private sealed class Rueckruf : ILTCallback
+        private sealed class PinAbbruch : ILTCallback
         {
-            internal bool PinAbbrechen { get; set; }
-
-            internal bool TanAbbrechen { get; set; }
-
             public bool QueryPin(IQueryPinArgs e)
             {
-                e.Aborted = PinAbbrechen;
-                e.Pin = PinAbbrechen ? null : TestBank.Pin;
-                return !PinAbbrechen;
+                e.Aborted = true;
+                return false;
             }
 
-            public bool QueryTan(IQueryTanArgs args)
-            {
-                args.Aborted = TanAbbrechen;
-                args.Tan = TanAbbrechen ? null : "123456";
-                return !TanAbbrechen;
-            }
+            public bool QueryTan(IQueryTanArgs args) => false;
 
             public bool QueryChipcard(IQueryChipcardArgs args) => false;
 
