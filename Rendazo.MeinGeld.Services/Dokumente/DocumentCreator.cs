@@ -50,6 +50,9 @@ namespace Rendazo.MeinGeld.Services.Dokumente
                     case DokumentZuordnungEnum.Buchung:
                         zuordnung.Buchung = (Buchung)relation.Poco;
                         break;
+                    case DokumentZuordnungEnum.Konto:
+                        zuordnung.Konto = (Konto)relation.Poco;
+                        break;
                     default:
                         throw new NotSupportedException("Zuordnung " + relation.ZuordnungEnum + " wird nicht unterstützt.");
                 }

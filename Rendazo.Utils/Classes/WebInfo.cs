@@ -9,7 +9,7 @@ namespace Rendazo.Utils.Classes
     public static class WebInfo
     {
         /// <summary>
-        /// Adresse, die zur Prüfung abgerufen wird (eine Einstellung des Programms kann sie ändern).
+        /// Adresse, die zur Prüfung abgerufen wird.
         /// </summary>
         public static string CheckUrl { get; set; } = "http://www.rendazo.de";
 

@@ -116,7 +116,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public string Name { get; set; }
         public bool UseParentBackground { get; set; }
-        public bool AutoHeight { get; set; } = true;
 
         public void BeginInit() { }
 

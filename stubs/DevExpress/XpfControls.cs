@@ -135,8 +135,6 @@ namespace DevExpress.Xpf.Docking
             get => Header;
             set => Header = value;
         }
-
-        public bool ShowCaption { get; set; } = true;
     }
 }
 

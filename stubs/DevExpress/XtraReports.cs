@@ -492,12 +492,6 @@ namespace DevExpress.XtraReports.UI
             PrintingSystem.ExportToRtf(path);
         }
 
-        public void ExportToText(string path)
-        {
-            EnsureDocument();
-            PrintingSystem.ExportToText(path);
-        }
-
         private void EnsureDocument()
         {
             if (PrintingSystem.Pages.Count == 0)

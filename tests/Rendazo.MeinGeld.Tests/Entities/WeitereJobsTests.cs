@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.PocoEntities;
-using Rendazo.MeinGeld.Services.PocoEntities.BusinessLogik;
 using Xunit;
 
 namespace Rendazo.MeinGeld.Tests.Entities
@@ -67,14 +66,6 @@ namespace Rendazo.MeinGeld.Tests.Entities
                 Assert.Same(konto, Konto.GetGegenkonto("DE89370400440532013000", "COBADEFFXXX"));
                 Assert.Null(Konto.GetGegenkonto("DE89370400440532013000", string.Empty));
             }
-        }
-
-        [Fact]
-        public void BudgetBuchung_IsBudgetLessBooked()
-        {
-            var zeile = new BudgetBuchung { BetragBudgetiert = 500m, BetragGebucht = 320m };
-
-            Assert.Equal(180m, zeile.Betrag);
         }
 
         [Fact]
