@@ -119,6 +119,8 @@ namespace Rendazo.MeinGeld.Shell
             container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.ILt5UpdateService, Rendazo.MeinGeld.Services.Base.Lt5UpdateService>(new ContainerControlledLifetimeManager());
             container.RegisterType<Rendazo.Kontoticker.Interfaces.ITechDbService, Rendazo.MeinGeld.Services.LetsTradeInterface.TechDbService>(new ContainerControlledLifetimeManager());
             container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IDatentresorService, Rendazo.MeinGeld.Services.LetsTradeInterface.DatentresorService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.ITransactionServices, Rendazo.MeinGeld.Services.LetsTradeInterface.TransactionServices>(new ContainerControlledLifetimeManager());
+            container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IAccountServices, Rendazo.MeinGeld.Services.LetsTradeInterface.AccountServices>(new ContainerControlledLifetimeManager());
             container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IDashboardBlockManager, Rendazo.MeinGeld.Services.DashboardBlockManager>(new ContainerControlledLifetimeManager());
             if (!container.IsRegistered<Rendazo.MeinGeld.Services.FileAccess.IFileAccess>())
             {
@@ -206,6 +208,9 @@ namespace Rendazo.MeinGeld.Shell
             // die Tests richten sie selbst auf einen eigenen Ordner ein.
             var techDbService = container.Resolve<Rendazo.Kontoticker.Interfaces.ITechDbService>();
             techDbService.InitTechDb(techDbService.Techdb);
+
+            // Der Kontodienst meldet beim Erzeugen die Befehle zum Einrichten von Konten und zur Geldkarte an.
+            container.Resolve<Rendazo.MeinGeld.Services.Interfaces.IAccountServices>();
 
             #endregion
         }

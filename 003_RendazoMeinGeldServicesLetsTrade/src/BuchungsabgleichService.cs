@@ -102,7 +102,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
         }
         // Only bank bookings or UmbuchungA can be matched, and only against bookings of type
         // Erwartet.
-        if ((buchung.Buchungstyp != (int)BuchungsTyp.BankBuchung && buchung.Buchungstyp != (int)BuchungsTyp.UmbuchungA) || erwartete.Buchungstyp != (int)BuchungsTyp.Erwartet)
+        if ((buchung.Buchungstyp != (int)BuchungsTyp.Gebucht && buchung.Buchungstyp != (int)BuchungsTyp.UmbuchungA) || erwartete.Buchungstyp != (int)BuchungsTyp.Erwartet)
         {
           return null;
         }
@@ -326,7 +326,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
       }
       // A merge is refused unless the types fit (as in BewerteBuchung) and both bookings belong to
       // the same account.
-      if ((buchung.BuchungstypEnum != BuchungsTyp.BankBuchung && buchung.BuchungstypEnum != BuchungsTyp.UmbuchungA) || erwartete.BuchungstypEnum != BuchungsTyp.Erwartet
+      if ((buchung.BuchungstypEnum != BuchungsTyp.Gebucht && buchung.BuchungstypEnum != BuchungsTyp.UmbuchungA) || erwartete.BuchungstypEnum != BuchungsTyp.Erwartet
           || buchung.KontoID != erwartete.KontoID)
       {
         StringBuilder fehlermeldung = new StringBuilder();
@@ -816,7 +816,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
     private bool IstGegenbuchungReal(Buchung b)
     {
-      return b.GegenBuchung.BuchungstypEnum == BuchungsTyp.BankBuchung;
+      return b.GegenBuchung.BuchungstypEnum == BuchungsTyp.Gebucht;
     }
     private bool SameAccountsOfGegenbuchung(Buchung erwartet, Buchung real)
     {

@@ -22,5 +22,13 @@ namespace Rendazo.MeinGeld.Services.Export
             report.ExportToPdf(path, null);
             return true;
         }
+
+        /// <summary>
+        /// Öffnet die Datei mit dem Programm, das das System für ihre Art vorsieht.
+        /// </summary>
+        public static void OpenDocument(string path)
+        {
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(path) { UseShellExecute = true });
+        }
     }
 }

@@ -59,6 +59,19 @@ namespace Rendazo.MeinGeld.Services.Dokumente
                 uow.GetRepository<DokumentZuordnung>().Add(zuordnung);
             }
 
+            foreach (var item in parameter.KeywordItems)
+            {
+                var wert = dokument.CreateKeywordValueProvider();
+                wert.Keyword = item.Keyword;
+                wert.Wert = item.Wert;
+                wert.Datum = item.Datum;
+                wert.Waehrung = item.WaehrungKuerzel;
+            }
+            if (parameter.KeywordItems.Count > 0)
+            {
+                dokument.UpdateDynamicKeywords();
+            }
+
             foreach (var ordner in parameter.Ordners)
             {
                 var eintrag = uow.CreateObject<DokumentInOrdner>();

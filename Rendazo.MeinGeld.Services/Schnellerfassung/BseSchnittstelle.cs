@@ -84,5 +84,8 @@ namespace Rendazo.MeinGeld.Services.Schnellerfassung.DataManager
 
         /// <summary>Ordner der Dokumentenverwaltung, in denen das Dokument steht</summary>
         public List<DokumentOrdner> Ordners { get; } = new List<DokumentOrdner>();
+
+        /// <summary>Stichworte mit ihren Werten, die das Dokument bekommt</summary>
+        public List<KeywordItem> KeywordItems { get; } = new List<KeywordItem>();
     }
 }

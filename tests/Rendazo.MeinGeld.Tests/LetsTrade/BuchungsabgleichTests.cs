@@ -29,9 +29,9 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
             var erwartete = Buchung(uow, konto, heute, -250m, BuchungsTyp.Erwartet);
             var spaeter = Buchung(uow, konto, heute.AddDays(7), -250m, BuchungsTyp.Erwartet);
 
-            Assert.NotNull(BuchungsabgleichService.BewerteBuchung(erwartete, Buchung(uow, konto, heute, -250m, BuchungsTyp.BankBuchung), konto.AbgleichGenauigkeitEnum));
-            Assert.Null(BuchungsabgleichService.BewerteBuchung(erwartete, Buchung(uow, konto, heute, -99m, BuchungsTyp.BankBuchung), konto.AbgleichGenauigkeitEnum));
-            Assert.Null(BuchungsabgleichService.BewerteBuchung(spaeter, Buchung(uow, konto, heute, -250m, BuchungsTyp.BankBuchung), konto.AbgleichGenauigkeitEnum));
+            Assert.NotNull(BuchungsabgleichService.BewerteBuchung(erwartete, Buchung(uow, konto, heute, -250m, BuchungsTyp.Gebucht), konto.AbgleichGenauigkeitEnum));
+            Assert.Null(BuchungsabgleichService.BewerteBuchung(erwartete, Buchung(uow, konto, heute, -99m, BuchungsTyp.Gebucht), konto.AbgleichGenauigkeitEnum));
+            Assert.Null(BuchungsabgleichService.BewerteBuchung(spaeter, Buchung(uow, konto, heute, -250m, BuchungsTyp.Gebucht), konto.AbgleichGenauigkeitEnum));
         }
 
         private static Buchung Buchung(IUnitOfWork uow, Konto konto, DateTime datum, decimal betrag, BuchungsTyp typ)
