@@ -26,7 +26,10 @@ namespace Rendazo.MeinGeld.Services.Dokumente
             {
                 Directory.CreateDirectory(parameter.DocumentDir);
                 string ziel = Path.Combine(parameter.DocumentDir, Path.GetFileName(datei));
-                File.Copy(datei, ziel, true);
+                if (!string.Equals(Path.GetFullPath(ziel), Path.GetFullPath(datei), StringComparison.OrdinalIgnoreCase))
+                {
+                    File.Copy(datei, ziel, true);
+                }
                 datei = ziel;
             }
 

@@ -13,7 +13,7 @@ namespace LT5Banking
 {
     /// <summary>
     /// Der Datentresor des Kerns: Konten (Name, Kontonummer, BLZ, Währung, Art, IBAN, BIC) mit ihrer PIN.
-    /// Rückgabewerte von Open, SaveAs und ChangePassword: 0 erfolgreich, 1 falsches Kennwort, 2 Dateifehler.
+    /// Rückgabewerte von Open, SaveAs und ChangePassword: 0 erfolgreich, 1 Datei nicht gefunden, 2 Dateifehler, 4 falsches Kennwort.
     /// </summary>
     public class Datentresor
     {
@@ -187,6 +187,10 @@ namespace LT5Banking
             {
                 inhalt = File.ReadAllBytes(file);
             }
+            catch (Exception ex) when (ex is FileNotFoundException || ex is DirectoryNotFoundException)
+            {
+                return 1;
+            }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException)
             {
                 return 2;
@@ -200,7 +204,7 @@ namespace LT5Banking
             Schluessel(pw, salz, out var key, out var iv, out var pruef);
             if (!pruef.SequenceEqual(pruefwert))
             {
-                return 1;
+                return 4;
             }
             using (var aes = Aes.Create())
             using (var stream = new MemoryStream(inhalt, 48, inhalt.Length - 48))
