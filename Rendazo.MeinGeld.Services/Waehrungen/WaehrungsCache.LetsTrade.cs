@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LT5Banking.Response;
+using Rendazo.MeinGeld.LetsTrade.Contracts;
 using Rendazo.MeinGeld.Services.Base;
 using Rendazo.MeinGeld.Services.PocoEntities;
 using Rendazo.Utils.Classes;
@@ -69,8 +71,8 @@ namespace Rendazo.MeinGeld.Services.Waehrungen
 
         /// <inheritdoc />
         /// <remarks>
-        /// Die Kurse kommen von einem Kursdienst im Internet; dieses Programm hat keinen Zugang zu einem Kursdienst. Die
-        /// Aktualisierung meldet die Zahl der Währungen und schlägt fehl, ohne Kurse zu speichern.
+        /// Die Kurse kommen vom Kursdienst des Banking-Kerns (Einheiten der Währung je Einheit der Hauswährung); jeder gelieferte Kurs
+        /// wird als Kurs seines Tages gespeichert. Gespeichert wird die Arbeitseinheit vom Aufrufer.
         /// </remarks>
         public bool AktualisiereWaehrungen(bool nurGehaltene, out int anzahl, out int aktualisiert)
         {
@@ -78,8 +80,30 @@ namespace Rendazo.MeinGeld.Services.Waehrungen
             anzahl = waehrungen.Count;
             aktualisiert = 0;
             ReportMaxProgress?.Invoke(this, new MaxProgressEventArgs(anzahl));
-            DefaultLogging.Log(RendazoLoggingCategory.Warning, "Kursaktualisierung: kein Kursdienst verfügbar");
-            return false;
+
+            var adapter = LetsTradeApp.Instance.GetAdapter();
+            var request = adapter.CreateGetExchangeRatesRequest();
+            request.BaseCurrency = HauswaehrungKuerzel ?? "EUR";
+            request.Currencies = waehrungen.Select(w => w.Kuerzel).ToArray();
+            var response = adapter.GetExchangeRates(request, out var message);
+            request.Dispose();
+            if (response.TransactionResult != (int)TransactionResult.Ok)
+            {
+                DefaultLogging.Log(RendazoLoggingCategory.Warning, "Kursaktualisierung: " + message);
+                return false;
+            }
+
+            foreach (var waehrung in waehrungen)
+            {
+                var eintrag = response.Items.FirstOrDefault(i => string.Equals(i.ExchangeSecondCurrency, waehrung.Kuerzel, StringComparison.OrdinalIgnoreCase));
+                if (eintrag != null && eintrag.ExchangeRate > 0m)
+                {
+                    SetKursForDate(waehrung, eintrag.DateOfPrice, eintrag.ExchangeRate);
+                    aktualisiert++;
+                }
+                ReportProgress?.Invoke(this, EventArgs.Empty);
+            }
+            return true;
         }
 
         #endregion

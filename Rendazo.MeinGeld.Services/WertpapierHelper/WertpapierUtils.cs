@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using LT5Banking.Interface;
 using LT5Banking.Response;
 using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
+using Rendazo.MeinGeld.LetsTrade.Contracts;
 using Rendazo.MeinGeld.LetsTrade.Contracts.LT5Types;
 using Rendazo.MeinGeld.Services.Base;
 using Rendazo.MeinGeld.Services.PocoEntities;
@@ -14,6 +16,15 @@ namespace Rendazo.MeinGeld.Services.WertpapierHelper
     /// </summary>
     public class WertpapierUtils
     {
+        #region Fields
+
+        /// <summary>
+        /// So viele Wertpapiere fragt eine Kursaktualisierung höchstens ab.
+        /// </summary>
+        public const int MaxWertpapiere = 100;
+
+        #endregion
+
         #region events
 
         /// <summary>
@@ -39,22 +50,67 @@ namespace Rendazo.MeinGeld.Services.WertpapierHelper
         }
 
         /// <summary>
-        /// Aktualisiert die Kurse der Wertpapiere über den Kursdienst. Dieses Programm hat keinen Zugang zu einem Kursdienst:
-        /// die Antwort meldet für die zu aktualisierenden Wertpapiere einen Fehler, ohne Kurse zu speichern.
+        /// Aktualisiert die Kurse der Wertpapiere (mit ISIN oder WKN; mit <paramref name="nurGehaltene"/> nur die in einem Depot
+        /// gehaltenen) über den Kursdienst des Banking-Kerns, höchstens <see cref="MaxWertpapiere"/>, die gehaltenen zuerst. Jeder
+        /// gelieferte Kurs wird als Kurs seines Tages gespeichert (ein Kurs desselben Tages wird ersetzt).
         /// </summary>
         public QueryResult AktualisiereWertpapierKurse(bool nurGehaltene)
         {
-            var wertpapiere = DataProviderContainer.DefaultUnitOfWork.GetRepository<Wertpapier>().GetAll().ToList();
-            ReportMaxProgress?.Invoke(this, new MaxProgressEventArgs(wertpapiere.Count));
-            return new QueryResult
+            var unitOfWork = DataProviderContainer.DefaultUnitOfWork;
+            var wertpapiere = unitOfWork.GetRepository<Wertpapier>().GetAll().Where(w => !string.IsNullOrEmpty(w.ISIN) || !string.IsNullOrEmpty(w.WKN)).ToList();
+            // Gehalten ist ein Wertpapier, wenn die letzte Order eines Depots einen Bestand hat.
+            var gehalteneIds = unitOfWork.GetRepository<DepotOrder>().GetAll()
+                .GroupBy(o => new { o.WertpapierID, o.KontoID })
+                .Where(g => g.OrderByDescending(o => o.OrderDatum).ThenByDescending(o => o.DepotOrderID).First().Bestand.GetValueOrDefault() != 0)
+                .Select(g => g.Key.WertpapierID)
+                .ToList();
+            var gehaltene = wertpapiere.Where(w => gehalteneIds.Contains(w.WertpapierID)).ToList();
+            var nichtGehaltene = nurGehaltene ? new List<Wertpapier>() : wertpapiere.Except(gehaltene).ToList();
+            var abzufragen = gehaltene.Concat(nichtGehaltene).ToList();
+            var result = new QueryResult
             {
-                Count = wertpapiere.Count,
-                LtResult = new SecurityPricesResponseImpl
-                {
-                    TransactionResult = (int)LT5Banking.Response.TransactionResult.TechnicalError,
-                    Message = "Es ist kein Kursdienst erreichbar."
-                }
+                Count = abzufragen.Count,
+                Gehaltene = gehaltene.Count,
+                NichtGehaltene = nichtGehaltene.Count,
+                MoreThanLimit = abzufragen.Count > MaxWertpapiere
             };
+            abzufragen = abzufragen.Take(MaxWertpapiere).ToList();
+            ReportMaxProgress?.Invoke(this, new MaxProgressEventArgs(abzufragen.Count));
+
+            var adapter = LetsTradeApp.Instance.GetAdapter();
+            var request = adapter.CreateGetSecurityPricesRequest();
+            request.Securities = abzufragen.Select(w => string.IsNullOrEmpty(w.ISIN) ? w.WKN : w.ISIN).ToArray();
+            var response = adapter.GetSecurityPrices(request, out _);
+            request.Dispose();
+            result.LtResult = response;
+            if (response.TransactionResult != (int)LT5Banking.Response.TransactionResult.Ok)
+            {
+                return result;
+            }
+
+            foreach (var wertpapier in abzufragen)
+            {
+                var eintrag = response.Items.FirstOrDefault(i => (!string.IsNullOrEmpty(wertpapier.ISIN) && i.ISIN == wertpapier.ISIN)
+                                                                 || (!string.IsNullOrEmpty(wertpapier.WKN) && i.WKN == wertpapier.WKN));
+                if (eintrag?.PricePerUnit?.Amount != null && eintrag.PricePerUnit.Amount.Value > 0m)
+                {
+                    var kursdatum = eintrag.DateOfPrice.Date;
+                    var kurs = wertpapier.Kurs.FirstOrDefault(k => k.Kursdatum == kursdatum);
+                    if (kurs == null)
+                    {
+                        kurs = unitOfWork.CreateObject<Kur>();
+                        kurs.Kursdatum = kursdatum;
+                        kurs.Wertpapier = wertpapier;
+                    }
+                    kurs.Kurs = eintrag.PricePerUnit.Amount.Value;
+                    kurs.KursWaehrung = eintrag.PricePerUnit.Amount.Currency ?? wertpapier.Waehrung;
+                    wertpapier.KursVomKursdienst = true;
+                }
+                ReportProgress?.Invoke(this, EventArgs.Empty);
+            }
+
+            unitOfWork.Save();
+            return result;
         }
 
         #endregion
@@ -89,14 +145,5 @@ namespace Rendazo.MeinGeld.Services.WertpapierHelper
         /// Anzahl der Wertpapiere
         /// </summary>
         public int Count { get; set; }
-    }
-
-    /// <summary>
-    /// Antwort einer Kursabfrage.
-    /// </summary>
-    public class SecurityPricesResponseImpl : BaseResponseImpl, IGetSecurityPricesResponse
-    {
-        /// <inheritdoc />
-        public IPortfListEntry[] Items { get; set; } = new IPortfListEntry[0];
     }
 }

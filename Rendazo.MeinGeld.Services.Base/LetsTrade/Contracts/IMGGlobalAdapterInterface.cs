@@ -28,6 +28,8 @@ namespace Rendazo.MeinGeld.LetsTrade.Contracts
         IContactSetupGuideRequest CreateContactSetupGuideRequest();
         ICustMsgRequest CreateCustMsgRequest();
         ILoadPrepaidCellPhoneRequest CreateLoadPrepaidCellPhoneRequest();
+        IGetSecurityPricesRequest CreateGetSecurityPricesRequest();
+        IGetExchangeRatesRequest CreateGetExchangeRatesRequest();
         ICustomDictionary CreateCustomDictionary();
 
         #endregion
@@ -90,6 +92,8 @@ namespace Rendazo.MeinGeld.LetsTrade.Contracts
         IContactSetupGuideResponse ContactSetupGuide(IContactSetupGuideRequest request, out string message);
         IBaseResponseNew CustMsg(ICustMsgRequest request, out string message);
         ILoadPrepaidCellPhoneResponse PrepaidLoad(ILoadPrepaidCellPhoneRequest request, out string message);
+        IGetSecurityPricesResponse GetSecurityPrices(IGetSecurityPricesRequest request, out string message);
+        IGetSecurityPricesResponse GetExchangeRates(IGetExchangeRatesRequest request, out string message);
 
         #endregion
 

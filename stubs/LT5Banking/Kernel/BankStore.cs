@@ -1,7 +1,8 @@
 // Stand-in for the banks behind the LT5 banking kernel (LETS-Trade 5): the state of the banks the kernel talks to
-// (banks, customers with their PINs, accounts with balances and postings, standing and dated orders, depot holdings)
-// and the kernel's own contact store, kept in one XML file in the kernel's working folder. Each request of the kernel
-// (LtAdapter) reads this file and writes it back after a change; a test seeds a bank through AddAccount/AddHolding.
+// (banks, customers with their PINs, accounts with balances and postings, standing and dated orders, depot holdings),
+// the quotes and exchange rates of the price service, and the kernel's own contact store, kept in one XML file in the
+// kernel's working folder. Each request of the kernel (LtAdapter) reads this file and writes it back after a change;
+// a test seeds a bank through AddAccount/AddHolding and the price service through AddQuote/AddExchangeRate.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,6 +37,12 @@ namespace LT5Banking
         public List<BankDaten> Banken { get; set; } = new List<BankDaten>();
 
         public List<KontaktDaten> Kontakte { get; set; } = new List<KontaktDaten>();
+
+        /// <summary>Kursliste des Kursdienstes (neben den Kursen der Depotbestände).</summary>
+        public List<DepotPosten> Kurse { get; set; } = new List<DepotPosten>();
+
+        /// <summary>Devisenkurse des Kursdienstes: Einheiten der Währung je Euro.</summary>
+        public List<DevisenkursDaten> Devisenkurse { get; set; } = new List<DevisenkursDaten>();
 
         /// <summary>Laufende Nummer für Buchungen, Aufträge und Kontakte.</summary>
         public long LetzteNummer { get; set; }
@@ -168,6 +175,22 @@ namespace LT5Banking
             });
         }
 
+        /// <summary>
+        /// Nimmt einen Kurs eines Wertpapiers in die Kursliste des Kursdienstes auf.
+        /// </summary>
+        public void AddQuote(string isin, string wkn, string bezeichnung, decimal kurs, string waehrung, DateTime kursdatum)
+        {
+            Kurse.Add(new DepotPosten { ISIN = isin, WKN = wkn, Bezeichnung = bezeichnung, Kurs = kurs, Waehrung = waehrung, Kursdatum = kursdatum });
+        }
+
+        /// <summary>
+        /// Nimmt einen Devisenkurs (Einheiten der Währung je Euro) in die Kurse des Kursdienstes auf.
+        /// </summary>
+        public void AddExchangeRate(string waehrung, decimal kurs, DateTime datum)
+        {
+            Devisenkurse.Add(new DevisenkursDaten { Waehrung = waehrung, Kurs = kurs, Datum = datum });
+        }
+
         /// <summary>Bank zur Bankleitzahl.</summary>
         public BankDaten FindBank(string blz)
         {
@@ -295,6 +318,14 @@ namespace LT5Banking
         public decimal Kurs { get; set; }
         public string Waehrung { get; set; }
         public DateTime Kursdatum { get; set; }
+    }
+
+    /// <summary>Ein Devisenkurs: Einheiten der Währung je Euro an einem Tag.</summary>
+    public class DevisenkursDaten
+    {
+        public string Waehrung { get; set; }
+        public decimal Kurs { get; set; }
+        public DateTime Datum { get; set; }
     }
 
     /// <summary>Ein Kontakt im Kontaktspeicher des Kerns: Zugang eines Kunden zu seiner Bank.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for the LT5 banking kernel (LETS-Trade 5): the kernel's adapter object with every business transaction
-// the program calls, answered by the banks of BankStore. The state lives in the file BankStore.Dateiname in the
+// the program calls, answered by the banks of BankStore (security prices and exchange rates by the price service's
+// quotes and rates kept there). The state lives in the file BankStore.Dateiname in the
 // kernel's working folder: the folder of SetStickPath (stick edition), otherwise the folder of SetLogPath.
 // PIN and TAN are asked through the registered ILTCallback before an order is carried out (a PIN stored in the open
 // data vault is used without asking; a held bank dialog asks no PIN again). Results: 0 ok, 1 error, 2 cancelled.
@@ -143,6 +144,10 @@ namespace LT5Banking
         public ICustMsgRequest CreateCustMsgRequest() => new LtRequest();
 
         public ILoadPrepaidCellPhoneRequest CreateLoadPrepaidCellPhoneRequest() => new LtRequest();
+
+        public IGetSecurityPricesRequest CreateGetSecurityPricesRequest() => new LtRequest();
+
+        public IGetExchangeRatesRequest CreateGetExchangeRatesRequest() => new LtRequest();
 
         public IContactSetupGuideRequest CreateContactSetupGuideRequest() => new LtContactSetupGuideRequest();
 
@@ -384,6 +389,73 @@ namespace LT5Banking
 
         #endregion
 
+        #region Kursdienst
+
+        /// <summary>
+        /// Kurse des Kursdienstes für die Wertpapiere der Anfrage (ISIN oder WKN): je Wertpapier der jüngste Kurs der Kursliste
+        /// oder eines Depotbestands der Banken. Wertpapiere ohne Kurs fehlen in der Antwort. Der Kursdienst fragt keine PIN.
+        /// </summary>
+        public IGetSecurityPricesResponse GetSecurityPrices(IGetSecurityPricesRequest request, out string message)
+        {
+            var response = new LtResponse();
+            try
+            {
+                var store = BankStore.Open(OrdnerOderFehler());
+                var kurse = store.Kurse.Concat(store.Banken.SelectMany(b => b.Konten).SelectMany(k => k.Depot)).ToList();
+                response.Items = (request.Securities ?? new string[0])
+                    .Select(id => kurse.Where(k => !string.IsNullOrEmpty(id) && (k.ISIN == id || k.WKN == id)).OrderByDescending(k => k.Kursdatum).FirstOrDefault())
+                    .Where(k => k != null)
+                    .Select(k => (IPortfListEntry)new LtPortfListEntry
+                    {
+                        ISIN = k.ISIN,
+                        WKN = k.WKN,
+                        IdentificationOfSecurities = k.Bezeichnung,
+                        DateOfPrice = k.Kursdatum,
+                        PricePerUnit = Saldo(k.Kurs, k.Waehrung, k.Kursdatum)
+                    }).ToArray();
+                return Ergebnis(response, Ok, "Es wurden " + response.Items.Length + " Kurse geliefert.", nameof(GetSecurityPrices), out message);
+            }
+            catch (Exception ex)
+            {
+                return Ergebnis(response, Fehler, ex.Message, nameof(GetSecurityPrices), out message);
+            }
+        }
+
+        /// <summary>
+        /// Devisenkurse des Kursdienstes: je Währung der Anfrage der jüngste Kurs, umgerechnet auf die Basiswährung (Einheiten
+        /// der Währung je Einheit der Basiswährung). Währungen ohne Kurs fehlen in der Antwort.
+        /// </summary>
+        public IGetSecurityPricesResponse GetExchangeRates(IGetExchangeRatesRequest request, out string message)
+        {
+            var response = new LtResponse();
+            try
+            {
+                var store = BankStore.Open(OrdnerOderFehler());
+                Func<string, DevisenkursDaten> kursJeEuro = waehrung => string.Equals(waehrung, "EUR", StringComparison.OrdinalIgnoreCase)
+                    ? new DevisenkursDaten { Waehrung = "EUR", Kurs = 1m, Datum = DateTime.Today }
+                    : store.Devisenkurse.Where(d => string.Equals(d.Waehrung, waehrung, StringComparison.OrdinalIgnoreCase) && d.Kurs > 0m)
+                        .OrderByDescending(d => d.Datum).FirstOrDefault();
+                var basis = kursJeEuro(request.BaseCurrency ?? "EUR");
+                response.Items = (request.Currencies ?? new string[0])
+                    .Select(waehrung => new { Waehrung = waehrung, Kurs = kursJeEuro(waehrung) })
+                    .Where(x => basis != null && x.Kurs != null)
+                    .Select(x => (IPortfListEntry)new LtPortfListEntry
+                    {
+                        ExchangeFirstCurrency = request.BaseCurrency ?? "EUR",
+                        ExchangeSecondCurrency = x.Waehrung,
+                        ExchangeRate = x.Kurs.Kurs / basis.Kurs,
+                        DateOfPrice = x.Kurs.Datum
+                    }).ToArray();
+                return Ergebnis(response, Ok, "Es wurden " + response.Items.Length + " Devisenkurse geliefert.", nameof(GetExchangeRates), out message);
+            }
+            catch (Exception ex)
+            {
+                return Ergebnis(response, Fehler, ex.Message, nameof(GetExchangeRates), out message);
+            }
+        }
+
+        #endregion
+
         #region Kontakte
 
         /// <summary>
@@ -450,6 +522,8 @@ namespace LT5Banking
                 response.DialogParameters = request.HoldConnection ? new LtDialogParameters { ContactId = kontakt.ContactId } : null;
                 response.Message = "Der Bankzugang wurde eingerichtet.";
             }
+            // Eine Anmelderunde gibt ihren Stand (Schritt und Bank) mit; die nächste Runde bringt ihn zurück.
+            response.ContactSetupData = response.Step == "LOGIN" ? "LOGIN;" + bank.Bankleitzahl : null;
             message = response.Message;
             Protokoll(nameof(ContactSetupGuide), request.BankCode + " " + response.TransactionResult);
             return response;

@@ -353,7 +353,7 @@ namespace LT5Banking
     /// <summary>Anfrage an den Kern; eine Klasse für alle Geschäftsvorfälle.</summary>
     public class LtRequest : ISinglePostingRequest, IMultiTransactionsRequest, IOutstandingOrdersRequest, IPortfListRequest,
         IAccountBalanceRequest, IAccountMovementsRequest, IAcctStatementRequest, IExistentPayeeAcctRequest, ICustMsgRequest,
-        ILoadPrepaidCellPhoneRequest
+        ILoadPrepaidCellPhoneRequest, IGetSecurityPricesRequest, IGetExchangeRatesRequest
     {
         public IAccount Account { get; set; }
         public bool HoldConnection { get; set; }
@@ -381,6 +381,9 @@ namespace LT5Banking
         public IAmount Betrag { get; set; }
         public string Mobilfunknummer { get; set; }
         public int Mobilfunkprovider { get; set; }
+        public string[] Securities { get; set; }
+        public string BaseCurrency { get; set; }
+        public string[] Currencies { get; set; }
 
         public void Dispose()
         {
@@ -410,7 +413,7 @@ namespace LT5Banking
     /// <summary>Antwort des Kerns; eine Klasse für alle Geschäftsvorfälle.</summary>
     public class LtResponse : ISinglePostingInstantResponse, IMultiTransactionsResponse, IBaseResponseNew, IOutstandingOrdersResponse,
         IPortfListResponse, IAccountBalanceResponse, IAccountMovementsResponse, IAcctStatementResponses, IExistentPayeeAcctResponse,
-        IContactSetupGuideResponse, ILoadPrepaidCellPhoneResponse
+        IContactSetupGuideResponse, ILoadPrepaidCellPhoneResponse, IGetSecurityPricesResponse
     {
         public int TransactionResult { get; set; }
         public string Message { get; set; }
@@ -437,9 +440,11 @@ namespace LT5Banking
         public IEnumerable<IAcctStatement> Statement { get; set; }
         public IPayeeAcct[] Accounts { get; set; }
         public string Step { get; set; }
+        public string ContactSetupData { get; set; }
         public IContact Contact { get; set; }
         public ISetupButton[] Buttons { get; set; }
         public ISetupField[] Fields { get; set; }
+        public IPortfListEntry[] Items { get; set; }
 
         public void Dispose()
         {

@@ -89,6 +89,19 @@ namespace LT5Banking.Request
         int Mobilfunkprovider { get; set; }
     }
 
+    /// <summary>Kursabfrage beim Kursdienst: Wertpapiere nach ISIN oder WKN.</summary>
+    public interface IGetSecurityPricesRequest : IDisposable
+    {
+        string[] Securities { get; set; }
+    }
+
+    /// <summary>Devisenkursabfrage beim Kursdienst: Kurse der Währungen (Kürzel) je Einheit der Basiswährung.</summary>
+    public interface IGetExchangeRatesRequest : IDisposable
+    {
+        string BaseCurrency { get; set; }
+        string[] Currencies { get; set; }
+    }
+
     /// <summary>Einrichtung eines Bankkontakts in Feld- und Schaltflächenrunden.</summary>
     public interface IContactSetupGuideRequest : IDisposable
     {

@@ -162,6 +162,8 @@ namespace LT5Banking.Response
     public interface IContactSetupGuideResponse : IBaseResponse
     {
         string Step { get; }
+        /// <summary>Stand der Einrichtung, den die nächste Runde in <c>IContactSetupGuideRequest.ContactSetupData</c> zurückgibt.</summary>
+        string ContactSetupData { get; }
         IContact Contact { get; }
         ISetupButton[] Buttons { get; }
         ISetupField[] Fields { get; }

@@ -60,7 +60,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
     {
       var response = _model.ContactSetupGuideResponse;
       var values = (Fields ?? new List<DynamicField>()).ToDictionary(f => f.Id, f => f.Value ?? string.Empty);
-      _model.AssignFieldValues(values, SelectedButton?.Id, response?.ContactBlob, false);
+      _model.AssignFieldValues(values, SelectedButton?.Id, response?.ContactSetupData, false);
     }
 
     public string Message
