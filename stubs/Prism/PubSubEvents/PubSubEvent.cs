@@ -1,15 +1,14 @@
 // Prism 5 stand-in: Microsoft.Practices.Prism.PubSubEvents.EventBase, PubSubEvent<TPayload> and
 // SubscriptionToken (Microsoft.Practices.Prism.PubSubEvents.dll). Publish is called by the files;
-// Subscribe and Unsubscribe are the other end of it. Subscribers are held strongly and called on the
+// Subscribe is the other end of it. Subscribers are held strongly and called on the
 // publishing thread.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Microsoft.Practices.Prism.PubSubEvents
 {
     /// <summary>
-    /// Identifies one subscription, for <see cref="PubSubEvent{TPayload}.Unsubscribe"/>.
+    /// Identifies one subscription.
     /// </summary>
     public sealed class SubscriptionToken
     {
@@ -27,8 +26,7 @@ namespace Microsoft.Practices.Prism.PubSubEvents
     /// </summary>
     public class PubSubEvent<TPayload> : EventBase
     {
-        private readonly List<KeyValuePair<SubscriptionToken, Action<TPayload>>> _subscriptions =
-            new List<KeyValuePair<SubscriptionToken, Action<TPayload>>>();
+        private readonly List<Action<TPayload>> _subscriptions = new List<Action<TPayload>>();
 
         /// <summary>
         /// Calls <paramref name="action"/> on every later <see cref="Publish"/>.
@@ -40,24 +38,12 @@ namespace Microsoft.Practices.Prism.PubSubEvents
                 throw new ArgumentNullException(nameof(action));
             }
 
-            var token = new SubscriptionToken();
             lock (_subscriptions)
             {
-                _subscriptions.Add(new KeyValuePair<SubscriptionToken, Action<TPayload>>(token, action));
+                _subscriptions.Add(action);
             }
 
-            return token;
-        }
-
-        /// <summary>
-        /// Ends the subscription of <paramref name="token"/>.
-        /// </summary>
-        public void Unsubscribe(SubscriptionToken token)
-        {
-            lock (_subscriptions)
-            {
-                _subscriptions.RemoveAll(s => s.Key == token);
-            }
+            return new SubscriptionToken();
         }
 
         /// <summary>
@@ -68,7 +54,7 @@ namespace Microsoft.Practices.Prism.PubSubEvents
             Action<TPayload>[] actions;
             lock (_subscriptions)
             {
-                actions = _subscriptions.Select(s => s.Value).ToArray();
+                actions = _subscriptions.ToArray();
             }
 
             foreach (var action in actions)

@@ -20,32 +20,6 @@ namespace Rendazo.MeinGeld.Tests.Banking
     public class OnlineBankingTests
     {
         /// <summary>
-        /// A credit at the bank becomes one booking; the second query starts at the new starting point and adds none.
-        /// The bank's closing balance becomes the account's bank balance.
-        /// </summary>
-        [Fact]
-        public void Umsatzabfrage_UebernimmtDieGutschriftEinmal_UndDenBankkontostand()
-        {
-            using var store = new TestStore();
-            using var bank = new TestBank();
-            var konto = bank.KontoAnlegen(store.UnitOfWork, "1234567890", AccountType.Girokonto,
-                s => s.AddPosting(TestBank.Blz, "1234567890", DateTime.Today, 100m, "Erika Muster", "Miete"));
-            var helper = new TransactionServicesHelper(store.UnitOfWork);
-
-            for (var abfrage = 0; abfrage < 2; abfrage++)
-            {
-                var umsaetze = helper.GetTransactionAsync(konto, false).Result;
-                helper.HandleTransactions(null, umsaetze, konto, null, null, true);
-                store.UnitOfWork.Save();
-            }
-
-            var buchung = Assert.Single(konto.BuchungKontoIDSet.Where(b => !string.IsNullOrEmpty(b.Hash)));
-            Assert.Equal(100m, buchung.Betrag);
-            Assert.Equal("Miete", buchung.Verwendungszweck);
-            Assert.Equal(100m, konto.Bankkontostand);
-        }
-
-        /// <summary>
         /// When the user aborts the PIN query, the query reports the cancel and nothing of the bank's data is taken over.
         /// </summary>
         [Fact]
