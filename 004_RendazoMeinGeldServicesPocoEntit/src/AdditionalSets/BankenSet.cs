@@ -2,37 +2,31 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.AdditionalSets
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
-    using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
     using Rendazo.Utils.Classes;
 
     /// <summary>
-    /// Das Bankenverzeichnis (Tabelle BankAusHB3) der Standard-Datenquelle.
+    /// Das Bankenverzeichnis (BankAusHB3), das mit dem Programm ausgeliefert wird: die Datei
+    /// Bankenverzeichnis.txt neben dem Programm, nach einer Kopfzeile eine Bank je Zeile
+    /// (BLZ;BIC;Bankname;PLZ;Ort;Web).
     /// </summary>
     public static class BankenSet
     {
+        private static List<BankAusHB3> _banken;
+
         /// <summary>
-        /// Alle Banken des Verzeichnisses. Ohne Datenquelle, oder wenn ihr Datenmodell keine Tabelle
-        /// BankAusHB3 enthält, ist das Verzeichnis leer.
+        /// Alle Banken des Verzeichnisses, beim ersten Zugriff aus der Datei gelesen.
         /// </summary>
         public static List<BankAusHB3> Banken
         {
             get
             {
-                var unitOfWork = DataProviderContainer.DefaultUnitOfWork;
-                if (unitOfWork == null)
-                {
-                    return new List<BankAusHB3>();
-                }
-                try
-                {
-                    return unitOfWork.GetRepository<BankAusHB3>().GetAll().ToList();
-                }
-                catch (InvalidOperationException)
-                {
-                    // Das Bankenverzeichnis gehört nicht zum Datenmodell der Datenbank.
-                    return new List<BankAusHB3>();
-                }
+                return _banken ??= File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Bankenverzeichnis.txt"))
+                    .Skip(1)
+                    .Select(zeile => zeile.Split(';'))
+                    .Select(f => new BankAusHB3 { BLZ = f[0], BIC = f[1], Bankname = f[2], PLZ = int.Parse(f[3]), Ort = f[4], Web = f[5] })
+                    .ToList();
             }
         }
 
