@@ -319,7 +319,8 @@ namespace LT5Banking
                     PricePerUnit = Saldo(p.Kurs, p.Waehrung, p.Kursdatum),
                     Value = Saldo(p.Stueck * p.Kurs, p.Waehrung, p.Kursdatum)
                 }).ToArray();
-                response.FinalAmount = Saldo(konto.Depot.Sum(p => p.Stueck * p.Kurs), konto.Waehrung, DateTime.Now);
+                response.FinalAmount = Saldo(Math.Round(konto.Depot.Sum(p => p.Stueck * p.Kurs / KursJeEuro(store, p.Waehrung).Kurs)
+                    * KursJeEuro(store, konto.Waehrung).Kurs, 2), konto.Waehrung, DateTime.Now);
             });
         }
 
@@ -431,13 +432,9 @@ namespace LT5Banking
             try
             {
                 var store = BankStore.Open(OrdnerOderFehler());
-                Func<string, DevisenkursDaten> kursJeEuro = waehrung => string.Equals(waehrung, "EUR", StringComparison.OrdinalIgnoreCase)
-                    ? new DevisenkursDaten { Waehrung = "EUR", Kurs = 1m, Datum = DateTime.Today }
-                    : store.Devisenkurse.Where(d => string.Equals(d.Waehrung, waehrung, StringComparison.OrdinalIgnoreCase) && d.Kurs > 0m)
-                        .OrderByDescending(d => d.Datum).FirstOrDefault();
-                var basis = kursJeEuro(request.BaseCurrency ?? "EUR");
+                var basis = KursJeEuro(store, request.BaseCurrency ?? "EUR");
                 response.Items = (request.Currencies ?? new string[0])
-                    .Select(waehrung => new { Waehrung = waehrung, Kurs = kursJeEuro(waehrung) })
+                    .Select(waehrung => new { Waehrung = waehrung, Kurs = KursJeEuro(store, waehrung) })
                     .Where(x => basis != null && x.Kurs != null)
                     .Select(x => (IPortfListEntry)new LtPortfListEntry
                     {
@@ -452,6 +449,15 @@ namespace LT5Banking
             {
                 return Ergebnis(response, Fehler, ex.Message, nameof(GetExchangeRates), out message);
             }
+        }
+
+        /// <summary>Jüngster Devisenkurs einer Währung (Einheiten je Euro; der Euro hat 1); null, wenn es keinen gibt.</summary>
+        private static DevisenkursDaten KursJeEuro(BankStore store, string waehrung)
+        {
+            return string.Equals(waehrung, "EUR", StringComparison.OrdinalIgnoreCase)
+                ? new DevisenkursDaten { Waehrung = "EUR", Kurs = 1m, Datum = DateTime.Today }
+                : store.Devisenkurse.Where(d => string.Equals(d.Waehrung, waehrung, StringComparison.OrdinalIgnoreCase) && d.Kurs > 0m)
+                    .OrderByDescending(d => d.Datum).FirstOrDefault();
         }
 
         #endregion
@@ -782,25 +788,14 @@ namespace LT5Banking
                     }
                 }
 
-                string fehler = null;
+                // Lehnt die Bank den Auftrag ab (BankException), bleibt ihr Zustand ungeschrieben.
                 BankStore.Change(store.Ordner, s =>
                 {
                     FaelligeAuftraegeAusfuehren(s);
                     var kontoJetzt = s.FindAccount(bank.Bankleitzahl, konto.Kontonummer, null);
-                    try
-                    {
-                        auftrag(s, kontoJetzt, response);
-                    }
-                    catch (BankException ex)
-                    {
-                        fehler = ex.Message;
-                    }
+                    auftrag(s, kontoJetzt, response);
                     return kontoJetzt;
                 });
-                if (fehler != null)
-                {
-                    return Ergebnis(response, Fehler, fehler, geschaeftsvorfall, out message);
-                }
                 response.DialogParameters = request.HoldConnection ? new LtDialogParameters { ContactId = kontakt.ContactId } : null;
                 return Ergebnis(response, Ok, "Der Auftrag wurde ausgeführt.", geschaeftsvorfall, out message);
             }
