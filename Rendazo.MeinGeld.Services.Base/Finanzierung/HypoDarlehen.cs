@@ -118,7 +118,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
         /// <summary>Bereitstellungszinsen % p.a.</summary>
         public double BereitstellungsZinsen;
 
-        /// <summary>Bereitstellungszinsfreie Monate ab Vertragsabschluss.</summary>
+        /// <summary>Bereitstellungszinsfreie Zeit in Tagen (30/360) ab Vertragsabschluss.</summary>
         public int BZinsfreieMonate;
 
         /// <summary>Bereitstellungszinsen mit jeder Teilauszahlung verrechnen.</summary>

@@ -124,7 +124,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
 
             // Auszahlungen: ganz zum Vertragsabschluss oder in Teilen; das Disagio wird anteilig einbehalten.
             var disagio = d.DisagioBetrag > 0 ? d.DisagioBetrag : d.NominalBetrag * d.DisagioProzent / 100.0;
-            var bzinsAb = FinanzUtils.DateToInt(start) + d.BZinsfreieMonate * 30;
+            var bzinsAb = FinanzUtils.DateToInt(start) + d.BZinsfreieMonate;
             if (d.TeilZahlungListe.Count == 0)
             {
                 Auszahlung(h, TBuchungstyp.Darlehenssumme, start, d.NominalBetrag, disagio, "Auszahlung");

@@ -152,7 +152,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                 KreditGebuehrProz = d.KreditGebuehrProz,
                 KreditGebMitFinanz = d.KreditgebMitFinanz,
                 BereitstellungsZinsen = d.BereitstellungsZinsen,
-                BZinsfreieMonate = d.ZinsfreieMonate / 30,
+                BZinsfreieMonate = d.ZinsfreieMonate,
                 BereitZinsAt = d.BereitZinsAt,
                 TeilZuschlag = d.TeilZuschlag,
                 TeilZinsZuschlag = d.TeilZinsZuschlag,

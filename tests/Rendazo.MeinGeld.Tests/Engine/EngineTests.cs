@@ -3,6 +3,7 @@ namespace Rendazo.MeinGeld.Tests.Engine
     using System;
     using System.Linq;
     using Rendazo.MeinGeld.Services.Base.Enums;
+    using Rendazo.MeinGeld.Services.PocoEntities;
     using Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung;
     using Xunit;
 
@@ -10,6 +11,7 @@ namespace Rendazo.MeinGeld.Tests.Engine
     /// The loan calculation engine, driven as the entities (KreditHypoObject, KreditBauObject, FPlan)
     /// and the financing module (IHypo.SchreibeBuchung) drive it, against figures worked out by hand.
     /// </summary>
+    [Collection(TestStore.Collection)]
     public class EngineTests
     {
         private static readonly DateTime Vertrag = new DateTime(2020, 1, 1);
@@ -235,7 +237,7 @@ namespace Rendazo.MeinGeld.Tests.Engine
             d.VertragAbDate = Vertrag;
             d.ErsteRateDate = Vertrag.AddMonths(7);
             d.BereitstellungsZinsen = 3;
-            d.BZinsfreieMonate = 2;
+            d.BZinsfreieMonate = 60;
             d.TeilZahlungListe.Add(new TFoerderZahlung { Prozent = 50, Datum = Vertrag });
             d.TeilZahlungListe.Add(new TFoerderZahlung { Prozent = 50, Datum = Vertrag.AddMonths(6) });
             kredit.BuildHypos();
@@ -256,6 +258,43 @@ namespace Rendazo.MeinGeld.Tests.Engine
             kredit.HypoKredit.GetSummary(ref nom, ref aus, ref rest, ref aufwand, ref zins, ref kzins, ref geb, ref tilg, ref sonder, ref bzins, ref von, ref bis);
             Assert.Equal(500, bzins, 2);
             Assert.Equal(4, kredit.HypoKredit.PlanLst.Cast<TZahlung>().Count(z => z.rZahlung.sComment == "Bereitstellungszinsen"));
+        }
+
+        [Fact]
+        public void Hypoth_FreePeriodStoredAsDays_CommitmentInterestRunsFromItsEnd()
+        {
+            using (var store = new TestStore())
+            {
+                var hypoth = store.UnitOfWork.CreateObject<Hypoth>();
+                hypoth.NominalBetrag = 100000m;
+                hypoth.NominalZins = 5m;
+                hypoth.AnfangstilgungProz = 2m;
+                hypoth.DisagioProzent = 0m;
+                hypoth.KreditGebuehrDEM = 0m;
+                hypoth.KreditGebuehrProz = 0m;
+                hypoth.KtoGebIntervall = 0;
+                hypoth.VertragAbDate = Vertrag;
+                hypoth.ErsteRateDate = Vertrag.AddMonths(13);
+                hypoth.RatenTermin = (int)TBuchungsIntervall.Monatlich;
+                hypoth.Termin = (int)TBuchungsIntervall.Monatlich;
+                hypoth.BereitstellungsZinsen = 3m;
+                // "zinsfrei bis" three months after the contract, stored as HypoViewModel stores it
+                hypoth.BZinsfreieMonate = FinanzUtils.DateToInt(Vertrag.AddMonths(3)) - FinanzUtils.DateToInt(Vertrag);
+                foreach (var monate in new[] { 6, 12 })
+                {
+                    var teil = store.UnitOfWork.CreateObject<HypothFoerder>();
+                    teil.Posten = 2;
+                    teil.WohnPraem = 50m;
+                    teil.Jahr = Vertrag.AddMonths(monate);
+                    hypoth.HypothFoerders.Add(teil);
+                }
+
+                // 100 000 * 3 % * 3/12 (months 3-6) + 50 000 * 3 % * 6/12 (months 6-12)
+                double nom = 0, aus = 0, rest = 0, aufwand = 0, zins = 0, kzins = 0, geb = 0, tilg = 0, sonder = 0, bzins = 0;
+                string von = null, bis = null;
+                hypoth.HypoFest.HypoKredit.GetSummary(ref nom, ref aus, ref rest, ref aufwand, ref zins, ref kzins, ref geb, ref tilg, ref sonder, ref bzins, ref von, ref bis);
+                Assert.Equal(1500, bzins, 2);
+            }
         }
     
 
