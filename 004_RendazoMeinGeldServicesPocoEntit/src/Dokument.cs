@@ -1395,6 +1395,27 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         }
 
         /// <summary>
+        /// Deletes the document's assignments, the assignments pointing to it, its keyword values and its folder
+        /// entries together with it. ToList takes a copy, as each Delete takes the entry out of its set.
+        /// </summary>
+        protected override void DoBeforeDelete()
+        {
+            base.DoBeforeDelete();
+            foreach (var item in DokumentZuordnungs.Concat(DokumentZuordnungSet).ToList())
+            {
+                GetRepository<DokumentZuordnung>().Delete(item);
+            }
+            foreach (var item in DokumentKeywords.ToList())
+            {
+                GetRepository<DokumentKeyword>().Delete(item);
+            }
+            foreach (var item in DokumentInOrdners.ToList())
+            {
+                GetRepository<DokumentInOrdner>().Delete(item);
+            }
+        }
+
+        /// <summary>
         /// Unlinks the parents and empties the loaded sets; each removal clears the link on the other side.
         /// </summary>
         public override void UpdateNavPropsOnDelete()

@@ -136,6 +136,8 @@ namespace Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces
             try
             {
                 poco.DoBeforeDelete();
+                // Lädt die Mengen der abhängigen Entitäten, damit UpdateNavPropsOnDelete sie löst.
+                poco.GetLinkedEntities(LinkedEntityType.Children, false);
                 poco.UpdateNavPropsOnDelete();
             }
             finally

@@ -90,6 +90,30 @@ namespace Rendazo.MeinGeld.Tests.DataAccess
         }
 
         /// <summary>
+        /// Deleting a country in a unit of work that never read its securities clears the security's country:
+        /// read back in a new unit of work, it no longer holds the deleted key.
+        /// </summary>
+        [Fact]
+        public void LoeschenDesLandes_LoestSeineWertpapiere()
+        {
+            using (var store = new TestStore())
+            {
+                var land = store.UnitOfWork.CreateObject<Land>();
+                store.UnitOfWork.GetRepository<Land>().Add(land);
+                var wertpapier = store.UnitOfWork.CreateObject<Wertpapier>();
+                wertpapier.Land = land;
+                store.UnitOfWork.GetRepository<Wertpapier>().Add(wertpapier);
+                store.UnitOfWork.Save();
+
+                var arbeitseinheit = store.NeueArbeitseinheit();
+                arbeitseinheit.GetRepository<Land>().Delete(arbeitseinheit.GetRepository<Land>().GetById(land.LandID));
+                arbeitseinheit.Save();
+
+                Assert.Null(store.NeueArbeitseinheit().GetRepository<Wertpapier>().GetById(wertpapier.WertpapierID).LandID);
+            }
+        }
+
+        /// <summary>
         /// CancelEdit restores a changed value, drops an added entity and brings a deleted one back; nothing is
         /// left to save.
         /// </summary>

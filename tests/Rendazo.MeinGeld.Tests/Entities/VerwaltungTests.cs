@@ -115,6 +115,30 @@ namespace Rendazo.MeinGeld.Tests.Entities
         }
 
         [Fact]
+        public void Dokument_Delete_DeletesItsAssignments()
+        {
+            using (var store = new TestStore())
+            {
+                var uow = store.UnitOfWork;
+                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Waehrung(uow, "EUR", 1m, true));
+                var dokument = uow.CreateObject<Dokument>();
+                dokument.Name = "Kontoauszug";
+                uow.GetRepository<Dokument>().Add(dokument);
+                var zuordnung = uow.CreateObject<DokumentZuordnung>();
+                zuordnung.Dokument = dokument;
+                zuordnung.Konto = konto;
+                uow.GetRepository<DokumentZuordnung>().Add(zuordnung);
+                uow.Save();
+
+                var arbeitseinheit = store.NeueArbeitseinheit();
+                arbeitseinheit.GetRepository<Dokument>().Delete(arbeitseinheit.GetRepository<Dokument>().GetById(dokument.DokumentID));
+                arbeitseinheit.Save();
+
+                Assert.Null(store.NeueArbeitseinheit().GetRepository<DokumentZuordnung>().GetById(zuordnung.DokumentZuordnungID));
+            }
+        }
+
+        [Fact]
         public void Wertpapier_Delete_DeletesItsPrices()
         {
             using (var store = new TestStore())
