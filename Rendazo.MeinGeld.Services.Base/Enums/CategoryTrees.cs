@@ -13,7 +13,5 @@ namespace Rendazo.MeinGeld.Services.Base.Enums
         Tree3 = 3,
         Tree4 = 4,
         Tree5 = 5,
-        TreeKonten = 6,
-        TKategorienbaum = 7,
     }
 }

@@ -59,8 +59,8 @@ namespace Rendazo.MeinGeld.DatabaseAccess
         #region Methods
 
         /// <summary>
-        /// Öffnet die Datenbankdatei (legt sie an, wenn es sie nicht gibt) und legt fehlende
-        /// Tabellen und Spalten des Datenmodells an.
+        /// Öffnet die Datenbankdatei (legt sie an, wenn es sie nicht gibt, mit den <see cref="Grunddaten"/>)
+        /// und legt fehlende Tabellen und Spalten des Datenmodells an.
         /// </summary>
         /// <param name="databasePath">Pfad der Datenbankdatei</param>
         /// <param name="modelSetInfos">Die Tabellen des Datenmodells</param>
@@ -72,8 +72,9 @@ namespace Rendazo.MeinGeld.DatabaseAccess
             {
                 Directory.CreateDirectory(directory);
             }
+            var neu = !File.Exists(fullPath);
             var unitOfWork = new SqliteUnitOfWork(fullPath, modelSetInfos);
-            unitOfWork.CreateSchema();
+            unitOfWork.CreateSchema(neu);
 
             // Die Entitätsklassen lesen ihre Spaltenpositionen neu.
             var cleanups = PocoBase.CleanupList.ToList();
@@ -203,9 +204,9 @@ namespace Rendazo.MeinGeld.DatabaseAccess
         }
 
         /// <summary>
-        /// Legt fehlende Tabellen und Spalten an.
+        /// Legt fehlende Tabellen und Spalten an, in einer neuen Datenbank auch die Grunddaten.
         /// </summary>
-        private void CreateSchema()
+        private void CreateSchema(bool grunddaten)
         {
             using (var connection = OpenConnection())
             using (var transaction = connection.BeginTransaction())
@@ -245,6 +246,24 @@ namespace Rendazo.MeinGeld.DatabaseAccess
                     {
                         Execute(connection, transaction, string.Format("ALTER TABLE {0} ADD COLUMN {1}",
                             Quote(info.TableName), ColumnDefinition(column, false)));
+                    }
+                }
+                if (grunddaten)
+                {
+                    foreach (var zeile in Grunddaten.Zeilen())
+                    {
+                        using (var command = connection.CreateCommand())
+                        {
+                            command.Transaction = transaction;
+                            command.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", Quote(zeile.Key),
+                                string.Join(", ", zeile.Value.Keys.Select(Quote)),
+                                string.Join(", ", zeile.Value.Keys.Select((k, i) => "@p" + i)));
+                            foreach (var wert in zeile.Value.Values)
+                            {
+                                command.Parameters.AddWithValue("@p" + command.Parameters.Count, wert);
+                            }
+                            command.ExecuteNonQuery();
+                        }
                     }
                 }
                 transaction.Commit();

@@ -1204,7 +1204,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.Quittungsblock
                 {
                     KategorieFilterSettings settings = new KategorieFilterSettings
                     {
-                        BaumId = CategoryTrees.TKategorienbaum,
+                        BaumId = CategoryTrees.Tree1,
                         MultiSelect = false,
                         Ids = new List<int> { SelectedKategorie != null ? SelectedKategorie.KategorieID : 0 }
                     };

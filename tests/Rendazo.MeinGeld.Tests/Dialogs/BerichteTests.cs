@@ -21,7 +21,7 @@ namespace Rendazo.MeinGeld.Tests.Dialogs
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
+                var eur = EntityTestData.Euro(uow);
                 var giro = EntityTestData.Konto(uow, "Giro", eur);
                 var strom = EntityTestData.Buchung(uow, giro, new DateTime(2024, 3, 1), -12.34m);
                 strom.Empfaenger = "Stadtwerke";
@@ -56,8 +56,7 @@ namespace Rendazo.MeinGeld.Tests.Dialogs
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                EntityTestData.Waehrung(uow, "EUR", 1m, true);
-                var usd = EntityTestData.Waehrung(uow, "USD", 1m, false);
+                var usd = EntityTestData.Waehrung(uow, "USD", 1m);
                 uow.Save();
                 Kurs(store, usd, new DateTime(2024, 1, 1), 1.10m);
                 Kurs(store, usd, new DateTime(2024, 2, 1), 1.25m);

@@ -27,7 +27,7 @@ namespace Rendazo.MeinGeld.Tests.Dialogs
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var buchung = EntityTestData.Buchung(uow, EntityTestData.Konto(uow, "Giro", EntityTestData.Waehrung(uow, "EUR", 1m, true)), new DateTime(2024, 3, 1), -10m);
+                var buchung = EntityTestData.Buchung(uow, EntityTestData.Konto(uow, "Giro", EntityTestData.Euro(uow)), new DateTime(2024, 3, 1), -10m);
                 ErinnerungCommandArgs erhalten = null;
                 var empfaenger = new DelegateCommand<object>(o => erhalten = (ErinnerungCommandArgs)o);
                 MainCommands.CreateOrEditErinnerungCommand.RegisterCommand(empfaenger);

@@ -24,7 +24,7 @@ namespace Rendazo.MeinGeld.Tests.Dialogs
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
+                var eur = EntityTestData.Euro(uow);
                 var giro = EntityTestData.Konto(uow, "Giro", eur);
                 var spar = EntityTestData.Konto(uow, "Spar", eur);
                 var buchung = EntityTestData.Buchung(uow, giro, new DateTime(2024, 3, 1), -100m);
@@ -63,7 +63,7 @@ namespace Rendazo.MeinGeld.Tests.Dialogs
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
+                var eur = EntityTestData.Euro(uow);
                 var giro = EntityTestData.Konto(uow, "Giro", eur);
                 var spar = EntityTestData.Konto(uow, "Spar", eur);
                 var tagesgeld = EntityTestData.Konto(uow, "Tagesgeld", eur);
@@ -93,11 +93,7 @@ namespace Rendazo.MeinGeld.Tests.Dialogs
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
-                var girokonto = uow.CreateObject<Kontotyp>();
-                girokonto.KontotypID = 100;
-                girokonto.Bezeichnung = "Girokonto";
-                uow.GetRepository<Kontotyp>().Add(girokonto);
+                var eur = EntityTestData.Euro(uow);
                 var giro = EntityTestData.Konto(uow, "Giro", eur);
                 var spar = EntityTestData.Konto(uow, "Spar", eur);
                 var passend = EntityTestData.Buchung(uow, spar, new DateTime(2024, 3, 13), 100m);

@@ -42,7 +42,7 @@ namespace Rendazo.MeinGeld.Tests.Dienste
         {
             using (var store = new TestStore())
             {
-                var konto = EntityTestData.Konto(store.UnitOfWork, "Giro", EntityTestData.Waehrung(store.UnitOfWork, "EUR", 1m, true));
+                var konto = EntityTestData.Konto(store.UnitOfWork, "Giro", EntityTestData.Euro(store.UnitOfWork));
                 var erster = new DateTime(DateUtil.Today.Year, DateUtil.Today.Month, 1);
                 var termin = Dauerbuchung(store, konto, erster);
                 store.UnitOfWork.Save();
@@ -71,7 +71,7 @@ namespace Rendazo.MeinGeld.Tests.Dienste
         {
             using (var store = new TestStore())
             {
-                var konto = EntityTestData.Konto(store.UnitOfWork, "Giro", EntityTestData.Waehrung(store.UnitOfWork, "EUR", 1m, true));
+                var konto = EntityTestData.Konto(store.UnitOfWork, "Giro", EntityTestData.Euro(store.UnitOfWork));
                 var erster = new DateTime(DateUtil.Today.Year, DateUtil.Today.Month, 1).AddMonths(-2);
                 var termin = Dauerbuchung(store, konto, erster);
                 termin.Nachfragen = true;
@@ -104,7 +104,7 @@ namespace Rendazo.MeinGeld.Tests.Dienste
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
+                var eur = EntityTestData.Euro(uow);
                 var giro = EntityTestData.Konto(uow, "Giro", eur);
                 var spar = EntityTestData.Konto(uow, "Spar", eur);
                 var inaktiv = EntityTestData.Konto(uow, "Alt", eur);

@@ -19,8 +19,8 @@ namespace Rendazo.MeinGeld.Tests.Entities
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
-                var usd = EntityTestData.Waehrung(uow, "USD", 1.25m, false);
+                var eur = EntityTestData.Euro(uow);
+                var usd = EntityTestData.Waehrung(uow, "USD", 1.25m);
                 var girokonto = EntityTestData.Konto(uow, "Giro", eur);
                 var dollarkonto = EntityTestData.Konto(uow, "Dollar", usd);
                 var buchung = EntityTestData.Buchung(uow, girokonto, new DateTime(2024, 3, 1), -100m);
@@ -43,7 +43,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var eur = EntityTestData.Waehrung(uow, "EUR", 1m, true);
+                var eur = EntityTestData.Euro(uow);
                 var inaktiv = EntityTestData.Konto(uow, "Alt", eur);
                 inaktiv.KontoAktiv = false;
                 var buchung = EntityTestData.Buchung(uow, EntityTestData.Konto(uow, "Giro", eur), new DateTime(2024, 3, 1), -10m);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 using Rendazo.MeinGeld.Services.PocoEntities;
 
@@ -12,15 +13,22 @@ namespace Rendazo.MeinGeld.Tests.Entities
         /// <summary>
         /// A currency; <paramref name="kurs"/> units per unit of the home currency.
         /// </summary>
-        internal static Waehrung Waehrung(IUnitOfWork unitOfWork, string kuerzel, decimal kurs, bool hauswaehrung)
+        internal static Waehrung Waehrung(IUnitOfWork unitOfWork, string kuerzel, decimal kurs)
         {
             var waehrung = unitOfWork.CreateObject<Waehrung>();
             waehrung.Kuerzel = kuerzel;
             waehrung.Symbol = kuerzel;
             waehrung.Kurs = kurs;
-            waehrung.HausWaehrung = hauswaehrung;
             unitOfWork.GetRepository<Waehrung>().Add(waehrung);
             return waehrung;
+        }
+
+        /// <summary>
+        /// The home currency EUR of the store.
+        /// </summary>
+        internal static Waehrung Euro(IUnitOfWork unitOfWork)
+        {
+            return unitOfWork.GetRepository<Waehrung>().Single(w => w.HausWaehrung == true);
         }
 
         /// <summary>

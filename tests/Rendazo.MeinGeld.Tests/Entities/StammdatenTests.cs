@@ -86,7 +86,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
                 var neu = uow.CreateObject<Kategorie>();
                 neu.Kategoriename = "Erlöse";
                 uow.GetRepository<Kategorie>().Add(neu);
-                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Waehrung(uow, "EUR", 1m, true));
+                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Euro(uow));
                 var buchung = EntityTestData.Buchung(uow, konto, new DateTime(2024, 2, 1), 100m);
                 buchung.Kategorie1 = alt;
                 var termin = uow.CreateObject<Termin>();

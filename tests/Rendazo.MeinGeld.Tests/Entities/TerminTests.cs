@@ -19,7 +19,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Waehrung(uow, "EUR", 1m, true));
+                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Euro(uow));
                 var erste = DateUtil.Today.AddDays(3);
                 var termin = uow.CreateObject<Termin>();
                 termin.Konto = konto;

@@ -19,7 +19,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Waehrung(uow, "EUR", 1m, true));
+                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Euro(uow));
                 var buchung = EntityTestData.Buchung(uow, konto, new DateTime(2024, 5, 2), -42.5m);
                 buchung.Verwendungszweck = "Miete";
                 uow.Save();
@@ -54,7 +54,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Waehrung(uow, "EUR", 1m, true));
+                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Euro(uow));
                 konto.Kontostand = 100m;
                 konto.IBAN = "DE89370400440532013000";
                 konto.BIC = "COBADEFFXXX";
@@ -110,7 +110,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Waehrung(uow, "EUR", 1m, true));
+                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Euro(uow));
                 var bericht = uow.CreateObject<Bericht>();
                 bericht.Konto = "3;" + konto.KontoID + ";9";
                 uow.GetRepository<Bericht>().Add(bericht);

@@ -124,10 +124,6 @@ namespace Rendazo.MeinGeld.Tests.Finanzierung
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var darlehenskonto = uow.CreateObject<Kontotyp>();
-                darlehenskonto.KontotypID = 200;
-                darlehenskonto.Bezeichnung = "Darlehenskonto";
-                uow.GetRepository<Kontotyp>().Add(darlehenskonto);
                 var plan = Plan(uow, "Haus");
                 var hypothek = Hypothek(uow, plan);
                 uow.Save();

@@ -23,7 +23,7 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
         public void GleicheMitteilung_WirdNurEinmalUebernommen_NeueKommtHinzu()
         {
             using var store = new TestStore();
-            var konto = EntityTestData.Konto(store.UnitOfWork, "Girokonto", EntityTestData.Waehrung(store.UnitOfWork, "EUR", 1m, true));
+            var konto = EntityTestData.Konto(store.UnitOfWork, "Girokonto", EntityTestData.Euro(store.UnitOfWork));
             var helper = new TransactionServicesHelper(store.UnitOfWork);
             var mitteilung = new BankNote { Subject = "Neue AGB", Message = "Ab 1. März gelten neue AGB.", ValidFrom = DateTime.Today };
 

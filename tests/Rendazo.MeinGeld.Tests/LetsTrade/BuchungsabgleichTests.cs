@@ -24,7 +24,7 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
         {
             using var store = new TestStore();
             var uow = store.UnitOfWork;
-            var konto = EntityTestData.Konto(uow, "Girokonto", EntityTestData.Waehrung(uow, "EUR", 1m, true));
+            var konto = EntityTestData.Konto(uow, "Girokonto", EntityTestData.Euro(uow));
             var heute = DateTime.Today;
             var erwartete = Buchung(uow, konto, heute, -250m, BuchungsTyp.Erwartet);
             var spaeter = Buchung(uow, konto, heute.AddDays(7), -250m, BuchungsTyp.Erwartet);

@@ -27,7 +27,7 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
             try
             {
                 using var store = new TestStore();
-                var konto = EntityTestData.Konto(store.UnitOfWork, "Girokonto", EntityTestData.Waehrung(store.UnitOfWork, "EUR", 1m, true));
+                var konto = EntityTestData.Konto(store.UnitOfWork, "Girokonto", EntityTestData.Euro(store.UnitOfWork));
                 konto.OnlineZugang = 1;
                 konto.BLZ = "10020030";
                 konto.Kontonummer = "1234567890";

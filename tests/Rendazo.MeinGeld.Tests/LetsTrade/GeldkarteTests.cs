@@ -20,7 +20,7 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
         public void Geldkartenumsaetze_WerdenEinmalGebucht()
         {
             using var store = new TestStore();
-            var konto = EntityTestData.Konto(store.UnitOfWork, "Geldkarte", EntityTestData.Waehrung(store.UnitOfWork, "EUR", 1m, true));
+            var konto = EntityTestData.Konto(store.UnitOfWork, "Geldkarte", EntityTestData.Euro(store.UnitOfWork));
             konto.KontotypID = 103;
             store.UnitOfWork.Save();
             var umsaetze = new IGKTransaction[]

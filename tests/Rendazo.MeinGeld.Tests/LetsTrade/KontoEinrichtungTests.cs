@@ -28,12 +28,6 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
         {
             using var store = new TestStore();
             using var bank = new TestBank();
-            EntityTestData.Waehrung(store.UnitOfWork, "EUR", 1m, true);
-            var girokonto = store.UnitOfWork.CreateObject<Kontotyp>();
-            girokonto.KontotypID = (int)AccountType.Girokonto;
-            girokonto.Bezeichnung = "Girokonto";
-            store.UnitOfWork.GetRepository<Kontotyp>().Add(girokonto);
-            store.UnitOfWork.Save();
             BankStore.Change(bank.Ordner, s => s.AddAccount(TestBank.Blz, "Testbank", "TESTDEFFXXX", TestBank.Kennung, TestBank.Pin,
                 "1234567", null, "Max Muster", 1500m, "EUR", (int)AccountType.Girokonto));
             var model = Anmelden(AccountType.Girokonto);
@@ -74,7 +68,7 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
         {
             using var store = new TestStore();
             using var bank = new TestBank();
-            var konto = EntityTestData.Konto(store.UnitOfWork, "Giro", EntityTestData.Waehrung(store.UnitOfWork, "EUR", 1m, true));
+            var konto = EntityTestData.Konto(store.UnitOfWork, "Giro", EntityTestData.Euro(store.UnitOfWork));
             konto.BLZ = TestBank.Blz;
             konto.Kontonummer = "0001234567";
             store.UnitOfWork.Save();

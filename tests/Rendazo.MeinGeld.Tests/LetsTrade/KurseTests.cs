@@ -60,8 +60,7 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
                 s.AddExchangeRate("USD", 1.08m, DateTime.Today);
                 return 0;
             });
-            EntityTestData.Waehrung(store.UnitOfWork, "EUR", 1m, true);
-            var usd = EntityTestData.Waehrung(store.UnitOfWork, "USD", 1.2m, false);
+            var usd = EntityTestData.Waehrung(store.UnitOfWork, "USD", 1.2m);
             store.UnitOfWork.Save();
             var cache = new WaehrungsCache(() => store.UnitOfWork);
 

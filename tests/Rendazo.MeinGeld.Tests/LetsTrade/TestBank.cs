@@ -59,7 +59,7 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
             kontakt.Blob = zugang.Blob;
             unitOfWork.GetRepository<Kontakt>().Add(kontakt);
 
-            var konto = EntityTestData.Konto(unitOfWork, "Testkonto", EntityTestData.Waehrung(unitOfWork, "EUR", 1m, true));
+            var konto = EntityTestData.Konto(unitOfWork, "Testkonto", EntityTestData.Euro(unitOfWork));
             konto.KontotypID = (int)art;
             konto.OnlineZugang = 1;
             konto.BLZ = Blz;

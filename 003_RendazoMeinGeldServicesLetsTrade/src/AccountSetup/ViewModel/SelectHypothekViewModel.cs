@@ -55,9 +55,9 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
 
             ShowCategorySelectionCommand = new DelegateCommand<object>(ShowCategorySelection);
 
-            // The same account tree is used by the category selection dialog, so the "none"
+            // The same tree, tree 1, is used by the category selection dialog, so the "none"
             // entries used in SetDefaults come from the tree the user picks from.
-            Kategoriebaum = DataProviderContainer.DefaultUnitOfWork.GetRepository<Baum>().FirstOrDefault(b => b.BaumID == (int)CategoryTrees.TreeKonten);
+            Kategoriebaum = DataProviderContainer.DefaultUnitOfWork.GetRepository<Baum>().FirstOrDefault(b => b.BaumID == (int)CategoryTrees.Tree1);
 
             // This must run after the manager and Kategoriebaum are set. Selecting the first plan
             // calls SetDefaults, which reads Kategoriebaum and uses the manager.
@@ -293,7 +293,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
         }
 
         /// <summary>
-        /// Opens the single-select category dialog on the account tree. The current choice is
+        /// Opens the single-select category dialog on the category tree. The current choice is
         /// preselected. If the dialog is cancelled or nothing is focused, both categories stay
         /// unchanged.
         /// </summary>
@@ -308,7 +308,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.ViewModel
             {
                 var filter = new KategorieFilterSettings
                 {
-                    BaumId = CategoryTrees.TreeKonten,
+                    BaumId = CategoryTrees.Tree1,
                     MultiSelect = false
                 };
 
