@@ -120,7 +120,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
             using (var store = new TestStore())
             {
                 var uow = store.UnitOfWork;
-                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Waehrung(uow, "EUR", 1m, true));
+                var konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Euro(uow));
                 var dokument = uow.CreateObject<Dokument>();
                 dokument.Name = "Kontoauszug";
                 uow.GetRepository<Dokument>().Add(dokument);
