@@ -331,12 +331,12 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
             int rhythmus = Rhythmus;
             double praemie = Praemie;
 
-            // Step width in 360-day days per contribution. Monthly maps to 60 here, while the
-            // fallback uses 30.
+            // Step width in 360-day days per contribution. Monthly maps to 30, as does the
+            // fallback.
             switch (zahlungsweise)
             {
                 case TBuchungsIntervall.Monatlich:
-                    dd = 60;
+                    dd = 30;
                     break;
 
                 case TBuchungsIntervall.Quartal:
@@ -396,9 +396,8 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
             TZahlung zahlung;
             index = 0;
 
-            // This loop includes the Bis date, unlike the loops in the other methods, which stop
-            // before it.
-            for (da = min; da <= max; da += dd)
+            // Like the loops in the other methods, this loop stops before the Bis date.
+            for (da = min; da < max; da += dd)
             {
                 d = FinanzUtils.IntDateToReal(da);
 
@@ -461,7 +460,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
             switch (intervall)
             {
                 case TBuchungsIntervall.Monatlich:
-                    dd = 60;
+                    dd = 30;
                     break;
 
                 case TBuchungsIntervall.Quartal:
@@ -635,7 +634,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
             beitrag = Beitrag;
             soforteinzahlung = Soforteinzahlung;
             zahlungsweise = Zahlungsweise;
-            rendite = Rendite;
+            rendite = eff;
 
             int rhythmus = Rhythmus;
             double praemie = Praemie;
@@ -643,7 +642,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
             switch (zahlungsweise)
             {
                 case TBuchungsIntervall.Monatlich:
-                    dd = 60;
+                    dd = 30;
                     break;
 
                 case TBuchungsIntervall.Quartal:
@@ -758,7 +757,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
             switch (zahlungsweise)
             {
                 case TBuchungsIntervall.Monatlich:
-                    dd = 60;
+                    dd = 30;
                     break;
 
                 case TBuchungsIntervall.Quartal:
