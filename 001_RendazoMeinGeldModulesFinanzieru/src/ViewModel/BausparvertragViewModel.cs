@@ -1381,12 +1381,12 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             break;
         }
         // Months past 12 are passed straight to EncodeDatum, so it must roll them into later
-        // years. For example, start 15 May with 4 quarterly repeats gives month 5 + 12 = 17.
-        _date = FinanzUtils.EncodeDatum(y, m + _wiederholung * _intervall, d);
+        // years. For example, start 15 May with 5 quarterly repeats gives month 5 + 12 = 17.
+        _date = FinanzUtils.EncodeDatum(y, m + Math.Max(_wiederholung - 1, 0) * _intervall, d);
         while (_date > endDate && _wiederholung > 0)
         {
           _wiederholung--;
-          _date = FinanzUtils.EncodeDatum(y, m + _wiederholung * _intervall, d);
+          _date = FinanzUtils.EncodeDatum(y, m + Math.Max(_wiederholung - 1, 0) * _intervall, d);
         }
         // Adds count times amount. For example, 3 remaining payments of 500 add 1500. Entries with
         // no payments left or a non-positive amount add nothing.
