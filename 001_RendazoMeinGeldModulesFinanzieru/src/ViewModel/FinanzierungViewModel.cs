@@ -417,9 +417,10 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
                 Bausteine.Add(bauspar);
             }
 
-            // Falls back to the first component when nothing was selected. The check below clears
-            // the selection when the plan has no components at all.
-            SelectedEntity = selectedEntity ?? Bausteine.FirstOrDefault();
+            // Falls back to the first component when nothing was selected or the previous selection
+            // is not in this plan. The check below clears the selection when the plan has no
+            // components at all.
+            SelectedEntity = selectedEntity != null && Bausteine.Contains(selectedEntity) ? selectedEntity : Bausteine.FirstOrDefault();
 
             if (Bausteine.Count == 0)
             {
@@ -992,6 +993,8 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
                     // ReSharper disable once SuspiciousTypeConversion.Global
                     SelectedEntity.Remove();
                     UnitOfWork.Save();
+                    SelectedEntity = null;
+                    HandleBausteinChanged();
                 }
                 catch (Exception e)
                 {
