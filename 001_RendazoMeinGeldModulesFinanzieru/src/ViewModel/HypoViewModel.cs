@@ -277,13 +277,13 @@ public class HypoViewModel : BausteinBaseViewModel, ITeilauszahlungProvider
         KreditHypoObject.HypoDarlehen.VMNRatenTermin = hypoKondition.VMNRatenTermin;
         if (KreditHypoObject.HypoDarlehen.VMNRatenTermin == MTermin.fixierterTag)
         {
-            // Fixed-day dates fall in the month after the contract date. new DateTime throws if
-            // TagR, TagV or TagT does not exist in that month, for example day 31 in a 30-day
-            // month.
+            // Fixed-day dates fall in the month after the contract date. If TagR, TagV or TagT
+            // does not exist in that month, for example day 31 in a 30-day month, the last day of
+            // that month is used.
             var nextMonth = KreditHypoObject.HypoDarlehen.VertragAbDate.AddMonths(1);
             var year = nextMonth.Year;
             var month = nextMonth.Month;
-            var day = hypoKondition.TagR;
+            var day = Math.Min(hypoKondition.TagR, DateTime.DaysInMonth(year, month));
             KreditHypoObject.HypoDarlehen.ErsteRateDate = new DateTime(year, month, day);
         }
         KreditHypoObject.HypoDarlehen.VMNTermin = hypoKondition.VMNTermin;
@@ -292,7 +292,7 @@ public class HypoViewModel : BausteinBaseViewModel, ITeilauszahlungProvider
             var nextMonth = KreditHypoObject.HypoDarlehen.VertragAbDate.AddMonths(1);
             var year = nextMonth.Year;
             var month = nextMonth.Month;
-            var day = hypoKondition.TagV;
+            var day = Math.Min(hypoKondition.TagV, DateTime.DaysInMonth(year, month));
             KreditHypoObject.HypoDarlehen.VerrechnungsDate = new DateTime(year, month, day);
         }
 
@@ -302,7 +302,7 @@ public class HypoViewModel : BausteinBaseViewModel, ITeilauszahlungProvider
             var nextMonth = KreditHypoObject.HypoDarlehen.VertragAbDate.AddMonths(1);
             var year = nextMonth.Year;
             var month = nextMonth.Month;
-            var day = hypoKondition.TagT;
+            var day = Math.Min(hypoKondition.TagT, DateTime.DaysInMonth(year, month));
             KreditHypoObject.HypoDarlehen.TilgVerrechDate = new DateTime(year, month, day);
         }
 
@@ -2588,7 +2588,7 @@ public class HypoViewModel : BausteinBaseViewModel, ITeilauszahlungProvider
                 TilgungVerrechnungsTerminTaggenau = TilgungVerrechnungsTerminTaggenauMin;
 
                 //Tilgungsfrei ist immer Differenz zwischen Vertragsbeginn und Zahlungsbeginn
-                Tilgungsfrei = FinanzUtils.GetDauer(_vertragsabschluss, _taggenauMin);
+                Tilgungsfrei = FinanzUtils.GetDauer(_vertragsabschluss, _taggenau);
                 //Abloesetermin
                 AbloeseterminMin = _vertragsabschluss.AddDays(1);
 
