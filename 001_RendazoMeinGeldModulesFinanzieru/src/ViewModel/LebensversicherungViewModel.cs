@@ -232,7 +232,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
         }
 
         /// <summary>
-        /// The value is always forced between the min and max limits, even during loading.
+        /// The value is forced between the min and max limits once loading has finished.
         /// </summary>
         public DateTime ErsteZinsverrechnung
         {
@@ -241,12 +241,12 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             {
                 _ersteZinsverrechnung = value;
 
-                if (_ersteZinsverrechnung < _ersteZinsverrechnungMin)
+                if (_calc && _ersteZinsverrechnung < _ersteZinsverrechnungMin)
                 {
                     _ersteZinsverrechnung = _ersteZinsverrechnungMin;
                 }
 
-                if (_ersteZinsverrechnung > _ersteZinsverrechnungMax)
+                if (_calc && _ersteZinsverrechnung > _ersteZinsverrechnungMax)
                 {
                     _ersteZinsverrechnung = _ersteZinsverrechnungMax;
                 }
@@ -1461,11 +1461,8 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             // The dialog gets the stored fixed-interest offset as a count of 30-day months.
             if (DialogHelper.ShowJahrInMonateDialog(KreditLebenObject.LebenData.ZinsFestSchreibung / 30, Auszahlungsdatum, ref tmpZinsfestschreibungBis) != null)
             {
-                // The flag stops the setter from writing the stored day offset, so only the date
-                // changes here; SetValues writes the offset later.
-                _zinsfestschreibungBisTag = true;
+                // The setter also writes the stored day offset, so a later rebuild keeps the date.
                 ZinsfestschreibungBis = tmpZinsfestschreibungBis;
-                _zinsfestschreibungBisTag = false;
             }
         }
 
