@@ -258,6 +258,11 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 		/// </summary>
 		public override void SetValues()
 		{
+			if (KreditTilgObject == null)
+			{
+				return;
+			}
+
 			// Each list on the loan is cleared and refilled from the edited collection, so rows
 			// deleted in the UI also disappear from the loan.
 			KreditTilgObject.HypoDarlehen.DatumZinsen.Clear();
@@ -409,10 +414,10 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 		/// </summary>
 		public override void SetKreditObject()
 		{
-			// Only a Hypoth component receives the loan. For any other component type this method
-			// does nothing.
+			// Only a Hypoth component receives the loan, and only when there is one (see Init). For
+			// any other component type this method does nothing.
 			var hypoth = Baustein as Hypoth;
-			if (hypoth != null)
+			if (hypoth != null && KreditTilgObject != null)
 			{
 				hypoth.HypoTilg = KreditTilgObject;
 			}
