@@ -616,11 +616,11 @@ namespace Rendazo.MeinGeld.Services.Dialogs.GridColumnChooserDialog
                 if (selectedItem.Header == "-- Trennlinie --")
                 {
                     this._gridSettingsItems.Remove(selectedItem);
-                    for (var i = selectedItem.DisplayIndex; i < this.SortedGridItems.Count; i++)
+                    for (var i = this.SortedGridItems.IndexOf(selectedItem); i >= 0 && i < this.SortedGridItems.Count; i++)
                     {
                         if (i + 1 < this.SortedGridItems.Count)
                         {
-                            this.SortedGridItems[i + 1].TempDisplayIndex = i;
+                            this.SortedGridItems[i + 1].TempDisplayIndex = this.SortedGridItems[i + 1].TempDisplayIndex - 1;
                         }
                     }
 
