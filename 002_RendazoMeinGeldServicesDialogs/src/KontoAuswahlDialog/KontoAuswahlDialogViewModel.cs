@@ -123,8 +123,8 @@ namespace Rendazo.MeinGeld.Services.Dialogs.KontoAuswahlDialog
 			else
 			{
 				// Without offlineAccounts, the online test is joined to each exclusion filter.
-				// With both depotAccounts and pointAccounts true, neither filter runs, so offline
-				// accounts still show.
+				// Offline accounts are also left out when neither exclusion filter runs.
+				_konten = _konten.Where(k => k.IsOnlineKonto);
 				if (!depotAccounts)
 				{
 					_konten = _konten.Where(k => k.IsDepot == false && k.IsOnlineKonto);
