@@ -1,7 +1,9 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.Buchungsgrid.Model;
+using Rendazo.MeinGeld.Services.Dialogs.SplitDialog;
 using Rendazo.MeinGeld.Services.Dialogs.UmbuchungDialog;
 using Rendazo.MeinGeld.Services.Hinweise;
 using Rendazo.MeinGeld.Services.Interfaces;
@@ -111,6 +113,38 @@ namespace Rendazo.MeinGeld.Tests.Dialogs
                 Assert.Same(spar, kontoZeile.Konto);
                 var vorschlag = Assert.Single(items, i => i.ParentId == kontoZeile.Id);
                 Assert.Same(passend, vorschlag.Buchung);
+            }
+        }
+
+        [Fact]
+        public void MakeSplittUmbuchungen_GeaenderterSplitMitManuellemKurs_GegenbuchungBehaeltIhrVorzeichen()
+        {
+            using (var store = new TestStore())
+            {
+                var uow = store.UnitOfWork;
+                var eur = EntityTestData.Euro(uow);
+                var giro = EntityTestData.Konto(uow, "Giro", eur);
+                var spar = EntityTestData.Konto(uow, "Spar", eur);
+                var split = EntityTestData.Buchung(uow, giro, new DateTime(2024, 3, 1), -30m);
+                split.Kurs = 1m;
+                var gegenbuchung = EntityTestData.Buchung(uow, spar, new DateTime(2024, 3, 1), 30m);
+                gegenbuchung.Kurs = 1m;
+                gegenbuchung.KursManuell = true;
+                uow.Save();
+                var item = new SplitItem(new SplitItemParameter
+                {
+                    Betrag = -40m,
+                    Konto = giro,
+                    Gegenkonto = spar,
+                    Gegenbuchung = gegenbuchung,
+                    Buchung = split
+                });
+                var model = new UmbuchungsModel { Container = store.Container, UnitOfWork = uow };
+
+                model.MakeSplittUmbuchungen(new ObservableCollection<SplitItem> { item }, false, false, true);
+
+                Assert.Equal(40m, gegenbuchung.Betrag);
+                Assert.Same(gegenbuchung, split.GegenBuchung);
             }
         }
     }

@@ -87,7 +87,7 @@ namespace Rendazo.MeinGeld.Services.Buchungsgrid.Model
                         if (item.GegenBuchung.KursManuell)
                         {
                             item.GegenBuchung.Betrag =
-                                repository.ConvertFremdwaehrungToFremdwaehrung(item.Betrag * signGegenbuchung, buchung.Kurs, item.GegenBuchung.Kurs, true, 2);
+                                repository.ConvertFremdwaehrungToFremdwaehrung(Math.Abs(item.Betrag) * signGegenbuchung, buchung.Kurs, item.GegenBuchung.Kurs, true, 2);
                         }
                         else if (buchung.Konto != null && item.GegenBuchung.Konto != null)
                         {
