@@ -1,6 +1,8 @@
+using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
 using Rendazo.MeinGeld.LetsTrade.Constanten;
 using Rendazo.MeinGeld.Services;
 using Rendazo.MeinGeld.Services.Base.Helper;
+using Rendazo.MeinGeld.Services.Interfaces;
 using Rendazo.MeinGeld.Services.LicenseAccess;
 using Rendazo.MeinGeld.Services.PocoEntities;
 using DevExpress.Utils;
@@ -740,6 +742,8 @@ namespace Rendazo.MeinGeld.Services.Dialogs.TransaktionsprotokollDialog
       /// </summary>
       private void AddFooterInfo(ParentTransactions parentTransactionse, ref int startlocation)
       {
+         // A group without an account shows its sums in the home currency, as ParentTransactions does.
+         var waehrung = parentTransactionse.Account != null ? parentTransactionse.Account.Waehrungskuerzel : DataProviderContainer.Resolve<IWaehrungsCache>().Hauswaehrung.Kuerzel;
          // There are 40 units of space between the last order of an account and its summary.
          startlocation += 40;
          XRLabel sumLabel = new XRLabel
@@ -805,7 +809,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.TransaktionsprotokollDialog
                XRTableCell cell2 = new XRTableCell
                {
                   Width = Contentwith,
-                  Text = string.Format(CultureInfo.CurrentCulture, "{0:#,#0.00} {1}", parentTransactionse.SumSollNew, parentTransactionse.Account.Waehrungskuerzel),
+                  Text = string.Format(CultureInfo.CurrentCulture, "{0:#,#0.00} {1}", parentTransactionse.SumSollNew, waehrung),
                   CanShrink = true,
                   CanGrow = false
                };
@@ -826,7 +830,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.TransaktionsprotokollDialog
                XRTableCell cell2 = new XRTableCell
                {
                   Width = Contentwith,
-                  Text = string.Format(CultureInfo.CurrentCulture, "{0:#,#0.00} {1}", parentTransactionse.SumHabenNew, parentTransactionse.Account.Waehrungskuerzel),
+                  Text = string.Format(CultureInfo.CurrentCulture, "{0:#,#0.00} {1}", parentTransactionse.SumHabenNew, waehrung),
                   CanShrink = true,
                   CanGrow = false
                };
@@ -895,7 +899,7 @@ namespace Rendazo.MeinGeld.Services.Dialogs.TransaktionsprotokollDialog
             XRTableCell cell2 = new XRTableCell
             {
                Width = Contentwith,
-               Text = string.Format(CultureInfo.CurrentCulture, "{0:#,#0.00} {1}", parentTransactionse.SumSollEdit, parentTransactionse.Account.Waehrungskuerzel),
+               Text = string.Format(CultureInfo.CurrentCulture, "{0:#,#0.00} {1}", parentTransactionse.SumSollEdit, waehrung),
                CanShrink = true,
                CanGrow = false
             };
