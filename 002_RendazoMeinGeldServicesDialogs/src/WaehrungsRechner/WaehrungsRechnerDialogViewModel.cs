@@ -126,10 +126,22 @@ namespace Rendazo.MeinGeld.Services.Dialogs.WaehrungsRechner
             AccountCurrencyExchangeRate = _currencyCache.GetKursValueByDate(SelectedAccountCurrency, date);
             AccountCurrencyExchangeRateDate =
                 _waehrungsrechnerModel.GetExchangeRateDateForDate(_currencyCache, SelectedAccountCurrency, date);
+            if (SelectedAccountCurrency != null)
+            {
+                AccountCurrencyExchangeRateEnabled =
+                    _waehrungsrechnerModel.IsCurrencyExchangeRateEnabled(SelectedAccountCurrency, _currencyCache, date);
+                ShowDateOfAccountExchangeRate = AccountCurrencyExchangeRateEnabled || SelectedAccountCurrency.EWU == true;
+            }
             DomesticCurrencyExchangeRate = _currencyCache.GetKursValueByDate(SelectedDomesticCurrency, date);
             TargetCurrencyExchangeRate = _currencyCache.GetKursValueByDate(SelectedTargetCurrency, date);
             TargetCurrencyExchangeRateDate =
                 _waehrungsrechnerModel.GetExchangeRateDateForDate(_currencyCache, SelectedTargetCurrency, date);
+            if (SelectedTargetCurrency != null)
+            {
+                TargetCurrencyExchangeRateEnabled =
+                    _waehrungsrechnerModel.IsCurrencyExchangeRateEnabled(SelectedTargetCurrency, _currencyCache, date);
+                ShowDateOfTargetExchangeRate = TargetCurrencyExchangeRateEnabled || SelectedTargetCurrency.EWU == true;
+            }
             _calculating = false;
 
             // After a date change the account amount is the fixed input and the home and target
