@@ -421,13 +421,13 @@ namespace Rendazo.MeinGeld.Services.Dialogs
         }
 
         /// <summary>
-        /// GetCurrentPage is read again after Move so that InitPage gets the page now shown, not
-        /// the one being left.
+        /// The target page is taken from WizardPages after Move so that InitPage gets the page now
+        /// shown, not the one being left.
         /// </summary>
         protected virtual void DoMoveNext(Page currentPage)
         {
             Move(CurrentPage + 1);
-            currentPage = GetCurrentPage();
+            currentPage = WizardPages[CurrentPage - 1];
 
             InitPage(currentPage);
         }
