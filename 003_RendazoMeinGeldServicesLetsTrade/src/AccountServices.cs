@@ -54,7 +54,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                 if (arg is LT5Banking.Interface.IAccount == false)
                 {
                     var updateService = _container.Resolve<ILt5UpdateService>();
-                    if (!await updateService.CheckAndInstallUpdate(false).ConfigureAwait(false))
+                    if (!await updateService.CheckAndInstallUpdate(false).ConfigureAwait(true))
                     {
                         // A failed update only ends the setup if its exception type is not
                         // StartAddKonto.
@@ -112,7 +112,8 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                     {
                         // masterKonto may be null if the account is not in the repository.
                         var masterKonto = neueAccounts.FirstOrDefault(k => k.KontoID == neuesKonto.KontoID);
-                        DeleteRemainingExpectedTransactions(masterKonto, buchungRepo);
+                        if (masterKonto != null)
+                            DeleteRemainingExpectedTransactions(masterKonto, buchungRepo);
 
                         // The balance is recalculated only after leftover expected bookings are
                         // deleted, so they do not count towards it.
@@ -265,7 +266,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                 return false;
             }
 
-            if (!await _container.Resolve<ILt5UpdateService>().CheckAndInstallUpdate(false).ConfigureAwait(false))
+            if (!await _container.Resolve<ILt5UpdateService>().CheckAndInstallUpdate(false).ConfigureAwait(true))
             {
                 return false;
             }
