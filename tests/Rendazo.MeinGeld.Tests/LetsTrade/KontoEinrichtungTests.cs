@@ -88,6 +88,29 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
         }
 
         /// <summary>
+        /// Eine Offline-Geldkarte, deren Karte nicht gelesen wurde (der Ersatzkern hat keinen Kartenleser), wird angelegt, und die
+        /// Einrichtung meldet ihr Ende (wie OwnerAndAccountNameViewModel und AccountSetupWizardViewModel.Ok_Execute).
+        /// </summary>
+        [Fact]
+        public void OfflineGeldkarte_OhneKartendaten_WirdAngelegt()
+        {
+            using var store = new TestStore();
+            var model = new AccountSetupModel { AccountType = AccountType.GeldkarteKarte };
+            var inhaber = model.UnitOfWork.CreateObject<Adresse>();
+            inhaber.SpeichernUnter = "Max Muster";
+            model.UnitOfWork.GetRepository<Adresse>().Add(inhaber);
+            model.AddOfflineAccount(inhaber, "Geldkarte");
+
+            using var fertig = new ManualResetEventSlim();
+            model.CreateAccountsCompleted += (s, e) => fertig.Set();
+            model.CreateAccounts();
+            Assert.True(fertig.Wait(TimeSpan.FromSeconds(60)));
+
+            var konto = Assert.Single(model.NewAccounts);
+            Assert.Equal((int)AccountType.GeldkarteKarte, konto.KontotypID);
+        }
+
+        /// <summary>
         /// Der Bankzugang in den Runden der Kontakteinrichtung (Assistent, DynamicViewModel): erst die Anmeldefelder, dann
         /// Benutzerkennung und PIN mit dem Stand der Runde.
         /// </summary>

@@ -211,10 +211,8 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
                             AccountCommands.SetupChipCardReader.Execute(null);
                             break;
                         case HinweisResult.No:
-                            // After a retry, this call goes on as well. It returns true and sets
-                            // offline mode whatever the retry did.
-                            this.StartMoneyCardSetup();
-                            break;
+                            // After a retry, the result of the retried prompt is returned.
+                            return this.StartMoneyCardSetup();
                         case HinweisResult.Cancel:
                             // Only Cancel cancels. Any other result falls through and
                             // returns true.
@@ -1176,6 +1174,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
                 var helper = e.Argument as BackgroundHelper;
                 if (helper == null)
                 {
+                    this._index++;
                     return;
                 }
 
@@ -1332,7 +1331,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
 
                 // An offline money card takes its transactions from the card data that was read,
                 // not from the bank.
-                if (konto.OnlineZugang == 0 && konto.KontotypID == (int)AccountType.GeldkarteKarte)
+                if (konto.OnlineZugang == 0 && konto.KontotypID == (int)AccountType.GeldkarteKarte && model.MoneyCardData != null)
                 {
                     helper.TransactionServicesHelper.SaveMoneyCardTransactions(model.MoneyCardData.GKTransactions, konto, false);
                 }
