@@ -361,7 +361,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                 {
                     Directory.CreateDirectory(path);
                 }
-                tempFileStream = File.OpenWrite(savePath);
+                tempFileStream = File.Create(savePath);
 
                 binaryResult.WriteTo(tempFileStream);
 
