@@ -78,7 +78,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
         private async Task<IBaseResponse> InternalSend()
         {
             IBaseResponse postdatedSingRemittResponse =
-                await ExecuteAsync().ConfigureAwait(false);
+                await ExecuteAsync().ConfigureAwait(true);
 
             // History is written before the response is evaluated, so failed and canceled attempts
             // are recorded as well.

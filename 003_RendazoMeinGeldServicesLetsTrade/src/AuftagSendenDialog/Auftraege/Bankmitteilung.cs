@@ -57,7 +57,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
 
 		private async Task<IBaseResponse> HandleSenden()
 		{
-			IBaseResponse response = await Execute().ConfigureAwait(false);
+			IBaseResponse response = await Execute().ConfigureAwait(true);
 			AddToHistory(response);
 			if (ErrorOccured(response))
 			{
