@@ -50,6 +50,9 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
 			// Resumes on the captured context, so the saving and status bar messages below run
 			// there rather than on a pool thread.
 			var resp = await MakeRemittAsync().ConfigureAwait(true);
+			if (resp == null) {
+				return null;
+			}
 			AddToHistory(resp, Korb);
 			if(ErrorOccured(resp)){
 				HandleBuchungForError();
