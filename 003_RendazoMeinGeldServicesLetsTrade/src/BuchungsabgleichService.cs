@@ -661,12 +661,18 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
           {
             if (this.IstGegenbuchungErwartet(buchung) && this.IstGegenbuchungReal(erwartete))
             {
-              // Here the roles are swapped: the real counter-booking of the expected booking
-              // absorbs the expected counter-booking of the bank booking. checkUmbuchung is false,
-              // so the recursion does not come back into HandleGegenbuchung.
-              if (this.ErwarteteZuweisen(erwartete.GegenBuchung, buchung.GegenBuchung, setLegitimateToTrue, false, onlineCenterVerwendungszweckBevorzugen, onlineCenterEmpfaengerBevorzugen))
+              // Here the roles are swapped: the expected counter-booking of the bank booking
+              // absorbs the real counter-booking of the expected booking, which is deleted; the
+              // merged one becomes the counter-booking of the expected booking. checkUmbuchung is
+              // false, so the recursion does not come back into HandleGegenbuchung.
+              Buchung gegenbuchung = buchung.GegenBuchung;
+              if (this.ErwarteteZuweisen(erwartete.GegenBuchung, gegenbuchung, setLegitimateToTrue, false, onlineCenterVerwendungszweckBevorzugen, onlineCenterEmpfaengerBevorzugen))
               {
-                this.UnitOfWork.GetRepository<Buchung>().Delete(buchung.GegenBuchung);
+                this.UnitOfWork.GetRepository<Buchung>().Delete(erwartete.GegenBuchung);
+                // The bank booking is unlinked, so deleting it afterwards does not clear the new link.
+                buchung.GegenBuchungID = null;
+                erwartete.GegenBuchungID = gegenbuchung.BuchungID;
+                gegenbuchung.GegenBuchungID = erwartete.BuchungID;
               }
             }
             else if (this.IstGegenbuchungReal(buchung) && this.IstGegenbuchungErwartet(erwartete))
@@ -1113,12 +1119,12 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             return;
           }
 
-          // This query does not exclude split children, unlike StarteBuchungsabgleich.
-          var tmpErwBuchungen = buchungen.GetAll().Where(c => c.KontoID == konto.KontoID && c.Buchungstyp == (int)BuchungsTyp.Erwartet);
+          // Split children are excluded, as in StarteBuchungsabgleich.
+          var tmpErwBuchungen = buchungen.GetAll().Where(c => c.KontoID == konto.KontoID && c.Buchungstyp == (int)BuchungsTyp.Erwartet && c.SplittID == null);
           if (!tmpErwBuchungen.Any())
           {
-            // Ends the whole run, so accounts after this one are not processed.
-            return;
+            // Skips this account; accounts after this one are still processed.
+            continue;
           }
           var newTransactionen = newTransactions.Where(c => c.KontoID == kontoId);
           if (newTransactionen.Any())
