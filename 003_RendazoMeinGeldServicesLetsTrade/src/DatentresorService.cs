@@ -708,6 +708,11 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
                     if (count > 0)
                     {
+                        while (files.Any(f => Path.GetFileNameWithoutExtension(f) == $"{dtName}({count + 1})"))
+                        {
+                            count++;
+                        }
+
                         dtName = $"{dtName}({count + 1})";
                     }
                 }

@@ -2,9 +2,11 @@ using System;
 using System.IO;
 using Rendazo.MeinGeld.LetsTrade.Contracts;
 using Rendazo.MeinGeld.Services.Configurations;
+using Rendazo.MeinGeld.Services.Configurations.Einstellungen;
 using Rendazo.MeinGeld.Services.Interfaces;
 using Rendazo.MeinGeld.Services.LetsTradeInterface;
 using Rendazo.MeinGeld.Tests.Entities;
+using Rendazo.Utils.Classes;
 using Xunit;
 
 namespace Rendazo.MeinGeld.Tests.LetsTrade
@@ -57,6 +59,47 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
                 if (Directory.Exists(ordner))
                 {
                     Directory.Delete(ordner, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Liegen neben der Datenbank schon die Tresore "name" und "name(2)", legt der Dienst den neuen Tresor als "name(3)" an und
+        /// lässt die vorhandenen unberührt.
+        /// </summary>
+        [Fact]
+        public void NeuerTresor_UeberschreibtKeinenVorhandenen()
+        {
+            var ordner = Path.Combine(Path.GetTempPath(), "MeinGeldTresor_" + Guid.NewGuid().ToString("N"));
+            var alterConfigOrdner = Config.Directory;
+            Config.Directory = ordner;
+            string tresorOrdner = null, name = null;
+            try
+            {
+                using var store = new TestStore();
+                ProgrammEinstellungen.SaveLoginDataInDT = true;
+                tresorOrdner = SpecialFolders.GetDatentresorDirectory(store.DatenbankPfad);
+                name = Path.GetFileNameWithoutExtension(store.DatenbankPfad);
+                File.WriteAllText(Path.Combine(tresorOrdner, name + ".trs"), "erster");
+                File.WriteAllText(Path.Combine(tresorOrdner, name + "(2).trs"), "zweiter");
+
+                var dienst = (DatentresorService)store.Container.Resolve<IDatentresorService>();
+                dienst.CreateOrInitDt();
+                ((IMGDatentresorAdapter)LetsTradeApp.Instance.GetAdapter()).Close();
+
+                Assert.Equal(Path.Combine(tresorOrdner, name + "(3).trs"), dienst.GetDatentresorDatei());
+                Assert.Equal("zweiter", File.ReadAllText(Path.Combine(tresorOrdner, name + "(2).trs")));
+            }
+            finally
+            {
+                Config.Directory = alterConfigOrdner;
+                if (Directory.Exists(ordner))
+                {
+                    Directory.Delete(ordner, true);
+                }
+                foreach (var datei in tresorOrdner == null ? new string[0] : Directory.GetFiles(tresorOrdner, name + "*"))
+                {
+                    File.Delete(datei);
                 }
             }
         }
