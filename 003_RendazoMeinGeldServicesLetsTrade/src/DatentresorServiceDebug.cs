@@ -68,13 +68,12 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
         }
 
         /// <summary>
-        /// The konto argument is not passed on; the inner service is always opened without an
-        /// account.
+        /// The konto argument is passed on to the inner service.
         /// </summary>
         public void DatentresorOeffnen(Konto konto)
         {
             DebugPrint("DatentresorOeffnen");
-            _dts.DatentresorOeffnen();
+            _dts.DatentresorOeffnen(konto);
         }
 
         /// <summary>
