@@ -327,7 +327,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                 && accountPortfolioResponse.Value != null && accountPortfolioResponse.Value.Amount != null && !string.IsNullOrEmpty(accountPortfolioResponse.Value.Amount.Currency) && accountPortfolioResponse.Value.Amount.Currency.ToUpperInvariant() == hauswaehrungsKuerzel.ToUpperInvariant())
             {
                 accountPortfolioResponse.ExchangeFirstCurrency = hauswaehrungsKuerzel;
-                accountPortfolioResponse.ExchangeSecondCurrency = accountPortfolioResponse.Value.Amount.Currency;
+                accountPortfolioResponse.ExchangeSecondCurrency = accountPortfolioResponse.PricePerUnit.Amount.Currency;
                 var pricePerPiece = accountPortfolioResponse.PricePerUnit.Amount.Value;
                 var piecesPerOrder = accountPortfolioResponse.SecuritiesQuantity;
                 var exchangePerOrder = accountPortfolioResponse.Value.Amount.Value;
@@ -393,8 +393,11 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             // the last known order price.
             var depotOrder = ErzeugeDepotOrder(data, data.Konto, DateTime.Now, -wp.Bestand, 1, 0, kurs.Kurs, wp.Wechselkurs, wp.Wertpapier.Waehrung);
 
-            data.DepotordersAe.Add(depotOrder);
-            depotOrder.Wertpapier = wp.Wertpapier;
+            if (depotOrder != null)
+            {
+                data.DepotordersAe.Add(depotOrder);
+                depotOrder.Wertpapier = wp.Wertpapier;
+            }
         }
 
         internal bool BankKursEintragen(Wertpapier wertpapier)
@@ -640,7 +643,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                         // and Kursfaktor 100 give a price of 10000.
                         var wertpapierWert = (accountPortfolioResponse.Value.Amount.Value * exchangeRate) / accountPortfolioResponse.SecuritiesQuantity;
 
-                        wert = (wertpapierWert * wertpapier.Kursfaktor).GetValueOrDefault(1);
+                        wert = wertpapierWert * wertpapier.Kursfaktor.GetValueOrDefault(1);
                         return wert;
                     }
                 }
@@ -842,16 +845,21 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             wertpapier.WKN = accountPortfolioResponse.WKN;
             wertpapier.ISIN = accountPortfolioResponse.ISIN;
             wertpapier.Wertpapiername = accountPortfolioResponse.IdentificationOfSecurities;
-            // Assumes PricePerUnit and Value are both present. The currency is taken from the unit
-            // price first.
-            wertpapier.Waehrung = accountPortfolioResponse.PricePerUnit.Amount.Currency ?? accountPortfolioResponse.Value.Amount.Currency;
+            // The currency is taken from the unit price first, then from the value.
+            wertpapier.Waehrung = accountPortfolioResponse.PricePerUnit != null && accountPortfolioResponse.PricePerUnit.Amount != null ? accountPortfolioResponse.PricePerUnit.Amount.Currency : null;
+            if (wertpapier.Waehrung == null && accountPortfolioResponse.Value != null && accountPortfolioResponse.Value.Amount != null)
+            {
+                wertpapier.Waehrung = accountPortfolioResponse.Value.Amount.Currency;
+            }
             // "PCT" is the percentage quote used for bonds, so the currency is taken from the
             // value instead.
-            if (wertpapier.Waehrung.ToUpperInvariant() == "PCT")
+            var istProzentNotiert = false;
+            if (wertpapier.Waehrung != null && wertpapier.Waehrung.ToUpperInvariant() == "PCT")
             {
+                istProzentNotiert = true;
                 wertpapier.WertpapierTypEnum = Wertpapiertyp.Anleihe;
                 wertpapier.Kursfaktor = faktor100;
-                wertpapier.Waehrung = accountPortfolioResponse.Value.Amount.Currency;
+                wertpapier.Waehrung = accountPortfolioResponse.Value != null && accountPortfolioResponse.Value.Amount != null ? accountPortfolioResponse.Value.Amount.Currency : null;
             }
 
             if (string.IsNullOrEmpty(wertpapier.Waehrung))
@@ -859,9 +867,9 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                 wertpapier.Waehrung = hauswaehrung;
             }
 
-            // This overrides the PCT setting: a "PCT" bond gets reset to a share unless the factor
-            // is over 10 and the method is not Kurs_verwenden.
-            if (GetKursfaktor(accountPortfolioResponse) > 10 && _handlePortfolioMethod != HandlePortfolioMethod.Kurs_verwenden)
+            // A "PCT" bond stays a bond. Otherwise a factor over 10 marks a bond unless the method
+            // is Kurs_verwenden.
+            if (istProzentNotiert || (GetKursfaktor(accountPortfolioResponse) > 10 && _handlePortfolioMethod != HandlePortfolioMethod.Kurs_verwenden))
             {
                 wertpapier.WertpapierTypEnum = Wertpapiertyp.Anleihe;
                 wertpapier.Kursfaktor = faktor100;
