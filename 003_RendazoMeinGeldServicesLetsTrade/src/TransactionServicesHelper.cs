@@ -1259,7 +1259,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
 
 
 
-                ltResponse = HoleSepaFirmenlastschrift(konto, false, true, dialogParameters);
+                ltResponse = HoleSepaFirmenlastschrift(konto, false, true, dialogParam);
 
 
 
