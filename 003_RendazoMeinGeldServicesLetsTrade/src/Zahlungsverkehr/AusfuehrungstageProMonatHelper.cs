@@ -137,19 +137,19 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.Zahlungsverkehr
                     else if (tag.Equals("97"))
                     {
                         validDays.Append(" Monatsvorvorletzter ");
-                        // Turns the end-of-month code into a concrete day of the current month.
+                        // Turns the end-of-month code into a concrete day of the date's month.
                         // This value is only compared and is not added to the message.
-                        day = new DateTime(DateUtil.Today.Year, DateUtil.Today.AddMonths(1).Month, 1).AddDays(-3).Day.ToString(CultureInfo.CurrentCulture);
+                        day = date.GetMonthEnd().AddDays(-2).Day.ToString(CultureInfo.InvariantCulture);
                     }
                     else if (tag.Equals("98"))
                     {
                         validDays.Append(" Monatsvorletzter ");
-                        day = new DateTime(DateUtil.Today.Year, DateUtil.Today.AddMonths(1).Month, 1).AddDays(-2).Day.ToString(CultureInfo.CurrentCulture);
+                        day = date.GetMonthEnd().AddDays(-1).Day.ToString(CultureInfo.InvariantCulture);
                     }
                     else if (tag.Equals("99"))
                     {
                         validDays.Append("und Monatsletzter");
-                        day = new DateTime(DateUtil.Today.Year, DateUtil.Today.AddMonths(1).Month, 1).AddDays(-1).Day.ToString(CultureInfo.CurrentCulture);
+                        day = date.GetMonthEnd().Day.ToString(CultureInfo.InvariantCulture);
                     }
                     else
                     {
