@@ -50,7 +50,12 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.Zahlungsverkehr
         {
             if (e.ObjectSetChangedType == ObjectSetChangedTypes.ObjectSetChanged)
             {
+                // Refills without writing back, so the check in FillMandatsCollection still sees
+                // the item's MandateId and date.
+                bool disableSetMandatId = _disableSetMandatId;
+                _disableSetMandatId = true;
                 FillMandatsCollection(_adresse);
+                _disableSetMandatId = disableSetMandatId;
             }
         }
 
@@ -156,8 +161,8 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.Zahlungsverkehr
         public void FillMandatsCollection(Adresse adress)
         {
             _adresse = adress;
-            // Outside ResetItem this also clears the item's MandateId and resets its date before
-            // the check below reads them.
+            // Outside ResetItem and OnDokumentZuordnungenChanged this also clears the item's
+            // MandateId and resets its date before the check below reads them.
             SelectedMandatItem = null;
             Collection<MandatItem> mandatsCollection = new Collection<MandatItem>();
 
