@@ -2630,7 +2630,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 // Returns the cached object. This means Kredit and any other reader see the state
                 // from the first build, not the current field values.
                 if (_hypoTilgFrei != null) return _hypoTilgFrei;
-                _hypoTilgFrei = new KreditTilgFreiObject("Dummy");
+                IKreditTilgFreiObject neuTilgFrei = new KreditTilgFreiObject("Dummy");
                 // Amounts are stored multiplied by this global factor and handed to the
                 // calculation divided by it. The setter multiplies again, so the two directions
                 // stay inverse. For example, with a factor of 2, a stored NominalBetrag of 100000
@@ -2638,7 +2638,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 // passed without the factor.
                 double uf = FinanzGlobals.GlobalUFaktor;
 
-                IKreditHypoObject hypoPlus = _hypoTilgFrei;
+                IKreditHypoObject hypoPlus = neuTilgFrei;
 
                 hypoPlus.Bezeichnung = Bezeichnung;
                 hypoPlus.DBIndex = HypoID;
@@ -2774,6 +2774,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 // BuildHypos runs only after all terms, special repayments and subsidy entries
                 // have been added, so it works on the complete data set.
                 hypoPlus.BuildHypos();
+                _hypoTilgFrei = neuTilgFrei;
                 return _hypoTilgFrei;
             }
             // Writes a calculation object back into this entity. The object becomes the cached
