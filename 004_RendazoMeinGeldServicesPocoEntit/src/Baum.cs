@@ -541,7 +541,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// <summary>
         /// The "keine" category is always kept, even when it is inactive.
         /// </summary>
-        public IEnumerable<Kategorie> KategorienInklKeineWithoutInactive { get { return KategorienInklKeine.Where( k => k.Aktiv || k.KategorieID == 0 ); } }
+        public IEnumerable<Kategorie> KategorienInklKeineWithoutInactive { get { return ( KategorienInklKeine ?? Enumerable.Empty<Kategorie>() ).Where( k => k.Aktiv || k.KategorieID == 0 ); } }
 
         /// <summary>
         ///     Bei Veränderungen die KategorienInklKeine anpassen
