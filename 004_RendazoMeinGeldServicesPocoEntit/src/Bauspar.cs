@@ -1849,6 +1849,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 				// Create new BausparVertrag
 				_bauKredit = new KreditBauObject("BSV");
+				try {
 	
 
 				// Name
@@ -1960,6 +1961,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 				_bauKredit.BuildHypos();
 				return _bauKredit;
+				} catch {
+					// A partly built object is not kept, so the next read builds it again.
+					_bauKredit = null;
+					throw;
+				}
 			}
 			// Writes the calculation object back into this entity and also keeps it as the cached
 			// _bauKredit. Amounts are multiplied by the factor; see the getter for the matching
