@@ -121,8 +121,15 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             set
             {
                 _searchResult = value;
-                // Count() is called twice, so a lazy query runs twice, and a null value throws
-                // here.
+                if (value == null)
+                {
+                    // Clearing the search falls back to the folder's own count.
+                    DocumentCount = null;
+                    DocumentCountWithSubfolder = DocumentCount.GetValueOrDefault();
+                    this.OnPropertyChanged(propertyName: null, fieldName: nameof(this.SearchResult));
+                    return;
+                }
+                // Count() is called twice, so a lazy query runs twice.
                 DocumentCount = value.Count();
                 // Both counts are set to the same number, so the tooltip shows no subfolder line
                 // while a search result is active.
