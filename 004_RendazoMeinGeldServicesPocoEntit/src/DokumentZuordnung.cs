@@ -157,7 +157,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     if (_adresseID!= null )      _displayedText = Adresse.SpeichernUnter;
                     if (_buchungID != null)      _displayedText = Buchung.Empfaenger;
                     if (_kontoID != null)        _displayedText = Konto.Kontoname;
-                    if (_dokumentFKID != null )  _displayedText = Dokument.Name;
+                    if (_dokumentFKID != null )  _displayedText = DokumentVerknuepfung.Name;
                 }
                 return _displayedText;
             }
