@@ -67,7 +67,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             }
             #endregion Parameterprüfung
             #region Inhalt kopieren
-            destination.ErinnerungID = source.ErinnerungID;
             destination.FaelligAm = source.FaelligAm;
             destination.WocheMonat = source.WocheMonat;
             destination.Turnus = source.Turnus;
