@@ -87,6 +87,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.HelperClasses
 
         private readonly object _lockObj = new object();
 
+        private readonly object _updateLock = new object();
+
         private bool _listUpdated;
 
         private bool _isReady;
@@ -141,11 +143,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.HelperClasses
 
         private void NotificationFired(IEnumerable<IStateInfo> stateInfos)
         {
-            // Spin until no other run is in progress, because batches from the buffer run on
-            // separate Task.Run threads and must not rebuild _buchungen at the same time. The
-            // check and the increment are two separate steps.
-            while (Interlocked.Read(ref _running) > 0)
-                Thread.Sleep(10);
+            // Batches from the buffer run on separate Task.Run threads and must not rebuild
+            // _buchungen at the same time; AfterSave serialises them under a lock.
             Interlocked.Increment(ref _running);
             try
             {
@@ -160,22 +159,26 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.HelperClasses
 
         public void AfterSave(IList<string> modifiedProperties)
         {
-            UpdateUmrechnenParameter();
-            // If the order no longer counts for the forecast, has never been generated, or was
-            // deleted, the list is dropped instead of updated.
-            if (!Termin.UseTerminInPrognose(Termin) || GeneriertBis <= DateUtils.SqlCeMinDate || Termin.IsDeleted)
+            lock (_updateLock)
             {
-                Clear();
-                IsReady = true;
-                return;
-            }
+                UpdateUmrechnenParameter();
+                // If the order no longer counts for the forecast, has never been generated, or was
+                // deleted, the list is dropped instead of updated.
+                if (!Termin.UseTerminInPrognose(Termin) || GeneriertBis <= DateUtils.SqlCeMinDate || Termin.IsDeleted)
+                {
+                    Clear();
+                    IsReady = true;
+                    return;
+                }
 
-            _listUpdated = false;
-            UpdateList(modifiedProperties);
-            if (_listUpdated)
-            {
-                _callTerminPrognoseChanged?.Invoke(Termin);
+                _listUpdated = false;
+                UpdateList(modifiedProperties);
+                if (!_listUpdated)
+                {
+                    return;
+                }
             }
+            _callTerminPrognoseChanged?.Invoke(Termin);
         }
 
         public Termin Termin { get; }
@@ -185,18 +188,21 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.HelperClasses
         /// </summary>
         public IEnumerable<IAuswertungBuchung> BuchungenFuerPrognose(DateTime endDate)
         {
-            UpdateToEnd(endDate);
-            // A save notification may have reset IsReady while this call was running. In that case
-            // null is returned and the caller has to ask again.
-            if (!IsReady)
+            lock (_updateLock)
             {
-                // wenn während der Berechnung sich etwas geändert hat dann wird nochmal neu berechnet, deshalb auch nochmal die Bedingung hier.
-                return null;
-            }
+                UpdateToEnd(endDate);
+                // A save notification may have reset IsReady while this call was running. In that case
+                // null is returned and the caller has to ask again.
+                if (!IsReady)
+                {
+                    // wenn während der Berechnung sich etwas geändert hat dann wird nochmal neu berechnet, deshalb auch nochmal die Bedingung hier.
+                    return null;
+                }
 
-            // endDate is inclusive. The list may hold bookings beyond it, since generation can
-            // reach further.
-            return _buchungen?.Where(b => b.ValutaDate <= endDate);
+                // endDate is inclusive. The list may hold bookings beyond it, since generation can
+                // reach further.
+                return _buchungen?.Where(b => b.ValutaDate <= endDate).ToList();
+            }
         }
 
         private void Clear()
@@ -208,19 +214,19 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.HelperClasses
 
         public void UpdateToEnd(DateTime endDate)
         {
-            IsReady = false;
-            if (!Termin.UseTerminInPrognose(Termin))
+            lock (_updateLock)
             {
-                Clear();
-                IsReady = true;
-                return;
-            }
+                if (!Termin.UseTerminInPrognose(Termin))
+                {
+                    Clear();
+                    return;
+                }
 
-            if (endDate > GeneriertBis)
-            {
-                UpdateList(endDate, _buchungen?.Count ?? 0);
+                if (endDate > GeneriertBis)
+                {
+                    UpdateList(endDate, _buchungen?.Count ?? 0);
+                }
             }
-            IsReady = true;
         }
 
         private void UpdateList(IList<string> modifiedProperties)
@@ -282,13 +288,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.HelperClasses
                 case OrderType.RechnungsBuchung:
                 case OrderType.Gutschrift:
                 case OrderType.Ueberweisung:
+                case OrderType.Dauerauftrag:
                     DoDauerauftrag(endDate, false, today);
                     if (istGegenBuchung)
                         DoDauerauftrag(endDate, true, today);
                     break;
 
                 case OrderType.Einzugsermaechtigung:
-                case OrderType.Dauerauftrag:
                 case OrderType.Basislastschrift:
                 case OrderType.BankSeitigerEingang:
                 case OrderType.BankSeitigeUeberweisung:

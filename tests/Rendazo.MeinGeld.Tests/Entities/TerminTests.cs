@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Rendazo.MeinGeld.LetsTrade.Constanten;
 using Rendazo.MeinGeld.Services.Base;
 using Rendazo.MeinGeld.Services.PocoEntities;
+using Rendazo.MeinGeld.Services.PocoEntities.HelperClasses;
 using Xunit;
 
 namespace Rendazo.MeinGeld.Tests.Entities
@@ -37,6 +39,69 @@ namespace Rendazo.MeinGeld.Tests.Entities
                 Assert.Equal(3, buchungen.Count);
                 Assert.All(buchungen, b => Assert.Equal(-50m, b.Betrag));
                 Assert.Equal(erste.AddMonths(2).Date, buchungen.Max(b => b.ValutaDate).Date);
+            }
+        }
+
+        [Fact]
+        public void BuchungenFuerPrognose_MonthlyBankStandingOrder_ListsOneBookingPerMonth()
+        {
+            using (var store = new TestStore())
+            {
+                var uow = store.UnitOfWork;
+                var erste = DateUtil.Today.AddDays(3);
+                var termin = uow.CreateObject<Termin>();
+                termin.Konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Euro(uow));
+                termin.TypeEnum = OrderType.Dauerauftrag;
+                termin.Betrag = -50m;
+                termin.Turnus = 1;
+                termin.WocheMonat = false;
+                termin.AnfangsTag = erste.Day;
+                termin.StartDatum = erste;
+                termin.NextTermin = erste;
+                uow.GetRepository<Termin>().Add(termin);
+
+                Assert.Equal(3, termin.BuchungenFuerPrognose(erste.AddMonths(2)).Count());
+            }
+        }
+
+        [Fact]
+        public void BuchungenFuerPrognose_AfterSavingANewAmount_ListsNoOldAmount()
+        {
+            TerminPrognose.SetNotificationDelay(1000);
+            try
+            {
+                using (var store = new TestStore())
+                {
+                    var uow = store.UnitOfWork;
+                    var erste = DateUtil.Today.AddDays(3);
+                    var termin = uow.CreateObject<Termin>();
+                    termin.Konto = EntityTestData.Konto(uow, "Giro", EntityTestData.Euro(uow));
+                    termin.TypeEnum = OrderType.DauerBuchung;
+                    termin.Betrag = -50m;
+                    termin.Turnus = 1;
+                    termin.WocheMonat = false;
+                    termin.AnfangsTag = erste.Day;
+                    termin.StartDatum = erste;
+                    termin.NextTermin = erste;
+                    uow.GetRepository<Termin>().Add(termin);
+                    uow.Save();
+                    Assert.Equal(3, termin.BuchungenFuerPrognose(erste.AddMonths(2)).Count());
+
+                    termin.Betrag = -60m;
+                    uow.Save();
+
+                    // Until the buffered recalculation has run, the forecast lists nothing rather than the old amount.
+                    Assert.All(termin.BuchungenFuerPrognose(erste.AddMonths(2)), b => Assert.Equal(-60m, b.Betrag));
+                    for (var i = 0; i < 500 && !termin.PrognoseIsReady; i++)
+                        Thread.Sleep(10);
+                    var buchungen = termin.BuchungenFuerPrognose(erste.AddMonths(2)).ToList();
+                    Assert.Equal(3, buchungen.Count);
+                    Assert.All(buchungen, b => Assert.Equal(-60m, b.Betrag));
+                }
+            }
+            finally
+            {
+                TerminPrognose.SetNotificationDelay(100);
             }
         }
 
