@@ -715,7 +715,16 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				// The field must be set before CalcZinsKonditionen runs, because that method
 				// writes into it and reads back through this property.
 				_hypoKonditionen = new HypoKonditionen();
-				CalcZinsKonditionen();
+				try
+				{
+					CalcZinsKonditionen();
+				}
+				catch
+				{
+					_hypoKonditionen = null;
+					throw;
+				}
+
 				return _hypoKonditionen;
 			}
 		}
@@ -3067,10 +3076,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			}
 			catch
 			{
-				// If the structure can't be read, the method stops here and leaves the new
-				// HypoKonditionen with its defaults. Callers then get an object with no rates or
-				// terms and no sign of the failure. The unmanaged buffer isn't freed on this path.
-				return;
+				// If the structure can't be read, the buffer is freed and the error is passed on
+				// to the caller.
+				Marshal.FreeHGlobal(ptr);
+				throw;
 			}
 
 			// The buffer is freed only once the structure has been copied out, because the double
