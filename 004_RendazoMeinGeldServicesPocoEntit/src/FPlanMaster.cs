@@ -82,6 +82,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     {
                         FPlanBez = this.Bezeichnung
                     };
+                    try
+                    {
 
                     foreach (var h in Hypoths)
                     {
@@ -129,6 +131,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         // so a sum of zero or less adds the life insurance loan alone.
                         if (lv.LebenData.BeitragsSumme > 0)
                             this._fPlan.FPlanAddKredit(lv.LVBeitraege);
+                    }
+                    }
+                    catch
+                    {
+                        // A partly built plan is not kept, so the next read builds it again.
+                        this._fPlan = null;
+                        throw;
                     }
 
                 }

@@ -30,6 +30,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 // A new object is created here only when no cached one exists; every field is then
                 // copied from this record.
                 this._hypoFest = new KreditHypoObject("Dummy", false);
+                try
+                {
                 this._hypoFest.Bezeichnung = thisHypoth.Bezeichnung;
                 this._hypoFest.DBIndex = thisHypoth.HypothID;
                 this._hypoFest.Variabel = false;
@@ -166,6 +168,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 // Must run after every field and list is filled, because the object builds its
                 // loans from the values set above.
                 this._hypoFest.BuildHypos();
+                }
+                catch
+                {
+                    // A partly built object is not kept, so the next read builds it again.
+                    this._hypoFest = null;
+                    throw;
+                }
                 return this._hypoFest;
             }
             set

@@ -37,6 +37,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 _hypoKreditVar = new KreditTilgFreiObject("Dummy");
             }
 
+            try
+            {
             _hypoKreditVar.Bezeichnung = aHypoth.Bezeichnung;
             _hypoKreditVar.DBIndex = aHypoth.HypothID;
             _hypoKreditVar.Variabel = true;
@@ -62,8 +64,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             _hypoKreditVar.HypoDarlehen.TilgFreiMonate = (int)aHypoth.TilgFreiMonate;
             _hypoKreditVar.HypoDarlehen.DisagioBetrag = (double)aHypoth.DisagioBetrag / uFaktor;
             _hypoKreditVar.HypoDarlehen.DisagioProzent = (double)aHypoth.DisagioProzent;
-            // Like every other .Value here, this throws if the nullable column is empty, leaving
-            // _hypoKreditVar partly filled and cached, so a retry returns it without building.
+            // Like every other .Value here, this throws if the nullable column is empty; the catch
+            // below then clears _hypoKreditVar, so a retry builds the object again.
             _hypoKreditVar.HypoDarlehen.MitFinanziert = aHypoth.MitFinanziert.Value;
             _hypoKreditVar.HypoDarlehen.KontoFuehrungsgebuehr = (double)aHypoth.KontoFuehrungsgebuehr / uFaktor;
             _hypoKreditVar.HypoDarlehen.KontenGebMitFinanz = aHypoth.KontenGebMitFinanz.Value;
@@ -178,6 +180,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // schedule is built from them; anything assigned afterwards is not in the cached
             // result.
             _hypoKreditVar.BuildHypos();
+            }
+            catch
+            {
+                _hypoKreditVar = null;
+                throw;
+            }
             return _hypoKreditVar;
         }
     }

@@ -85,6 +85,31 @@ namespace Rendazo.MeinGeld.Tests.Entities
         }
 
         [Fact]
+        public void FPlanMaster_FPlan_AfterAFailedRead_IsBuiltAgain()
+        {
+            using (var store = new TestStore())
+            {
+                var hypoth = store.UnitOfWork.CreateObject<Hypoth>();
+                hypoth.NominalBetrag = 200000m;
+                hypoth.NominalZins = 3.5m;
+                hypoth.KreditGebuehrDEM = 0m;
+                hypoth.KreditGebuehrProz = 0m;
+                hypoth.KtoGebIntervall = 0;
+                hypoth.Tilgungsdarlehen = false;
+                hypoth.Variabel = false;
+                var plan = store.UnitOfWork.CreateObject<FPlanMaster>();
+                plan.Hypoths.Add(hypoth);
+
+                // DisagioProzent is still empty.
+                Assert.Throws<InvalidOperationException>(() => plan.FPlan);
+
+                hypoth.DisagioProzent = 2m;
+                Assert.Single(plan.FPlan.FPlanKredite);
+                Assert.Equal(2.0, hypoth.HypoFest.HypoDarlehen.DisagioProzent, 6);
+            }
+        }
+
+        [Fact]
         public void Dokument_KeywordValues_AndAssignmentTarget()
         {
             using (var store = new TestStore())
