@@ -31,7 +31,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					Hypoth rHypoth = this;
 
 					// The object is assigned to the field before it is filled. If any later step
-					// throws, the field already holds it.
+					// throws, the catch below clears the field again.
 					_hypoTilgung = new KreditTilgObject("Dummy",true);
 					this._hypoTilgung.Bezeichnung = rHypoth.Bezeichnung;
 					this._hypoTilgung.DBIndex = rHypoth.HypothID;
@@ -169,6 +169,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					// Errors are logged instead of thrown, so callers must expect null from this
 					// getter.
 					DefaultLogging.Log(ex);
+					_hypoTilgung = null;
 				}
 
 				return null;
