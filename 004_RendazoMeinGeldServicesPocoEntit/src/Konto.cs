@@ -125,11 +125,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             var berichtRepository = UnitOfWork.GetRepository<Bericht>();
             foreach (var bericht in berichtRepository.Where(b => b.BerichtTyp == BerichtTypEnum.Portfoliobericht).ToList())
             {
-                // Only portfolio reports that contain this account are considered. Because of the
-                // break, at most one report is deleted.
-                if (!bericht.GetKontoIds().Contains(this.KontoID)) continue;
+                // Only portfolio reports that cover this account and no other account are deleted.
+                var kontoIds = bericht.GetKontoIds();
+                if (!kontoIds.Contains(this.KontoID) || kontoIds.Any(id => id != this.KontoID)) continue;
                 berichtRepository.Delete(bericht);
-                break;
             }
 
             #endregion
