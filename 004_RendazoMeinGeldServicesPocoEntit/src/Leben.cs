@@ -98,6 +98,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 				Leben m = this;
 				_lebensKredit = new KreditLebenObject("LV");
+				try
+				{
 
 				_lebensKredit.Bezeichnung = m.Bezeichnung;
 				_lebensKredit.LebenData.Bezeichnung = m.Bezeichnung;
@@ -172,6 +174,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				// the cache.
 				_lebensKredit.BuildHypos();// Tilgungspläne erstellen
 				return _lebensKredit;
+				}
+				catch
+				{
+					_lebensKredit = null;
+					throw;
+				}
 			}
 
 			set
