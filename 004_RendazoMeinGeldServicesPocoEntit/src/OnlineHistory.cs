@@ -30,9 +30,9 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		{
 			get
 			{
-				// Throws NullReferenceException when Info is null. Only "\n" is replaced, so
+				// Returns null when Info is null. Only "\n" is replaced, so
 				// "a\r\nb" becomes "a\r[br]b".
-				return this.Info.Replace("\n", "[br]");
+				return this.Info == null ? null : this.Info.Replace("\n", "[br]");
 			}
 		}
 		#endregion
