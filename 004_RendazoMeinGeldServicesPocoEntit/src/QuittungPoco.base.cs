@@ -34,7 +34,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 { 
                     var entityRep = DataProviderContainer.DefaultUnitOfWork.GetRepository<Konto>();
                     // With no Konto rows at all, the lookup is skipped and the name stays null.
-                    if (entityRep.Count() > 0) 
+                    if (entityRep.Count() > 0 && this.SelectedKontoID.HasValue) 
                     { 
                         // The lambda casts SelectedKontoID to int, so the lookup expects an
                         // account to be selected.
@@ -72,7 +72,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                         var entityRep = DataProviderContainer.DefaultUnitOfWork.GetRepository<Adresse>();
                         // An empty Adresse table skips the lookup and leaves the display value
                         // null.
-                        if (entityRep.Count() > 0) 
+                        if (entityRep.Count() > 0 && this.SelectedEmpfaengerAdresseID.HasValue) 
                         { 
                             var adresse = entityRep.FirstOrDefault(x => x.AdresseID == (int)this.SelectedEmpfaengerAdresseID); 
                             // AuswahlAnzeige of the matching row is used. With no match, the value
