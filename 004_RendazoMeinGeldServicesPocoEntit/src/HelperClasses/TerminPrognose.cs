@@ -128,8 +128,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.HelperClasses
             NotificationBuffer.AddNotification(new NotificationInfo(this, stateInfo));
         }
 
-        private long _running;
-
         private static void NotificationFired(object _, IEnumerable<NotificationInfo> notificationInfos)
         {
             // Notifications gathered during the buffer delay are grouped per instance, so each
@@ -145,16 +143,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities.HelperClasses
         {
             // Batches from the buffer run on separate Task.Run threads and must not rebuild
             // _buchungen at the same time; AfterSave serialises them under a lock.
-            Interlocked.Increment(ref _running);
-            try
-            {
-                var modifiedProperties = stateInfos.SelectMany(s => s.ModifiedProperties).Distinct().ToList();
-                AfterSave(modifiedProperties);
-            }
-            finally
-            {
-                Interlocked.Decrement(ref _running);
-            }
+            var modifiedProperties = stateInfos.SelectMany(s => s.ModifiedProperties).Distinct().ToList();
+            AfterSave(modifiedProperties);
         }
 
         public void AfterSave(IList<string> modifiedProperties)
