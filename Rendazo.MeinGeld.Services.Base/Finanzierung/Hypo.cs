@@ -219,7 +219,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
         /// </summary>
         private sealed class Rechner
         {
-            private readonly Hypo _h;
+            private readonly Hypo _hypo;
             private readonly bool _runden = FinanzGlobals.GlobalRundung;
             private double _saldo;
             private double _zinsAuf;
@@ -239,9 +239,9 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
             private bool _hatteSchuld;
             private bool _ende;
 
-            public Rechner(Hypo h)
+            public Rechner(Hypo hypo)
             {
-                _h = h;
+                _hypo = hypo;
             }
 
             private sealed class Ereignis
@@ -253,22 +253,22 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
 
             public void Rechne(int monate)
             {
-                _h._planLst.Clear();
-                _h._effLst.Clear();
-                _h._sumAuszahlung = _h._sumGebuehr = _h._sumGebuehrMitfinanziert = _h._sumDisagio = 0;
-                _h._sumZins = _h._sumBZins = _h._sumTilgung = _h._sumSonder = _h._sumZahlung = 0;
-                _h._ablDatum = 0;
-                _h._ablBetrag = 0;
-                if (_h._workLst.Count == 0)
+                _hypo._planLst.Clear();
+                _hypo._effLst.Clear();
+                _hypo._sumAuszahlung = _hypo._sumGebuehr = _hypo._sumGebuehrMitfinanziert = _hypo._sumDisagio = 0;
+                _hypo._sumZins = _hypo._sumBZins = _hypo._sumTilgung = _hypo._sumSonder = _hypo._sumZahlung = 0;
+                _hypo._ablDatum = 0;
+                _hypo._ablBetrag = 0;
+                if (_hypo._workLst.Count == 0)
                 {
                     return;
                 }
 
-                var start = _h._workLst.Cast<TZahlung>().Min(b => b.rZahlung.lStart360);
+                var start = _hypo._workLst.Cast<TZahlung>().Min(b => b.rZahlung.lStart360);
                 var horizont = start + monate * 30;
-                _h._zinsBindungEnde = _h.ZinsFestSchreibung > 0 ? start + _h.ZinsFestSchreibung : 0;
+                _hypo._zinsBindungEnde = _hypo.ZinsFestSchreibung > 0 ? start + _hypo.ZinsFestSchreibung : 0;
                 var ereignisse = Entfalte(horizont).OrderBy(e => e.Datum).ThenBy(e => e.Folge).ToList();
-                var ablTag = _h.Abloesung && _h._zinsBindungEnde > 0 ? _h._zinsBindungEnde : int.MaxValue;
+                var ablTag = _hypo.Abloesung && _hypo._zinsBindungEnde > 0 ? _hypo._zinsBindungEnde : int.MaxValue;
                 _letzterTag = start;
                 _letzteZeile = start;
                 var index = 0;
@@ -298,13 +298,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                     else if (!_ende && zinstermin && _naechsterZins != int.MaxValue)
                     {
                         var zins = VerrechneZins(tag);
-                        if (zins < 0 && !_h.IstSparplan && !_h.ZinsKumulieren)
+                        if (zins < 0 && !_hypo.IstSparplan && !_hypo.ZinsKumulieren)
                         {
                             // Zinsen vor Tilgungsbeginn werden gezahlt, nicht zugeschlagen.
-                            var zeile = _h._planLst[_h._planLst.Count - 1];
+                            var zeile = _hypo._planLst[_hypo._planLst.Count - 1];
                             _saldo -= zins;
                             zeile.rZahlung.rBewegung = -zins;
-                            _h._sumZahlung -= zins;
+                            _hypo._sumZahlung -= zins;
                             Schliesse(zeile);
                             Effektiv(tag, -zins, false);
                         }
@@ -316,19 +316,19 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                     {
                         // Die seit der letzten Verrechnung gezahlte Tilgung mindert ab jetzt die verzinste Schuld.
                         _tilgOffen = 0;
-                        _naechsteTilgVerrechnung = tag + _h.TilgVerrechnungMonate * 30;
+                        _naechsteTilgVerrechnung = tag + _hypo.TilgVerrechnungMonate * 30;
                     }
 
                     // Ende der Zinsbindung mit Ablösung: die Restschuld wird nach der Rate des Tages gezahlt.
                     if (!_ende && tag == ablTag)
                     {
                         Ausgleich(tag, "Ablösung");
-                        _h._ablDatum = tag;
-                        _h._ablBetrag = _h._planLst[_h._planLst.Count - 1].rZahlung.rBewegung;
+                        _hypo._ablDatum = tag;
+                        _hypo._ablBetrag = _hypo._planLst[_hypo._planLst.Count - 1].rZahlung.rBewegung;
                     }
 
                     // Ein getilgter Kredit endet, wenn keine Auszahlung mehr folgt.
-                    if (!_ende && !_h.IstSparplan && _hatteSchuld && Math.Abs(_saldo) <= Cent && !AuszahlungFolgt(ereignisse, index))
+                    if (!_ende && !_hypo.IstSparplan && _hatteSchuld && Math.Abs(_saldo) <= Cent && !AuszahlungFolgt(ereignisse, index))
                     {
                         _ende = true;
                     }
@@ -362,7 +362,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
             {
                 var liste = new List<Ereignis>();
                 var folge = 0;
-                foreach (TZahlung b in _h._workLst)
+                foreach (TZahlung b in _hypo._workLst)
                 {
                     var typ = (TBuchungstyp)b.rZahlung.iTyp;
                     var rang = Rang(typ);
@@ -430,7 +430,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                     case TBuchungstyp.Effektivzins:
                         _nom = z.rZinsNom;
                         _zinsMonate = Monate(b.Intervall);
-                        if (_naechsteRate != int.MaxValue && _h.RateRestschuld)
+                        if (_naechsteRate != int.MaxValue && _hypo.RateRestschuld)
                         {
                             // Neuer Zins bei laufenden Raten: die Rate wird auf die Restschuld neu gebildet.
                             _rateNeu = true;
@@ -445,19 +445,19 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                     case TBuchungstyp.Darlehenssumme:
                     case TBuchungstyp.Auszahlung:
                         Bewege(tag, -z.rBewegung, z, b.Gebuehr);
-                        _h._sumAuszahlung += z.rBewegung;
-                        _h._sumDisagio += b.Gebuehr;
+                        _hypo._sumAuszahlung += z.rBewegung;
+                        _hypo._sumDisagio += b.Gebuehr;
                         Effektiv(tag, -z.rBewegung + b.Gebuehr, true);
                         _rateNeu = true;
                         break;
                     case TBuchungstyp.KREDIT:
                     case TBuchungstyp.KB_KREDIT:
                         Bewege(tag, -z.rBewegung, z, 0);
-                        _h._sumGebuehrMitfinanziert += z.rBewegung;
-                        _h._sumGebuehr += z.rBewegung;
+                        _hypo._sumGebuehrMitfinanziert += z.rBewegung;
+                        _hypo._sumGebuehr += z.rBewegung;
                         if (b.IstBereitstellung)
                         {
-                            _h._sumBZins += z.rBewegung;
+                            _hypo._sumBZins += z.rBewegung;
                         }
 
                         break;
@@ -468,11 +468,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                         {
                             var zeile = Zeile(tag, z.iTyp, z.sComment);
                             zeile.Gebuehr = z.rBewegung;
-                            _h._sumGebuehr += z.rBewegung;
-                            _h._sumZahlung += z.rBewegung;
+                            _hypo._sumGebuehr += z.rBewegung;
+                            _hypo._sumZahlung += z.rBewegung;
                             if (b.IstBereitstellung)
                             {
-                                _h._sumBZins += z.rBewegung;
+                                _hypo._sumBZins += z.rBewegung;
                             }
 
                             Effektiv(tag, z.rBewegung, false);
@@ -489,9 +489,9 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
 
                         _rateNeu = true;
                         _naechsteRate = tag;
-                        if (_h.TilgVerrechnungMonate > 0 && _naechsteTilgVerrechnung == int.MaxValue)
+                        if (_hypo.TilgVerrechnungMonate > 0 && _naechsteTilgVerrechnung == int.MaxValue)
                         {
-                            _naechsteTilgVerrechnung = tag + (_h.TilgVerrechnungMonate - 1) * 30;
+                            _naechsteTilgVerrechnung = tag + (_hypo.TilgVerrechnungMonate - 1) * 30;
                         }
 
                         _naechsterZins = int.MaxValue;
@@ -528,7 +528,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
             {
                 if (tag > _letzterTag)
                 {
-                    _zinsAuf += (_saldo - _tilgOffen) * _nom / 100.0 * _h.Zeitanteil(_letzterTag, tag);
+                    _zinsAuf += (_saldo - _tilgOffen) * _nom / 100.0 * _hypo.Zeitanteil(_letzterTag, tag);
                     _letzterTag = tag;
                 }
             }
@@ -548,7 +548,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                 }
 
                 _saldo += zins;
-                _h._sumZins -= zins;
+                _hypo._sumZins -= zins;
                 if (zeile == null)
                 {
                     zeile = Zeile(tag, (int)TBuchungstyp.ZINS, "Zinsen");
@@ -583,7 +583,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                     return;
                 }
 
-                if (!_h.IstSparplan && _hatteSchuld)
+                if (!_hypo.IstSparplan && _hatteSchuld)
                 {
                     betrag = Math.Min(betrag, -(_saldo + Runde(_zinsAuf)));
                     if (betrag < Cent)
@@ -596,9 +596,9 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                 _saldo += betrag;
                 zeile.rZahlung.rBewegung = betrag;
                 zeile.rZahlung.rTilg = -betrag;
-                _h._sumZahlung += betrag;
-                _h._sumSonder += betrag;
-                _h._sumTilgung += betrag;
+                _hypo._sumZahlung += betrag;
+                _hypo._sumSonder += betrag;
+                _hypo._sumTilgung += betrag;
                 Schliesse(zeile);
                 Effektiv(tag, betrag, false);
             }
@@ -623,7 +623,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                 if (_rateNeu)
                 {
                     var kapital = Math.Max(0, -_saldo - (-zins));
-                    switch (_h.KreditType)
+                    switch (_hypo.KreditType)
                     {
                         case TKreditType.Annuitaet:
                             _rate = Runde(kapital * _tilgProz / 100.0 / proJahr);
@@ -641,7 +641,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                 }
 
                 double zahlung;
-                switch (_h.KreditType)
+                switch (_hypo.KreditType)
                 {
                     case TKreditType.Annuitaet:
                         zahlung = _rate - zins;
@@ -669,8 +669,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                 zeile.rZahlung.rBewegung = zahlung;
                 zeile.rZahlung.rTilg = -(zahlung + zins);
                 zeile.rZahlung.rZinsNom = _nom;
-                _h._sumZahlung += zahlung;
-                _h._sumTilgung += zahlung + zins;
+                _hypo._sumZahlung += zahlung;
+                _hypo._sumTilgung += zahlung + zins;
                 Schliesse(zeile);
                 Effektiv(tag, zahlung, false);
             }
@@ -688,8 +688,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                 zeile.rZahlung.rTilg = -(betrag + zins);
                 if (betrag > 0)
                 {
-                    _h._sumZahlung += betrag;
-                    _h._sumTilgung += betrag + zins;
+                    _hypo._sumZahlung += betrag;
+                    _hypo._sumTilgung += betrag + zins;
                 }
 
                 Schliesse(zeile);
@@ -703,7 +703,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
             {
                 var zeile = new TZahlung();
                 var z = zeile.rZahlung;
-                z.KreditName = _h.KreditBez;
+                z.KreditName = _hypo.KreditBez;
                 z.lStart360 = tag;
                 z.dStart = FinanzUtils.IntDateToDateTime(tag);
                 z.iTage = tag - _letzteZeile;
@@ -711,7 +711,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                 z.sComment = text;
                 z.rZinsNom = _nom;
                 _letzteZeile = tag;
-                _h._planLst.Add(zeile);
+                _hypo._planLst.Add(zeile);
                 return zeile;
             }
 
@@ -730,11 +730,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
                 }
 
                 var zeile = new TZahlung { IstAuszahlung = auszahlung };
-                zeile.rZahlung.KreditName = _h.KreditBez;
+                zeile.rZahlung.KreditName = _hypo.KreditBez;
                 zeile.rZahlung.lStart360 = tag;
                 zeile.rZahlung.dStart = FinanzUtils.IntDateToDateTime(tag);
                 zeile.rZahlung.rBewegung = betrag;
-                _h._effLst.Add(zeile);
+                _hypo._effLst.Add(zeile);
             }
         }
 
