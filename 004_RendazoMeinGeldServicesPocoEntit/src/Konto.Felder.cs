@@ -143,7 +143,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public const int CKontonameMaxLength = 100;
         public const int CGKKartentypMaxLength = 50;
         public const int CIBANMaxLength = 50;
-        public const int CBICMaxLength = 15;
         public const int CPinBezeichnungMaxLength = 50;
         public const int CCreditorIdMaxLength = 150;
 

@@ -41,7 +41,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public const int CEmpfaengerMaxLength = 100;
         public const int CNotizMaxLength = 4000;
         public const int CVerwendungszweckMaxLength = 255;
-        public const int CTextSchluesselMaxLength = 50;
         public const int CTsErgaenzungMaxLength = 50;
         public const int CCreditorIdMaxLength = 150;
         public const int CMandateIdMaxLength = 150;
