@@ -27,10 +27,6 @@ namespace LT5Banking
     {
         #region Fields
 
-        private const int Ok = 0;
-        private const int Fehler = 1;
-        private const int Abbruch = 2;
-
         private readonly Dictionary<string, object> _features = new Dictionary<string, object>();
         private readonly Dictionary<string, string> _properties = new Dictionary<string, string>();
         private readonly Datentresor _tresor = new Datentresor();
@@ -170,7 +166,7 @@ namespace LT5Banking
         public ISinglePostingInstantResponse SepaSingleRemittInstant(ISinglePostingRequest request, out string xml)
         {
             var response = Ueberweisen(request, nameof(SepaSingleRemittInstant), out xml);
-            response.OrderStatus = response.TransactionResult == Ok ? SepaOrderStatus.ExecutedOrder : SepaOrderStatus.FailedOrder;
+            response.OrderStatus = response.TransactionResult == (int)TransactionResult.Ok ? SepaOrderStatus.ExecutedOrder : SepaOrderStatus.FailedOrder;
             response.CancellationCode = SepaCancellationCode.Empty;
             return response;
         }
@@ -414,11 +410,11 @@ namespace LT5Banking
                         DateOfPrice = k.Kursdatum,
                         PricePerUnit = Saldo(k.Kurs, k.Waehrung, k.Kursdatum)
                     }).ToArray();
-                return Ergebnis(response, Ok, "Es wurden " + response.Items.Length + " Kurse geliefert.", nameof(GetSecurityPrices), out message);
+                return Ergebnis(response, (int)TransactionResult.Ok, "Es wurden " + response.Items.Length + " Kurse geliefert.", nameof(GetSecurityPrices), out message);
             }
             catch (Exception ex)
             {
-                return Ergebnis(response, Fehler, ex.Message, nameof(GetSecurityPrices), out message);
+                return Ergebnis(response, (int)TransactionResult.TechnicalError, ex.Message, nameof(GetSecurityPrices), out message);
             }
         }
 
@@ -443,11 +439,11 @@ namespace LT5Banking
                         ExchangeRate = x.Kurs.Kurs / basis.Kurs,
                         DateOfPrice = x.Kurs.Datum
                     }).ToArray();
-                return Ergebnis(response, Ok, "Es wurden " + response.Items.Length + " Devisenkurse geliefert.", nameof(GetExchangeRates), out message);
+                return Ergebnis(response, (int)TransactionResult.Ok, "Es wurden " + response.Items.Length + " Devisenkurse geliefert.", nameof(GetExchangeRates), out message);
             }
             catch (Exception ex)
             {
-                return Ergebnis(response, Fehler, ex.Message, nameof(GetExchangeRates), out message);
+                return Ergebnis(response, (int)TransactionResult.TechnicalError, ex.Message, nameof(GetExchangeRates), out message);
             }
         }
 
@@ -479,13 +475,13 @@ namespace LT5Banking
             var pin = felder?.Get("PIN");
             if (bank == null)
             {
-                response.TransactionResult = request.OfflineAvailable ? Ok : Fehler;
+                response.TransactionResult = request.OfflineAvailable ? (int)TransactionResult.Ok : (int)TransactionResult.TechnicalError;
                 response.Step = "OFFLINE";
                 response.Message = "Für die Bankleitzahl " + request.BankCode + " ist kein Online-Zugang verfügbar.";
             }
             else if (request.ButtonId == "CANCEL")
             {
-                response.TransactionResult = Abbruch;
+                response.TransactionResult = (int)TransactionResult.Canceled;
                 response.Message = "Die Einrichtung wurde abgebrochen.";
             }
             else if (string.IsNullOrEmpty(benutzerkennung))
@@ -497,7 +493,7 @@ namespace LT5Banking
             }
             else if (!bank.Kunden.Any(k => k.Benutzerkennung == benutzerkennung && k.Pin == pin))
             {
-                response.TransactionResult = Fehler;
+                response.TransactionResult = (int)TransactionResult.TechnicalError;
                 response.Step = "LOGIN";
                 response.Message = "Benutzerkennung oder PIN ist falsch.";
                 response.Fields = AnmeldeFelder();
@@ -741,11 +737,11 @@ namespace LT5Banking
                 var konto = account == null ? null : store.FindAccount(account.BankCode, account.AccountNumber, account.IBAN);
                 if (kunde == null)
                 {
-                    return Ergebnis(response, Fehler, "Zum Konto ist kein Bankzugang eingerichtet.", geschaeftsvorfall, out message);
+                    return Ergebnis(response, (int)TransactionResult.TechnicalError, "Zum Konto ist kein Bankzugang eingerichtet.", geschaeftsvorfall, out message);
                 }
                 if (konto == null || !bank.Konten.Contains(konto) || konto.Benutzerkennung != kunde.Benutzerkennung)
                 {
-                    return Ergebnis(response, Fehler, "Das Konto " + account?.AccountNumber + " ist dem Bankzugang nicht zugeordnet.", geschaeftsvorfall, out message);
+                    return Ergebnis(response, (int)TransactionResult.TechnicalError, "Das Konto " + account?.AccountNumber + " ist dem Bankzugang nicht zugeordnet.", geschaeftsvorfall, out message);
                 }
                 var kontakt = new LtContact(kontaktDaten, store);
                 response.ContactBlob = kontakt.Blob;
@@ -759,13 +755,13 @@ namespace LT5Banking
                         var pinArgs = new LtQueryPinArgs { Account = account, Contact = kontakt };
                         if (_callback == null || !_callback.QueryPin(pinArgs) || pinArgs.Aborted)
                         {
-                            return Ergebnis(response, Abbruch, "Die PIN-Eingabe wurde abgebrochen.", geschaeftsvorfall, out message);
+                            return Ergebnis(response, (int)TransactionResult.Canceled, "Die PIN-Eingabe wurde abgebrochen.", geschaeftsvorfall, out message);
                         }
                         pin = pinArgs.Pin;
                     }
                     if (pin != kunde.Pin)
                     {
-                        return Ergebnis(response, Fehler, "Die PIN ist falsch.", geschaeftsvorfall, out message);
+                        return Ergebnis(response, (int)TransactionResult.TechnicalError, "Die PIN ist falsch.", geschaeftsvorfall, out message);
                     }
                 }
 
@@ -783,7 +779,7 @@ namespace LT5Banking
                     {
                         if (_callback == null || !_callback.QueryTan(tanArgs) || tanArgs.Aborted)
                         {
-                            return Ergebnis(response, Abbruch, "Die TAN-Eingabe wurde abgebrochen.", geschaeftsvorfall, out message);
+                            return Ergebnis(response, (int)TransactionResult.Canceled, "Die TAN-Eingabe wurde abgebrochen.", geschaeftsvorfall, out message);
                         }
                     }
                 }
@@ -797,11 +793,11 @@ namespace LT5Banking
                     return kontoJetzt;
                 });
                 response.DialogParameters = request.HoldConnection ? new LtDialogParameters { ContactId = kontakt.ContactId } : null;
-                return Ergebnis(response, Ok, "Der Auftrag wurde ausgeführt.", geschaeftsvorfall, out message);
+                return Ergebnis(response, (int)TransactionResult.Ok, "Der Auftrag wurde ausgeführt.", geschaeftsvorfall, out message);
             }
             catch (Exception ex)
             {
-                return Ergebnis(response, Fehler, ex.Message, geschaeftsvorfall, out message);
+                return Ergebnis(response, (int)TransactionResult.TechnicalError, ex.Message, geschaeftsvorfall, out message);
             }
         }
 
