@@ -28,10 +28,10 @@ namespace Rendazo.MeinGeld.DatabaseAccess
             }
 
             // Die "keine" Kategorie (KategorieID 0: Baum.KategorienInklKeine, Kategorie.ReplaceKategorieInDependencies)
-            // und die der zerlegten Buchung (KategorieID 1: Buchung.EnumSpecialCategories.Zerlegung, IsSplitKategorie),
+            // und die der zerlegten Buchung (IsSplitKategorie),
             // deren Schlüssel so keine neue Kategorie erhält; beide in keinem Baum.
             yield return Zeile(nameof(Kategorie), Kategorie.CFieldKategorieID, 0, Kategorie.CFieldKategoriename, "Keine");
-            yield return Zeile(nameof(Kategorie), Kategorie.CFieldKategorieID, 1, Kategorie.CFieldKategoriename, "Splitbuchung");
+            yield return Zeile(nameof(Kategorie), Kategorie.CFieldKategorieID, (int)Buchung.EnumSpecialCategories.Zerlegung, Kategorie.CFieldKategoriename, "Splitbuchung");
 
             // Die Hauswährung (HausWaehrung) und die Währung der Punktekonten (AccountSetupModel.GetCurrencies).
             yield return Zeile(nameof(Waehrung), Waehrung.CFieldKuerzel, "EUR", Waehrung.CFieldBezeichnung, "Euro",
