@@ -696,8 +696,7 @@ namespace DevExpress.XtraReports.UI
             }
             if (data is IEnumerable enumerable && !(data is string))
             {
-                var list = enumerable.Cast<object>().ToList();
-                return list;
+                return enumerable.Cast<object>().ToList();
             }
             return new List<object> { data };
         }
