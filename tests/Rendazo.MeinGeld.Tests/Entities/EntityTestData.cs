@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces;
+using Rendazo.MeinGeld.LetsTrade.Constanten;
 using Rendazo.MeinGeld.Services.PocoEntities;
 
 namespace Rendazo.MeinGeld.Tests.Entities
@@ -38,7 +39,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
         {
             var konto = unitOfWork.CreateObject<Konto>();
             konto.Kontoname = name;
-            konto.KontotypID = 100;
+            konto.KontotypID = (int)AccountType.Girokonto;
             konto.KontoAktiv = true;
             konto.OnlineZugang = 0;
             konto.Kontostand = 0;

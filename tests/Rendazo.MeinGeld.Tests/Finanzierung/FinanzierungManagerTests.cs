@@ -183,7 +183,7 @@ namespace Rendazo.MeinGeld.Tests.Finanzierung
         {
             var konto = unitOfWork.CreateObject<Konto>();
             konto.Kontoname = "Baudarlehen";
-            konto.KontotypID = 200;
+            konto.KontotypID = (int)AccountType.Darlehenskonto;
             konto.KontoAktiv = true;
             konto.OnlineZugang = 0;
             konto.Kontostand = 0;

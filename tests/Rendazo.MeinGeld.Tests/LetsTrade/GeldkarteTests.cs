@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using LT5Banking.Response;
 using Rendazo.Banking.Adapter;
+using Rendazo.MeinGeld.LetsTrade.Constanten;
 using Rendazo.MeinGeld.Services.Base.Enums;
 using Rendazo.MeinGeld.Services.LetsTradeInterface;
 using Rendazo.MeinGeld.Services.PocoEntities;
@@ -21,7 +22,7 @@ namespace Rendazo.MeinGeld.Tests.LetsTrade
         {
             using var store = new TestStore();
             var konto = EntityTestData.Konto(store.UnitOfWork, "Geldkarte", EntityTestData.Euro(store.UnitOfWork));
-            konto.KontotypID = 103;
+            konto.KontotypID = (int)AccountType.Geldkarte;
             store.UnitOfWork.Save();
             var umsaetze = new IGKTransaction[]
             {
