@@ -272,7 +272,7 @@ namespace Rendazo.MeinGeld.Tests.Engine
                 hypoth.DisagioProzent = 0m;
                 hypoth.KreditGebuehrDEM = 0m;
                 hypoth.KreditGebuehrProz = 0m;
-                hypoth.KtoGebIntervall = 0;
+                hypoth.KtoGebIntervall = (int)TBuchungsIntervall.Monatlich;
                 hypoth.VertragAbDate = Vertrag;
                 hypoth.ErsteRateDate = Vertrag.AddMonths(13);
                 hypoth.RatenTermin = (int)TBuchungsIntervall.Monatlich;

@@ -63,7 +63,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
                 hypoth.DisagioProzent = 0m;
                 hypoth.KreditGebuehrDEM = 0m;
                 hypoth.KreditGebuehrProz = 0m;
-                hypoth.KtoGebIntervall = 0;
+                hypoth.KtoGebIntervall = (int)TBuchungsIntervall.Monatlich;
 
                 var kredit = hypoth.HypoFest;
                 Assert.Equal("Baudarlehen", kredit.HypoDarlehen.Bezeichnung);
@@ -94,7 +94,7 @@ namespace Rendazo.MeinGeld.Tests.Entities
                 hypoth.NominalZins = 3.5m;
                 hypoth.KreditGebuehrDEM = 0m;
                 hypoth.KreditGebuehrProz = 0m;
-                hypoth.KtoGebIntervall = 0;
+                hypoth.KtoGebIntervall = (int)TBuchungsIntervall.Monatlich;
                 hypoth.Tilgungsdarlehen = false;
                 hypoth.Variabel = false;
                 var plan = store.UnitOfWork.CreateObject<FPlanMaster>();
