@@ -67,7 +67,7 @@ namespace Rendazo.MeinGeld.Shell
         /// <param name="datenbankPfad">The database file (SQLite).</param>
         public static void RegisterServices(IUnityContainer container, string datenbankPfad)
         {
-            #region Anwendungsrahmen (start)
+            #region Anwendungsrahmen (Rendazo.ApplicationModel)
 
             container.RegisterType<IApplicationModel, DefaultApplicationModel>(new ContainerControlledLifetimeManager());
             container.RegisterType<IModelVisualizationRegistry, ModelVisualizationRegistry>(new ContainerControlledLifetimeManager());
@@ -78,7 +78,7 @@ namespace Rendazo.MeinGeld.Shell
 
             #endregion
 
-            #region Datenzugriff (data): DataProviderContainer, SQLite-Arbeitseinheit
+            #region Datenzugriff: DataProviderContainer, SQLite-Arbeitseinheit
 
             DataProviderContainer.Container = container;
             var unitOfWork = Rendazo.MeinGeld.DatabaseAccess.SqliteUnitOfWork.Open(datenbankPfad, new Rendazo.MeinGeld.Services.PocoEntities.ModelSetInfos());
@@ -89,11 +89,11 @@ namespace Rendazo.MeinGeld.Shell
 
             #endregion
 
-            #region 004 Entitäten (p004)
+            #region Entitäten (Rendazo.MeinGeld.Services.PocoEntities)
 
             container.RegisterType<Rendazo.MeinGeld.Services.Base.Interfaces.ISimpleWaehrungsCache, Rendazo.MeinGeld.Services.PocoEntities.HelperClasses.SimpleWaehrungsCache>(new ContainerControlledLifetimeManager());
 
-            // Termine ausführen (services); die Prüfung der Umbuchungssplits ist zugleich der Regelmanager.
+            // Termine ausführen (Rendazo.MeinGeld.Services); die Prüfung der Umbuchungssplits ist zugleich der Regelmanager.
             container.RegisterType<Rendazo.MeinGeld.Services.PocoEntities.Interface.ICheckTermine, Rendazo.MeinGeld.Services.Terminverwaltung.CheckTermine>(new ContainerControlledLifetimeManager());
             var ruleManager = new Rendazo.MeinGeld.Services.Regeln.RuleManager();
             container.RegisterInstance<Rendazo.MeinGeld.Services.Interfaces.IRuleManager>(ruleManager);
@@ -101,7 +101,7 @@ namespace Rendazo.MeinGeld.Shell
 
             #endregion
 
-            #region 002 Dialoge (p002)
+            #region Dialoge (Rendazo.MeinGeld.Services.Dialogs)
 
             container.RegisterType<Rendazo.Utils.Interfaces.IBusyStateProvider, Rendazo.Utils.Classes.BusyStateProvider>(new ContainerControlledLifetimeManager());
             container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.IWaehrungsCache, Rendazo.MeinGeld.Services.Waehrungen.WaehrungsCache>(new ContainerControlledLifetimeManager(), new Unity.Injection.InjectionConstructor());
@@ -113,7 +113,7 @@ namespace Rendazo.MeinGeld.Shell
 
             #endregion
 
-            #region 003 Online-Banking (p003, bank)
+            #region Online-Banking (Rendazo.MeinGeld.Services.LetsTradeInterface)
 
             container.RegisterType<Rendazo.Utils.Interfaces.ISubscriberListContainer, Rendazo.Utils.Classes.SubscriberListContainer>(new ContainerControlledLifetimeManager());
             container.RegisterType<Rendazo.MeinGeld.Services.Interfaces.ILt5UpdateService, Rendazo.MeinGeld.Services.Base.Lt5UpdateService>(new ContainerControlledLifetimeManager());
@@ -130,7 +130,7 @@ namespace Rendazo.MeinGeld.Shell
 
             #endregion
 
-            #region 001 Finanzierung (p001)
+            #region Finanzierung (Rendazo.MeinGeld.Modules.Finanzierung)
 
             // Die Dienste des Finanzierungsmoduls für die anderen Module (Kreditkonten, Aufteilung von
             // Kreditbuchungen in Zins und Tilgung); welche Konten aufgeteilt werden, bestimmt jedes Konto.
@@ -170,13 +170,13 @@ namespace Rendazo.MeinGeld.Shell
         /// </summary>
         private static void RegisterPopupServices(IUnityContainer container)
         {
-            #region Anwendungsrahmen (start)
+            #region Anwendungsrahmen (Rendazo.ApplicationModel)
 
             container.RegisterInstance<IPopupService>("DialogBox", new PopupService<DialogBoxView>());
 
             #endregion
 
-            #region 002 Dialoge (p002)
+            #region Dialoge (Rendazo.MeinGeld.Services.Dialogs)
 
             container.RegisterInstance<IPopupService>("GridColumnChooserDialog", new PopupService<Rendazo.MeinGeld.Services.Dialogs.GridColumnChooserDialog.GridColumnChooserDialog>());
             container.RegisterInstance<IPopupService>("ToolbarConfigurationDialog", new PopupService<Rendazo.MeinGeld.Services.Dialogs.ToolbarConfigurationDialog.ToolbarConfigurationDialogView>());
@@ -197,7 +197,7 @@ namespace Rendazo.MeinGeld.Shell
 
             #endregion
 
-            #region 003 Online-Banking (p003)
+            #region Online-Banking (Rendazo.MeinGeld.Services.LetsTradeInterface)
 
             container.RegisterInstance<IPopupService>(Rendazo.MeinGeld.Services.Base.Consts.DialogConst.PinDialog, new PopupService<Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs.PinDialog>());
             container.RegisterInstance<IPopupService>("DatentresorverwaltungDialog", new PopupService<Rendazo.MeinGeld.Services.LetsTradeInterface.Dialogs.DatentresorverwaltungDialog>());
@@ -221,7 +221,7 @@ namespace Rendazo.MeinGeld.Shell
         /// </summary>
         private static void InitializeModules(IUnityContainer container)
         {
-            // 001 Finanzierung (p001)
+            // Finanzierung (Rendazo.MeinGeld.Modules.Finanzierung)
             container.Resolve<Rendazo.MeinGeld.Modules.Finanzierung.FinancingModule>().Initialize();
         }
 
