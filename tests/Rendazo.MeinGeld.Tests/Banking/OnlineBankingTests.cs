@@ -11,7 +11,7 @@ using Xunit;
 namespace Rendazo.MeinGeld.Tests.Banking
 {
     /// <summary>
-    /// Online banking (issue 6): the turnover query of part 003 (<see cref="TransactionServicesHelper"/>) through the
+    /// Online banking: the turnover query of the online-banking services (Rendazo.MeinGeld.Services.LetsTradeInterface, <see cref="TransactionServicesHelper"/>) through the
     /// banking adapter and the stand-in bank, on the SQLite store. (The order classes derive from AuftragBase, which holds
     /// an Ausgangskorb; that class does not load under Mono, so transfers, standing orders and TAN queries are not
     /// reached here.)
