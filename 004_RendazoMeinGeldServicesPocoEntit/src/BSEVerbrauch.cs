@@ -637,19 +637,19 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 InitFieldIdxDict(reader);
             }
 
-            var r = new PocoDataReader(reader);
+            var preader = new PocoDataReader(reader);
             // Values go straight into the fields, so loading does not count as an edit and the
             // Datum setter does not clamp them.
-            r.SetValue(ref _bSEVerbrauchID, IdxBSEVerbrauchID);
-            r.SetValue(ref _zaehlerID, IdxZaehlerID);
-            r.SetValue(ref _zaehler, IdxZaehler);
-            r.SetValue(ref _datum, IdxDatum);
-            r.SetValue(ref _zaehlerAnzeige, IdxZaehlerAnzeige);
-            r.SetValue(ref _versorgerablese, IdxVersorgerablese);
-            r.SetValue(ref _notiz, IdxNotiz);
-            r.SetValue(ref _verbrauch, IdxVerbrauch);
-            r.SetValue(ref _zaehlerOffsetChanged, IdxZaehlerOffsetChanged);
-            r.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
+            preader.SetValue(ref _bSEVerbrauchID, IdxBSEVerbrauchID);
+            preader.SetValue(ref _zaehlerID, IdxZaehlerID);
+            preader.SetValue(ref _zaehler, IdxZaehler);
+            preader.SetValue(ref _datum, IdxDatum);
+            preader.SetValue(ref _zaehlerAnzeige, IdxZaehlerAnzeige);
+            preader.SetValue(ref _versorgerablese, IdxVersorgerablese);
+            preader.SetValue(ref _notiz, IdxNotiz);
+            preader.SetValue(ref _verbrauch, IdxVerbrauch);
+            preader.SetValue(ref _zaehlerOffsetChanged, IdxZaehlerOffsetChanged);
+            preader.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
         }
 
         /// <summary>

@@ -470,19 +470,19 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
           {
             InitFieldIdxDict(reader);
           }
-          var stuff = new PocoDataReader(reader);
+          var preader = new PocoDataReader(reader);
 
-          stuff.SetValue(ref _bankverbindungID, IdxBankverbindungID);
-          stuff.SetValue(ref _adresseID, IdxAdresseID);
-          stuff.SetValue(ref _kontonummer, IdxKontonummer);
-          stuff.SetValue(ref _bLZ, IdxBLZ);
-          stuff.SetValue(ref _iBAN, IdxIBAN);
-          stuff.SetValue(ref _bIC, IdxBIC);
-          stuff.SetValue(ref _abbuchungserlaubnis, IdxAbbuchungserlaubnis);
-          stuff.SetValue(ref _alsEmpfaengerVerwenden, IdxAlsEmpfaengerVerwenden);
-          stuff.SetValue(ref _istBevorzugteBV, IdxIstBevorzugteBV);
-          stuff.SetValue(ref _ibanBicBerechnet, IdxIbanBicBerechnet);
-          stuff.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
+          preader.SetValue(ref _bankverbindungID, IdxBankverbindungID);
+          preader.SetValue(ref _adresseID, IdxAdresseID);
+          preader.SetValue(ref _kontonummer, IdxKontonummer);
+          preader.SetValue(ref _bLZ, IdxBLZ);
+          preader.SetValue(ref _iBAN, IdxIBAN);
+          preader.SetValue(ref _bIC, IdxBIC);
+          preader.SetValue(ref _abbuchungserlaubnis, IdxAbbuchungserlaubnis);
+          preader.SetValue(ref _alsEmpfaengerVerwenden, IdxAlsEmpfaengerVerwenden);
+          preader.SetValue(ref _istBevorzugteBV, IdxIstBevorzugteBV);
+          preader.SetValue(ref _ibanBicBerechnet, IdxIbanBicBerechnet);
+          preader.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
         }
 
         #endregion Methods

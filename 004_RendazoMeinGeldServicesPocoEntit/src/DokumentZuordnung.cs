@@ -899,22 +899,22 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			{
 				InitFieldIdxDict(reader);
 			}
-			var reader2 = new PocoDataReader(reader);
-			reader2.SetValue(ref _dokumentZuordnungID, IdxDokumentZuordnungID);
-			reader2.SetValue(ref _dokumentID, IdxDokumentID);
-			reader2.SetValue(ref _buchungID, IdxBuchungID);
-			reader2.SetValue(ref _adresseID, IdxAdresseID);
-			reader2.SetValue(ref _kontoID, IdxKontoID);
-			reader2.SetValue(ref _verbraucherID, IdxVerbraucherID);
-			reader2.SetValue(ref _fahrzeugID, IdxFahrzeugID);
-			reader2.SetValue(ref _wertpapierID, IdxWertpapierID);
-			reader2.SetValue(ref _wertpapierOrderID, IdxWertpapierOrderID);
-			reader2.SetValue(ref _finanzplanID, IdxFinanzplanID);
-			reader2.SetValue(ref _regelID, IdxRegelID);
-			reader2.SetValue(ref _dokumentFKID, IdxDokumentFKID);
-			reader2.SetValue(ref _terminID, IdxTerminID);
-			reader2.SetValue(ref _vertragID, IdxVertragID);
-			reader2.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
+			var preader = new PocoDataReader(reader);
+			preader.SetValue(ref _dokumentZuordnungID, IdxDokumentZuordnungID);
+			preader.SetValue(ref _dokumentID, IdxDokumentID);
+			preader.SetValue(ref _buchungID, IdxBuchungID);
+			preader.SetValue(ref _adresseID, IdxAdresseID);
+			preader.SetValue(ref _kontoID, IdxKontoID);
+			preader.SetValue(ref _verbraucherID, IdxVerbraucherID);
+			preader.SetValue(ref _fahrzeugID, IdxFahrzeugID);
+			preader.SetValue(ref _wertpapierID, IdxWertpapierID);
+			preader.SetValue(ref _wertpapierOrderID, IdxWertpapierOrderID);
+			preader.SetValue(ref _finanzplanID, IdxFinanzplanID);
+			preader.SetValue(ref _regelID, IdxRegelID);
+			preader.SetValue(ref _dokumentFKID, IdxDokumentFKID);
+			preader.SetValue(ref _terminID, IdxTerminID);
+			preader.SetValue(ref _vertragID, IdxVertragID);
+			preader.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
 		}
 		#endregion
 

@@ -404,21 +404,21 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             {
                 InitFieldIdxDict(reader);
             }
-            var r = new PocoDataReader(reader);
+            var preader = new PocoDataReader(reader);
             // Values read from the database are not clamped, unlike values assigned through the
             // Datum setter.
-            r.SetValue(ref _datum, IdxDatum);
-            r.SetValue(ref _jahr1, IdxJahr1);
-            r.SetValue(ref _jahr2, IdxJahr2);
-            r.SetValue(ref _jahr3, IdxJahr3);
-            r.SetValue(ref _jahr4, IdxJahr4);
-            r.SetValue(ref _jahr5, IdxJahr5);
-            r.SetValue(ref _jahr6, IdxJahr6);
-            r.SetValue(ref _jahr7, IdxJahr7);
-            r.SetValue(ref _jahr8, IdxJahr8);
-            r.SetValue(ref _jahr9, IdxJahr9);
-            r.SetValue(ref _jahr10, IdxJahr10);
-            r.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
+            preader.SetValue(ref _datum, IdxDatum);
+            preader.SetValue(ref _jahr1, IdxJahr1);
+            preader.SetValue(ref _jahr2, IdxJahr2);
+            preader.SetValue(ref _jahr3, IdxJahr3);
+            preader.SetValue(ref _jahr4, IdxJahr4);
+            preader.SetValue(ref _jahr5, IdxJahr5);
+            preader.SetValue(ref _jahr6, IdxJahr6);
+            preader.SetValue(ref _jahr7, IdxJahr7);
+            preader.SetValue(ref _jahr8, IdxJahr8);
+            preader.SetValue(ref _jahr9, IdxJahr9);
+            preader.SetValue(ref _jahr10, IdxJahr10);
+            preader.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
         }
         public override void AddToRepository()
         {

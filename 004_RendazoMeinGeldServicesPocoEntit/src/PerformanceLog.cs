@@ -263,13 +263,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             {
                 InitFieldIdxDict(reader);
             }
-            var r = new PocoDataReader(reader);
+            var preader = new PocoDataReader(reader);
             // Loading writes the fields directly, so it bypasses edit tracking and date clamping.
-            r.SetValue(ref _performanceLogID, IdxPerformanceLogID);
-            r.SetValue(ref _datum, IdxDatum);
-            r.SetValue(ref _key, IdxKey);
-            r.SetValue(ref _seconds, IdxSeconds);
-            r.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
+            preader.SetValue(ref _performanceLogID, IdxPerformanceLogID);
+            preader.SetValue(ref _datum, IdxDatum);
+            preader.SetValue(ref _key, IdxKey);
+            preader.SetValue(ref _seconds, IdxSeconds);
+            preader.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
         }
         public override void AddToRepository()
         {

@@ -535,20 +535,20 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // and length checks. A loaded row is therefore not marked as edited.
             if (CFieldIdxDict == null)
                 InitFieldIdxDict(reader);
-            var poco = new PocoDataReader(reader);
+            var preader = new PocoDataReader(reader);
 
-            poco.SetValue(ref this._programmMeldungID, IdxProgrammMeldungID);
-            poco.SetValue(ref this._datum, IdxDatum);
-            poco.SetValue(ref this._anzeigeTyp, IdxAnzeigeTyp);
-            poco.SetValue(ref this._klasse, IdxKlasse);
-            poco.SetValue(ref this._header, IdxHeader);
-            poco.SetValue(ref this._meldung, IdxMeldung);
-            poco.SetValue(ref this._gelesen, IdxGelesen);
-            poco.SetValue(ref this._details, IdxDetails);
-            poco.SetValue(ref this._anzeigeVerhalten, IdxAnzeigeVerhalten);
-            poco.SetValue(ref this._kontoID, IdxKontoID);
-            poco.SetValue(ref this._angezeigt, IdxAngezeigt);
-            poco.SetValue(ref this._sSMA_TimeStamp, IdxSSMA_TimeStamp);
+            preader.SetValue(ref this._programmMeldungID, IdxProgrammMeldungID);
+            preader.SetValue(ref this._datum, IdxDatum);
+            preader.SetValue(ref this._anzeigeTyp, IdxAnzeigeTyp);
+            preader.SetValue(ref this._klasse, IdxKlasse);
+            preader.SetValue(ref this._header, IdxHeader);
+            preader.SetValue(ref this._meldung, IdxMeldung);
+            preader.SetValue(ref this._gelesen, IdxGelesen);
+            preader.SetValue(ref this._details, IdxDetails);
+            preader.SetValue(ref this._anzeigeVerhalten, IdxAnzeigeVerhalten);
+            preader.SetValue(ref this._kontoID, IdxKontoID);
+            preader.SetValue(ref this._angezeigt, IdxAngezeigt);
+            preader.SetValue(ref this._sSMA_TimeStamp, IdxSSMA_TimeStamp);
 
         }
 

@@ -788,26 +788,26 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             { 
                 InitFieldIdxDict(reader); 
             } 
-            var _ = new PocoDataReader(reader);
+            var preader = new PocoDataReader(reader);
             // Values go straight into the fields, so loading opens no edit, raises no
             // notification, and skips the length cap and date clamping.
-            _.SetValue(ref this._quittungID, IdxQuittungID); 
-            _.SetValue(ref this._nummer, IdxNummer); 
-            _.SetValue(ref this._steuernr, IdxSteuernr); 
-            _.SetValue(ref this._nettobetrag, IdxNettobetrag); 
-            _.SetValue(ref this._mwstBetrag, IdxMwstBetrag); 
-            _.SetValue(ref this._gesamtbetrag, IdxGesamtbetrag); 
-            _.SetValue(ref this._mwstValue, IdxMwstValue); 
-            _.SetValue(ref this._von, IdxVon); 
-            _.SetValue(ref this._fuer, IdxFuer); 
-            _.SetValue(ref this._selectedEmpfaengerAdresse, IdxSelectedEmpfaengerAdresse); 
-            _.SetValue(ref this._selectedEmpfaengerAdresseID, IdxSelectedEmpfaengerAdresseID); 
-            _.SetValue(ref this._selectedDate, IdxSelectedDate); 
-            _.SetValue(ref this._isBuchungErzeugenChecked, IdxIsBuchungErzeugenChecked); 
-            _.SetValue(ref this._selectedKontoID, IdxSelectedKontoID); 
-            _.SetValue(ref this._selectedKategorieID, IdxSelectedKategorieID); 
-            _.SetValue(ref this._isDokumentErzeugenChecked, IdxIsDokumentErzeugenChecked); 
-            _.SetValue(ref this._sSMA_TimeStamp, IdxSSMA_TimeStamp); 
+            preader.SetValue(ref this._quittungID, IdxQuittungID); 
+            preader.SetValue(ref this._nummer, IdxNummer); 
+            preader.SetValue(ref this._steuernr, IdxSteuernr); 
+            preader.SetValue(ref this._nettobetrag, IdxNettobetrag); 
+            preader.SetValue(ref this._mwstBetrag, IdxMwstBetrag); 
+            preader.SetValue(ref this._gesamtbetrag, IdxGesamtbetrag); 
+            preader.SetValue(ref this._mwstValue, IdxMwstValue); 
+            preader.SetValue(ref this._von, IdxVon); 
+            preader.SetValue(ref this._fuer, IdxFuer); 
+            preader.SetValue(ref this._selectedEmpfaengerAdresse, IdxSelectedEmpfaengerAdresse); 
+            preader.SetValue(ref this._selectedEmpfaengerAdresseID, IdxSelectedEmpfaengerAdresseID); 
+            preader.SetValue(ref this._selectedDate, IdxSelectedDate); 
+            preader.SetValue(ref this._isBuchungErzeugenChecked, IdxIsBuchungErzeugenChecked); 
+            preader.SetValue(ref this._selectedKontoID, IdxSelectedKontoID); 
+            preader.SetValue(ref this._selectedKategorieID, IdxSelectedKategorieID); 
+            preader.SetValue(ref this._isDokumentErzeugenChecked, IdxIsDokumentErzeugenChecked); 
+            preader.SetValue(ref this._sSMA_TimeStamp, IdxSSMA_TimeStamp); 
         } 
  
         public override void AddToRepository()

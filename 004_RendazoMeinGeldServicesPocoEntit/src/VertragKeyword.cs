@@ -500,16 +500,16 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 InitFieldIdxDict(reader);
             }
 
-            var t = new PocoDataReader(reader);
-            t.SetValue(ref _vertragKeywordID, IdxVertragKeywordID);
-            t.SetValue(ref _keywordID, IdxKeywordID);
-            t.SetValue(ref _vertragID, IdxVertragID);
-            t.SetValue(ref _wert, IdxWert);
-            t.SetValue(ref _datum, IdxDatum);
-            t.SetValue(ref _betrag, IdxBetrag);
-            t.SetValue(ref _waehrung, IdxWaehrung);
-            t.SetValue(ref _adresseID, IdxAdresseID);
-            t.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
+            var preader = new PocoDataReader(reader);
+            preader.SetValue(ref _vertragKeywordID, IdxVertragKeywordID);
+            preader.SetValue(ref _keywordID, IdxKeywordID);
+            preader.SetValue(ref _vertragID, IdxVertragID);
+            preader.SetValue(ref _wert, IdxWert);
+            preader.SetValue(ref _datum, IdxDatum);
+            preader.SetValue(ref _betrag, IdxBetrag);
+            preader.SetValue(ref _waehrung, IdxWaehrung);
+            preader.SetValue(ref _adresseID, IdxAdresseID);
+            preader.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
         }
         #endregion Load
 

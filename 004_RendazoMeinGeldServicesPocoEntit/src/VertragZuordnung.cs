@@ -615,21 +615,21 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			if(CFieldIdxDict == null)
 				InitFieldIdxDict(reader);
 
-			var r = new PocoDataReader(reader);
+			var preader = new PocoDataReader(reader);
 
 			// Fields are written directly. Loading starts no edit and raises no change notices.
-			r.SetValue(ref _vertragZuordnungID, IdxVertragZuordnungID);
-			r.SetValue(ref _vertragID, IdxVertragID);
-			r.SetValue(ref _adresseID, IdxAdresseID);
-			r.SetValue(ref _kontoID, IdxKontoID);
-			r.SetValue(ref _verbraucherID, IdxVerbraucherID);
-			r.SetValue(ref _fahrzeugID, IdxFahrzeugID);
-			r.SetValue(ref _wertpapierID, IdxWertpapierID);
-			r.SetValue(ref _wertpapierOrderID, IdxWertpapierOrderID);
-			r.SetValue(ref _finanzplanID, IdxFinanzplanID);
-			r.SetValue(ref _terminID, IdxTerminID);
-			r.SetValue(ref _vertragFKID, IdxVertragFKID);
-			r.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
+			preader.SetValue(ref _vertragZuordnungID, IdxVertragZuordnungID);
+			preader.SetValue(ref _vertragID, IdxVertragID);
+			preader.SetValue(ref _adresseID, IdxAdresseID);
+			preader.SetValue(ref _kontoID, IdxKontoID);
+			preader.SetValue(ref _verbraucherID, IdxVerbraucherID);
+			preader.SetValue(ref _fahrzeugID, IdxFahrzeugID);
+			preader.SetValue(ref _wertpapierID, IdxWertpapierID);
+			preader.SetValue(ref _wertpapierOrderID, IdxWertpapierOrderID);
+			preader.SetValue(ref _finanzplanID, IdxFinanzplanID);
+			preader.SetValue(ref _terminID, IdxTerminID);
+			preader.SetValue(ref _vertragFKID, IdxVertragFKID);
+			preader.SetValue(ref _sSMA_TimeStamp, IdxSSMA_TimeStamp);
 		}
 
 		public virtual Vertrag Vertrag
