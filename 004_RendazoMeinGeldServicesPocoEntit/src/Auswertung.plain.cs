@@ -1408,69 +1408,69 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             // A destination that is null or of another type throws InvalidCastException before any
             // field is written.
-            Auswertung d = destination as Auswertung;
+            Auswertung dest = destination as Auswertung;
             if (!(destination is Auswertung))
                 throw new InvalidCastException();
             // The fields are assigned directly: no edit tracking and no notifications on the
             // destination. The date range clamp and the Name length check are not applied here.
-            d._auswertungID = _auswertungID; // int
-            d._parentID = _parentID; // int
-            d._reportID = _reportID; // int
-            d._name = _name; // string
-            d._beschreibung = _beschreibung; // string
-            d._diagrammtyp = _diagrammtyp; // int
-            d._zeigeAlleWerte = _zeigeAlleWerte; // bool
-            d._topXWerte = _topXWerte; // int
-            d._barModel = _barModel; // int
-            d._pieModel = _pieModel; // int
-            d._donutModel = _donutModel; // int
-            d._zeigeLabel = _zeigeLabel; // bool
-            d._radius = _radius; // decimal
-            d._zeigeMarker = _zeigeMarker; // bool
-            d._markerGroesse = _markerGroesse; // decimal
-            d._markerModel = _markerModel; // int
-            d._zeigeSpiegelung = _zeigeSpiegelung; // bool
-            d._zeigeUnterschiedlicheFarben = _zeigeUnterschiedlicheFarben; // bool
-            d._rotiere = _rotiere; // bool
-            d._transparenz = _transparenz; // decimal
-            d._animiere = _animiere; // bool
-            d._zeigeGitterlinien = _zeigeGitterlinien; // bool
-            d._sortierung = _sortierung; // int
-            d._zeitraum = _zeitraum; // int
-            d._zeitraum2 = _zeitraum2; // int
-            d._zeitraumVon = _zeitraumVon; // DateTime
-            d._zeitraumBis = _zeitraumBis; // DateTime
-            d._zeitraum2Von = _zeitraum2Von; // DateTime
-            d._zeitraum2Bis = _zeitraum2Bis; // DateTime
-            d._buchungsdatumstyp = _buchungsdatumstyp; // int
-            d._betragsfilter = _betragsfilter; // int
-            d._betragswert = _betragswert; // decimal
-            d._betragswertMax = _betragswertMax; // decimal
-            d._betragsart = _betragsart; // int
-            d._einschrAnw = _einschrAnw; // bool
-            d._empfaengerListe = _empfaengerListe; // string
-            d._zeigeUnbekannt = _zeigeUnbekannt; // bool
-            d._kontenListe = _kontenListe; // string
-            d._depotListe = _depotListe; // string
-            d._zeigeGewinne = _zeigeGewinne; // bool
-            d._zeigeVerluste = _zeigeVerluste; // bool
-            d._zeigeAenderungen = _zeigeAenderungen; // bool
-            d._kategorieListe = _kategorieListe; // string
-            d._kategorietyp = _kategorietyp; // int
-            d._zeigeKeine = _zeigeKeine; // bool
-            d._zeigeSplit = _zeigeSplit; // bool
-            d._zeigeUmbuchungen = _zeigeUmbuchungen; // bool
-            d._standortListe = _standortListe; // string
-            d._buchungsart = _buchungsart; // string
-            d._mwst = _mwst; // decimal
-            d._suchtext = _suchtext; // string
-            d._sucheInListe = _sucheInListe; // string
-            d._kennzeichnungListe = _kennzeichnungListe; // string
-            d._fahrzeugListe = _fahrzeugListe; // string
-            d._fasseZusammen = _fasseZusammen; // bool
+            dest._auswertungID = _auswertungID; // int
+            dest._parentID = _parentID; // int
+            dest._reportID = _reportID; // int
+            dest._name = _name; // string
+            dest._beschreibung = _beschreibung; // string
+            dest._diagrammtyp = _diagrammtyp; // int
+            dest._zeigeAlleWerte = _zeigeAlleWerte; // bool
+            dest._topXWerte = _topXWerte; // int
+            dest._barModel = _barModel; // int
+            dest._pieModel = _pieModel; // int
+            dest._donutModel = _donutModel; // int
+            dest._zeigeLabel = _zeigeLabel; // bool
+            dest._radius = _radius; // decimal
+            dest._zeigeMarker = _zeigeMarker; // bool
+            dest._markerGroesse = _markerGroesse; // decimal
+            dest._markerModel = _markerModel; // int
+            dest._zeigeSpiegelung = _zeigeSpiegelung; // bool
+            dest._zeigeUnterschiedlicheFarben = _zeigeUnterschiedlicheFarben; // bool
+            dest._rotiere = _rotiere; // bool
+            dest._transparenz = _transparenz; // decimal
+            dest._animiere = _animiere; // bool
+            dest._zeigeGitterlinien = _zeigeGitterlinien; // bool
+            dest._sortierung = _sortierung; // int
+            dest._zeitraum = _zeitraum; // int
+            dest._zeitraum2 = _zeitraum2; // int
+            dest._zeitraumVon = _zeitraumVon; // DateTime
+            dest._zeitraumBis = _zeitraumBis; // DateTime
+            dest._zeitraum2Von = _zeitraum2Von; // DateTime
+            dest._zeitraum2Bis = _zeitraum2Bis; // DateTime
+            dest._buchungsdatumstyp = _buchungsdatumstyp; // int
+            dest._betragsfilter = _betragsfilter; // int
+            dest._betragswert = _betragswert; // decimal
+            dest._betragswertMax = _betragswertMax; // decimal
+            dest._betragsart = _betragsart; // int
+            dest._einschrAnw = _einschrAnw; // bool
+            dest._empfaengerListe = _empfaengerListe; // string
+            dest._zeigeUnbekannt = _zeigeUnbekannt; // bool
+            dest._kontenListe = _kontenListe; // string
+            dest._depotListe = _depotListe; // string
+            dest._zeigeGewinne = _zeigeGewinne; // bool
+            dest._zeigeVerluste = _zeigeVerluste; // bool
+            dest._zeigeAenderungen = _zeigeAenderungen; // bool
+            dest._kategorieListe = _kategorieListe; // string
+            dest._kategorietyp = _kategorietyp; // int
+            dest._zeigeKeine = _zeigeKeine; // bool
+            dest._zeigeSplit = _zeigeSplit; // bool
+            dest._zeigeUmbuchungen = _zeigeUmbuchungen; // bool
+            dest._standortListe = _standortListe; // string
+            dest._buchungsart = _buchungsart; // string
+            dest._mwst = _mwst; // decimal
+            dest._suchtext = _suchtext; // string
+            dest._sucheInListe = _sucheInListe; // string
+            dest._kennzeichnungListe = _kennzeichnungListe; // string
+            dest._fahrzeugListe = _fahrzeugListe; // string
+            dest._fasseZusammen = _fasseZusammen; // bool
             // Assigning the array copies only the reference, so both instances share the same
             // timestamp array.
-            d._sSMA_TimeStamp = _sSMA_TimeStamp; // byte[]
+            dest._sSMA_TimeStamp = _sSMA_TimeStamp; // byte[]
         }
 
         #endregion // methods

@@ -277,19 +277,19 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// </summary>
         public override void CopyTo(IPocoBase destination)
         {
-            BSVorSonder destTemp = destination as BSVorSonder;
+            BSVorSonder dest = destination as BSVorSonder;
             if (!(destination is BSVorSonder))
             {
                 throw new InvalidCastException();
             }
-            destTemp._hypoSonderID = _hypoSonderID;
-            destTemp._hypothID = _hypothID;
-            destTemp._datum = _datum;
-            destTemp._betrag = _betrag;
-            destTemp._periode = _periode;
-            destTemp._anzahl = _anzahl;
-            destTemp._sComment = _sComment;
-            destTemp._sSMA_TimeStamp = _sSMA_TimeStamp;
+            dest._hypoSonderID = _hypoSonderID;
+            dest._hypothID = _hypothID;
+            dest._datum = _datum;
+            dest._betrag = _betrag;
+            dest._periode = _periode;
+            dest._anzahl = _anzahl;
+            dest._sComment = _sComment;
+            dest._sSMA_TimeStamp = _sSMA_TimeStamp;
         }
         #endregion
 

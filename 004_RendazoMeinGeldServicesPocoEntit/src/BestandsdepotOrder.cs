@@ -531,7 +531,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override void CopyTo(IPocoBase destination)
         {
             // A wrong type throws InvalidCastException before any field is copied.
-            BestandsdepotOrder _destination = destination as BestandsdepotOrder;;
+            BestandsdepotOrder dest = destination as BestandsdepotOrder;;
             if (!(destination is BestandsdepotOrder))
             {
                 throw new InvalidCastException();
@@ -539,15 +539,15 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // Copies the fields directly, bypassing setters, so no edit tracking, notifications,
             // string cuts or date clamping happen; the timestamp array is shared, not cloned, and
             // the cached account is not copied.
-            _destination.m_bestandsdepotOrderID = m_bestandsdepotOrderID;
-            _destination.m_kontoID = m_kontoID;
-            _destination.m_objektbezeichnung = m_objektbezeichnung;
-            _destination.m_bemerkung = m_bemerkung;
-            _destination.m_datum = m_datum;
-            _destination.m_bestand = m_bestand;
-            _destination.m_einzelwert = m_einzelwert;
-            _destination.m_gesamtwert = m_gesamtwert;
-            _destination.m_sSMA_TimeStamp = m_sSMA_TimeStamp;
+            dest.m_bestandsdepotOrderID = m_bestandsdepotOrderID;
+            dest.m_kontoID = m_kontoID;
+            dest.m_objektbezeichnung = m_objektbezeichnung;
+            dest.m_bemerkung = m_bemerkung;
+            dest.m_datum = m_datum;
+            dest.m_bestand = m_bestand;
+            dest.m_einzelwert = m_einzelwert;
+            dest.m_gesamtwert = m_gesamtwert;
+            dest.m_sSMA_TimeStamp = m_sSMA_TimeStamp;
         }
         #endregion
         #region InternalLoadingDataReader

@@ -279,7 +279,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		public override void CopyTo(DatabaseAccess.UnitOfWorkInterfaces.IPocoBase destination)
 		{
-			Budget print = destination as Budget;
+			Budget dest = destination as Budget;
 			// Anything that is not a Budget, including null, is rejected before any field is
 			// copied.
 			if (destination as Budget == null)
@@ -289,15 +289,15 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			// Copies the backing fields directly, so no edit is started and no change events fire
 			// on the destination. The timestamp array is shared, not cloned, and the navigation
 			// sets are not copied.
-			print._budgetID = _budgetID;
-			print._typ = _typ;
-			print._zeitraum = _zeitraum;
-			print._einAusVerrechnen = _einAusVerrechnen;
-			print._ueberschreitenIsGruen = _ueberschreitenIsGruen;
-			print._beschreibung = _beschreibung;
-			print._bezeichnung = _bezeichnung;
-			print._sSMA_TimeStamp = _sSMA_TimeStamp;
-			print._prognoseBeruecksichtigen = _prognoseBeruecksichtigen;
+			dest._budgetID = _budgetID;
+			dest._typ = _typ;
+			dest._zeitraum = _zeitraum;
+			dest._einAusVerrechnen = _einAusVerrechnen;
+			dest._ueberschreitenIsGruen = _ueberschreitenIsGruen;
+			dest._beschreibung = _beschreibung;
+			dest._bezeichnung = _bezeichnung;
+			dest._sSMA_TimeStamp = _sSMA_TimeStamp;
+			dest._prognoseBeruecksichtigen = _prognoseBeruecksichtigen;
 		}
 
 		#endregion methods

@@ -414,24 +414,24 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public override void CopyTo(IPocoBase destination)
         {
             // Only another CarMaWartung is accepted. Any other type throws InvalidCastException.
-            var cast = destination as CarMaWartung;
-            if (cast == null)
+            var dest = destination as CarMaWartung;
+            if (dest == null)
                 throw new InvalidCastException();
 
             // Fields are written straight to the target, so no edit tracking, change notification
             // or fixup runs there. Navigation caches are not copied, and the timestamp array
             // reference is shared.
-            cast._wartungID = _wartungID;
-            cast._vDAutoTypID = _vDAutoTypID;
-            cast._dokumentID = _dokumentID;
-            cast._wartungsdatum = _wartungsdatum;
-            cast._rechnungVonAdresseID = _rechnungVonAdresseID;
-            cast._kilometerstand = _kilometerstand;
-            cast._kategorie = _kategorie;
-            cast._rechnungsbetrag = _rechnungsbetrag;
-            cast._bezeichnung = _bezeichnung;
-            cast._details = _details;
-            cast._sSMA_TimeStamp = _sSMA_TimeStamp;
+            dest._wartungID = _wartungID;
+            dest._vDAutoTypID = _vDAutoTypID;
+            dest._dokumentID = _dokumentID;
+            dest._wartungsdatum = _wartungsdatum;
+            dest._rechnungVonAdresseID = _rechnungVonAdresseID;
+            dest._kilometerstand = _kilometerstand;
+            dest._kategorie = _kategorie;
+            dest._rechnungsbetrag = _rechnungsbetrag;
+            dest._bezeichnung = _bezeichnung;
+            dest._details = _details;
+            dest._sSMA_TimeStamp = _sSMA_TimeStamp;
         }
 
         #region ColumnIndicies

@@ -377,9 +377,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		/// <param name="destination">Zielobjekt, auf das der eigene State zu kopieren ist</param>
 		public override void CopyTo(IPocoBase destination)
 		{
-			// The variable named src refers to the destination. A null destination also fails the
-			// type test and throws InvalidCastException.
-			DokumentKeyword src = destination as DokumentKeyword;
+			// A null destination also fails the type test and throws InvalidCastException.
+			DokumentKeyword dest = destination as DokumentKeyword;
 			if (!(destination is DokumentKeyword))
 			{
 				throw new InvalidCastException();
@@ -387,15 +386,15 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			// Only the column fields are copied, without change tracking or property
 			// notifications. Navigation caches stay as they were in the destination, and the
 			// timestamp array is assigned by reference.
-			src._dokumentKeywordID = _dokumentKeywordID;
-			src._keywordID = _keywordID;
-			src._dokumentID = _dokumentID;
-			src._adresseID = _adresseID;
-			src._wert = _wert;
-			src._datum = _datum;
-			src._betrag = _betrag;
-			src._waehrung = _waehrung;
-			src._sSMA_TimeStamp = _sSMA_TimeStamp;
+			dest._dokumentKeywordID = _dokumentKeywordID;
+			dest._keywordID = _keywordID;
+			dest._dokumentID = _dokumentID;
+			dest._adresseID = _adresseID;
+			dest._wert = _wert;
+			dest._datum = _datum;
+			dest._betrag = _betrag;
+			dest._waehrung = _waehrung;
+			dest._sSMA_TimeStamp = _sSMA_TimeStamp;
 		}
 
 		#region Index-Properties

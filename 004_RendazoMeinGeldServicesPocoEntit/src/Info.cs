@@ -438,7 +438,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       /// <param name="destination">The POCO-Object that receives the data</param>
       public override void CopyTo(IPocoBase destination)
       {
-         var result = destination as Info;
+         var dest = destination as Info;
          // Any other type, including null, throws InvalidCastException.
          if (!(destination is Info))
          {
@@ -446,17 +446,17 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
          }
          // Backing fields are copied directly, so no edit tracking or notification runs on the
          // destination. The timestamp array reference is shared, not copied.
-         result._infoID = _infoID;
-         result._messageID = _messageID;
-         result._dateFrom = _dateFrom;
-         result._dateTo = _dateTo;
-         result._show = _show;
-         result._messageText = _messageText;
-         result._priority = _priority;
-         result._hideable = _hideable;
-         result._mD5 = _mD5;
+         dest._infoID = _infoID;
+         dest._messageID = _messageID;
+         dest._dateFrom = _dateFrom;
+         dest._dateTo = _dateTo;
+         dest._show = _show;
+         dest._messageText = _messageText;
+         dest._priority = _priority;
+         dest._hideable = _hideable;
+         dest._mD5 = _mD5;
          // Both instances now point to the same timestamp array object.
-         result._sSMA_TimeStamp = _sSMA_TimeStamp;
+         dest._sSMA_TimeStamp = _sSMA_TimeStamp;
       }
 
 

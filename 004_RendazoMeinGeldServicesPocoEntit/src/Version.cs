@@ -248,17 +248,17 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     public override void CopyTo(IPocoBase destination)
     {
       // A null destination is also rejected with InvalidCastException, not ArgumentNullException.
-      Version aDestination = destination as Version;
+      Version dest = destination as Version;
       if (!(destination is Version))
       {
         throw new InvalidCastException();
       }
       // The fields are written directly, so the destination starts no edit, raises no
       // notifications and runs no length checks. The timestamp array is shared by reference.
-      aDestination._modul = _modul;
-      aDestination._version1 = _version1;
-      aDestination._dBVersion = _dBVersion;
-      aDestination._sSMA_TimeStamp = _sSMA_TimeStamp;
+      dest._modul = _modul;
+      dest._version1 = _version1;
+      dest._dBVersion = _dBVersion;
+      dest._sSMA_TimeStamp = _sSMA_TimeStamp;
     }
     
     /// <summary>
