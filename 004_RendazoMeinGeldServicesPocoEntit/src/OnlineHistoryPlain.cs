@@ -144,8 +144,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             destination.SSMA_TimeStamp = source.SSMA_TimeStamp;
             // If the destination is a tracked entity, its dependent sets are reset after the copy
             // so they are not left pointing at the previous contents.
-            var x = destination as IPocoBase;
-            if (x != null) x.ResetDependendSets();
+            var pocoBase = destination as IPocoBase;
+            if (pocoBase != null) pocoBase.ResetDependendSets();
         }
     }
 }

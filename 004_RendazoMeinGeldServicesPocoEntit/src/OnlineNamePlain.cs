@@ -64,8 +64,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             destination.BankverbindungID = source.BankverbindungID;
             destination.SetNameSafe(source.Name, exceptOnCut);
             destination.SSMA_TimeStamp = source.SSMA_TimeStamp;
-            var x = destination as IPocoBase;
-            if (x != null) x.ResetDependendSets();
+            var pocoBase = destination as IPocoBase;
+            if (pocoBase != null) pocoBase.ResetDependendSets();
         }
     }
 }

@@ -96,8 +96,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             destination.Datum = source.Datum;destination.Jahr1 = source.Jahr1;destination.Jahr2 = source.Jahr2;destination.Jahr3 = source.Jahr3;destination.Jahr4 = source.Jahr4;destination.Jahr5 = source.Jahr5;destination.Jahr6 = source.Jahr6;destination.Jahr7 = source.Jahr7;destination.Jahr8 = source.Jahr8;destination.Jahr9 = source.Jahr9;destination.Jahr10 = source.Jahr10;
             destination.SSMA_TimeStamp = source.SSMA_TimeStamp;
             // Dependent sets are reset only when the destination is a tracked entity.
-            var x = destination as IPocoBase;
-            if (x != null) x.ResetDependendSets();
+            var pocoBase = destination as IPocoBase;
+            if (pocoBase != null) pocoBase.ResetDependendSets();
         }
     }
 }

@@ -70,8 +70,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             destination.Datum = source.Datum;
             destination.SetKeySafe(source.Key, exceptOnCut);destination.Seconds = source.Seconds;
             destination.SSMA_TimeStamp = source.SSMA_TimeStamp;
-            var x = destination as IPocoBase;
-            if (x != null) x.ResetDependendSets();
+            var pocoBase = destination as IPocoBase;
+            if (pocoBase != null) pocoBase.ResetDependendSets();
         }
     }
 }

@@ -79,8 +79,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             destination.SetKuerzelSafe(source.Kuerzel, exceptOnCut);destination.SetNameSafe(source.Name, exceptOnCut);
             destination.SSMA_TimeStamp = source.SSMA_TimeStamp;
             // Only tracked destinations have their dependent sets reset.
-            var x = destination as IPocoBase;
-            if (x != null) x.ResetDependendSets();
+            var pocoBase = destination as IPocoBase;
+            if (pocoBase != null) pocoBase.ResetDependendSets();
         }
     }
 }
