@@ -386,20 +386,20 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// <returns></returns>
         public static Int32 PreloadKategorieSet( IUnitOfWork unitOfWork )
         {
-            var pl = new PreloadDataAndNavProps<Baum, Kategorie, int?>();
-            pl.UnitOfWork = unitOfWork;
-            pl.NameMaster = "Baum";
-            pl.NameDetail = "Kategorie";
-            pl.NameOfSet = "KategorieSet";
-            pl.DetailMasterKey = detail => detail.BaumID;
+            var preload = new PreloadDataAndNavProps<Baum, Kategorie, int?>();
+            preload.UnitOfWork = unitOfWork;
+            preload.NameMaster = "Baum";
+            preload.NameDetail = "Kategorie";
+            preload.NameOfSet = "KategorieSet";
+            preload.DetailMasterKey = detail => detail.BaumID;
             // EqualFunc and GreaterFunc compare master id with detail BaumID, which suggests both
             // lists are walked in the same key order.
-            pl.EqualFunc = ( master, detail ) => ( master.GetId() == detail.BaumID );
-            pl.GreaterFunc = ( master, detail ) => ( master.GetId() > detail.BaumID );
-            pl.DetailMasterKeyNotNull = detail => detail.BaumID != null;
-            pl.SetNavPropFunc = ( master, detail ) => { detail.PreloadBaum = master; };
-            pl.SetNavPropSetFunc = ( master, details ) => master.PreloadKategorieSet( details );
-            return pl.PreloadNavigationProperties();
+            preload.EqualFunc = ( master, detail ) => ( master.GetId() == detail.BaumID );
+            preload.GreaterFunc = ( master, detail ) => ( master.GetId() > detail.BaumID );
+            preload.DetailMasterKeyNotNull = detail => detail.BaumID != null;
+            preload.SetNavPropFunc = ( master, detail ) => { detail.PreloadBaum = master; };
+            preload.SetNavPropSetFunc = ( master, details ) => master.PreloadKategorieSet( details );
+            return preload.PreloadNavigationProperties();
         }
 
         /// <summary>

@@ -890,18 +890,18 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     	// through PreloadErinnerung, and each reminder gets its list through PreloadAdresseSet.
     	// Details are matched to reminders by comparing GetId with the detail's ErinnerungID. The
     	// count from PreloadNavigationProperties is passed through.
-    	var pdnp = new PreloadDataAndNavProps<Erinnerung, Adresse, int?>();
-    	pdnp.UnitOfWork = unitOfWork;
-    	pdnp.NameMaster = "Erinnerung";
-    	pdnp.NameDetail = "Adresse";
-    	pdnp.NameOfSet = "AdresseSet";
-    	pdnp.DetailMasterKey = detail => detail.ErinnerungID;
-    	pdnp.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
-    	pdnp.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
-    	pdnp.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
-    	pdnp.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
-    	pdnp.SetNavPropSetFunc = (master, details) => master.PreloadAdresseSet(details);
-    	return pdnp.PreloadNavigationProperties();
+    	var preload = new PreloadDataAndNavProps<Erinnerung, Adresse, int?>();
+    	preload.UnitOfWork = unitOfWork;
+    	preload.NameMaster = "Erinnerung";
+    	preload.NameDetail = "Adresse";
+    	preload.NameOfSet = "AdresseSet";
+    	preload.DetailMasterKey = detail => detail.ErinnerungID;
+    	preload.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
+    	preload.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
+    	preload.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
+    	preload.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
+    	preload.SetNavPropSetFunc = (master, details) => master.PreloadAdresseSet(details);
+    	return preload.PreloadNavigationProperties();
     }
     public bool BuchungsNotNull
     {
@@ -951,18 +951,18 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     
     public static int PreloadBuchungs(Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.IUnitOfWork unitOfWork)
     {
-    	var pdnp = new PreloadDataAndNavProps<Erinnerung, Buchung, int?>();
-    	pdnp.UnitOfWork = unitOfWork;
-    	pdnp.NameMaster = "Erinnerung";
-    	pdnp.NameDetail = "Buchung";
-    	pdnp.NameOfSet = "Buchungs";
-    	pdnp.DetailMasterKey = detail => detail.ErinnerungID;
-    	pdnp.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
-    	pdnp.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
-    	pdnp.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
-    	pdnp.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
-    	pdnp.SetNavPropSetFunc = (master, details) => master.PreloadBuchungs(details);
-    	return pdnp.PreloadNavigationProperties();
+    	var preload = new PreloadDataAndNavProps<Erinnerung, Buchung, int?>();
+    	preload.UnitOfWork = unitOfWork;
+    	preload.NameMaster = "Erinnerung";
+    	preload.NameDetail = "Buchung";
+    	preload.NameOfSet = "Buchungs";
+    	preload.DetailMasterKey = detail => detail.ErinnerungID;
+    	preload.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
+    	preload.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
+    	preload.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
+    	preload.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
+    	preload.SetNavPropSetFunc = (master, details) => master.PreloadBuchungs(details);
+    	return preload.PreloadNavigationProperties();
     }
     public bool DokumentsNotNull
     {
@@ -1012,18 +1012,18 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     
     public static int PreloadDokuments(Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.IUnitOfWork unitOfWork)
     {
-    	var pdnp = new PreloadDataAndNavProps<Erinnerung, Dokument, int?>();
-    	pdnp.UnitOfWork = unitOfWork;
-    	pdnp.NameMaster = "Erinnerung";
-    	pdnp.NameDetail = "Dokument";
-    	pdnp.NameOfSet = "Dokuments";
-    	pdnp.DetailMasterKey = detail => detail.ErinnerungID;
-    	pdnp.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
-    	pdnp.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
-    	pdnp.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
-    	pdnp.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
-    	pdnp.SetNavPropSetFunc = (master, details) => master.PreloadDokuments(details);
-    	return pdnp.PreloadNavigationProperties();
+    	var preload = new PreloadDataAndNavProps<Erinnerung, Dokument, int?>();
+    	preload.UnitOfWork = unitOfWork;
+    	preload.NameMaster = "Erinnerung";
+    	preload.NameDetail = "Dokument";
+    	preload.NameOfSet = "Dokuments";
+    	preload.DetailMasterKey = detail => detail.ErinnerungID;
+    	preload.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
+    	preload.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
+    	preload.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
+    	preload.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
+    	preload.SetNavPropSetFunc = (master, details) => master.PreloadDokuments(details);
+    	return preload.PreloadNavigationProperties();
     }
     public bool KontoesNotNull
     {
@@ -1073,18 +1073,18 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     
     public static int PreloadKontoes(Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.IUnitOfWork unitOfWork)
     {
-    	var pdnp = new PreloadDataAndNavProps<Erinnerung, Konto, int?>();
-    	pdnp.UnitOfWork = unitOfWork;
-    	pdnp.NameMaster = "Erinnerung";
-    	pdnp.NameDetail = "Konto";
-    	pdnp.NameOfSet = "Kontoes";
-    	pdnp.DetailMasterKey = detail => detail.ErinnerungID;
-    	pdnp.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
-    	pdnp.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
-    	pdnp.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
-    	pdnp.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
-    	pdnp.SetNavPropSetFunc = (master, details) => master.PreloadKontoes(details);
-    	return pdnp.PreloadNavigationProperties();
+    	var preload = new PreloadDataAndNavProps<Erinnerung, Konto, int?>();
+    	preload.UnitOfWork = unitOfWork;
+    	preload.NameMaster = "Erinnerung";
+    	preload.NameDetail = "Konto";
+    	preload.NameOfSet = "Kontoes";
+    	preload.DetailMasterKey = detail => detail.ErinnerungID;
+    	preload.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
+    	preload.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
+    	preload.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
+    	preload.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
+    	preload.SetNavPropSetFunc = (master, details) => master.PreloadKontoes(details);
+    	return preload.PreloadNavigationProperties();
     }
     public bool VDAutoBenzinsNotNull
     {
@@ -1134,18 +1134,18 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     
     public static int PreloadVDAutoBenzins(Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.IUnitOfWork unitOfWork)
     {
-    	var pdnp = new PreloadDataAndNavProps<Erinnerung, VDAutoBenzin, int?>();
-    	pdnp.UnitOfWork = unitOfWork;
-    	pdnp.NameMaster = "Erinnerung";
-    	pdnp.NameDetail = "VDAutoBenzin";
-    	pdnp.NameOfSet = "VDAutoBenzins";
-    	pdnp.DetailMasterKey = detail => detail.ErinnerungID;
-    	pdnp.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
-    	pdnp.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
-    	pdnp.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
-    	pdnp.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
-    	pdnp.SetNavPropSetFunc = (master, details) => master.PreloadVDAutoBenzins(details);
-    	return pdnp.PreloadNavigationProperties();
+    	var preload = new PreloadDataAndNavProps<Erinnerung, VDAutoBenzin, int?>();
+    	preload.UnitOfWork = unitOfWork;
+    	preload.NameMaster = "Erinnerung";
+    	preload.NameDetail = "VDAutoBenzin";
+    	preload.NameOfSet = "VDAutoBenzins";
+    	preload.DetailMasterKey = detail => detail.ErinnerungID;
+    	preload.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
+    	preload.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
+    	preload.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
+    	preload.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
+    	preload.SetNavPropSetFunc = (master, details) => master.PreloadVDAutoBenzins(details);
+    	return preload.PreloadNavigationProperties();
     }
     public bool VdSwhDatensNotNull
     {
@@ -1195,18 +1195,18 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     
     public static int PreloadVdSwhDatens(Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.IUnitOfWork unitOfWork)
     {
-    	var pdnp = new PreloadDataAndNavProps<Erinnerung, VdSwhDaten, int?>();
-    	pdnp.UnitOfWork = unitOfWork;
-    	pdnp.NameMaster = "Erinnerung";
-    	pdnp.NameDetail = "VdSwhDaten";
-    	pdnp.NameOfSet = "VdSwhDatens";
-    	pdnp.DetailMasterKey = detail => detail.ErinnerungID;
-    	pdnp.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
-    	pdnp.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
-    	pdnp.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
-    	pdnp.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
-    	pdnp.SetNavPropSetFunc = (master, details) => master.PreloadVdSwhDatens(details);
-    	return pdnp.PreloadNavigationProperties();
+    	var preload = new PreloadDataAndNavProps<Erinnerung, VdSwhDaten, int?>();
+    	preload.UnitOfWork = unitOfWork;
+    	preload.NameMaster = "Erinnerung";
+    	preload.NameDetail = "VdSwhDaten";
+    	preload.NameOfSet = "VdSwhDatens";
+    	preload.DetailMasterKey = detail => detail.ErinnerungID;
+    	preload.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
+    	preload.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
+    	preload.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
+    	preload.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
+    	preload.SetNavPropSetFunc = (master, details) => master.PreloadVdSwhDatens(details);
+    	return preload.PreloadNavigationProperties();
     }
     public bool DepotOrderSetNotNull
     {
@@ -1256,18 +1256,18 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     
     public static int PreloadDepotOrderSet(Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.IUnitOfWork unitOfWork)
     {
-    	var pdnp = new PreloadDataAndNavProps<Erinnerung, DepotOrder, int?>();
-    	pdnp.UnitOfWork = unitOfWork;
-    	pdnp.NameMaster = "Erinnerung";
-    	pdnp.NameDetail = "DepotOrder";
-    	pdnp.NameOfSet = "DepotOrderSet";
-    	pdnp.DetailMasterKey = detail => detail.ErinnerungID;
-    	pdnp.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
-    	pdnp.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
-    	pdnp.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
-    	pdnp.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
-    	pdnp.SetNavPropSetFunc = (master, details) => master.PreloadDepotOrderSet(details);
-    	return pdnp.PreloadNavigationProperties();
+    	var preload = new PreloadDataAndNavProps<Erinnerung, DepotOrder, int?>();
+    	preload.UnitOfWork = unitOfWork;
+    	preload.NameMaster = "Erinnerung";
+    	preload.NameDetail = "DepotOrder";
+    	preload.NameOfSet = "DepotOrderSet";
+    	preload.DetailMasterKey = detail => detail.ErinnerungID;
+    	preload.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
+    	preload.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
+    	preload.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
+    	preload.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
+    	preload.SetNavPropSetFunc = (master, details) => master.PreloadDepotOrderSet(details);
+    	return preload.PreloadNavigationProperties();
     }
     public bool VertraegeNotNull
     {
@@ -1317,18 +1317,18 @@ public class Erinnerung: ErinnerungBase, IErinnerungPlain
     
     public static int PreloadVertraege(Rendazo.MeinGeld.DatabaseAccess.UnitOfWorkInterfaces.IUnitOfWork unitOfWork)
     {
-    	var pdnp = new PreloadDataAndNavProps<Erinnerung, Vertrag, int?>();
-    	pdnp.UnitOfWork = unitOfWork;
-    	pdnp.NameMaster = "Erinnerung";
-    	pdnp.NameDetail = "Vertrag";
-    	pdnp.NameOfSet = "Vertraege";
-    	pdnp.DetailMasterKey = detail => detail.ErinnerungID;
-    	pdnp.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
-    	pdnp.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
-    	pdnp.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
-    	pdnp.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
-    	pdnp.SetNavPropSetFunc = (master, details) => master.PreloadVertraege(details);
-    	return pdnp.PreloadNavigationProperties();
+    	var preload = new PreloadDataAndNavProps<Erinnerung, Vertrag, int?>();
+    	preload.UnitOfWork = unitOfWork;
+    	preload.NameMaster = "Erinnerung";
+    	preload.NameDetail = "Vertrag";
+    	preload.NameOfSet = "Vertraege";
+    	preload.DetailMasterKey = detail => detail.ErinnerungID;
+    	preload.EqualFunc = (master, detail) => master.GetId() == detail.ErinnerungID;
+    	preload.GreaterFunc = (master, detail) => master.GetId() > detail.ErinnerungID;
+    	preload.DetailMasterKeyNotNull = detail => detail.ErinnerungID != null;
+    	preload.SetNavPropFunc = (master, detail) => detail.PreloadErinnerung = master;
+    	preload.SetNavPropSetFunc = (master, details) => master.PreloadVertraege(details);
+    	return preload.PreloadNavigationProperties();
     }
     /// <summary>
     /// Runs every set's bulk preload against the same unit of work. The individual counts are

@@ -525,7 +525,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			// Bulk-loads all building-savings loans and assigns them to their plans through
 			// PreloadBauspars and PreloadFPlanMaster. The other static Preload methods do the same
 			// for their sets.
-			var def = new PreloadDataAndNavProps<FPlanMaster, Bauspar, int?>
+			var preload = new PreloadDataAndNavProps<FPlanMaster, Bauspar, int?>
 				{
 					UnitOfWork = unitOfWork,
 					NameMaster = "FPlanMaster",
@@ -538,7 +538,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					SetNavPropFunc = (master, detail) => detail.PreloadFPlanMaster = master,
 					SetNavPropSetFunc = (master, details) => master.PreloadBauspars(details)
 				};
-			return def.PreloadNavigationProperties();
+			return preload.PreloadNavigationProperties();
 		}
 		#endregion
 		#region property Table.DokumentZuordnungs (FK_DokumentZuordnung_FPlanMaster)
@@ -596,7 +596,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		public static int PreloadDokumentZuordnungs(IUnitOfWork unitOfWork)
 		{
-			var def = new PreloadDataAndNavProps<FPlanMaster, DokumentZuordnung, int?>
+			var preload = new PreloadDataAndNavProps<FPlanMaster, DokumentZuordnung, int?>
 				{
 					UnitOfWork = unitOfWork,
 					NameMaster = "FPlanMaster",
@@ -609,7 +609,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					SetNavPropFunc = (master, detail) => detail.PreloadFPlanMaster = master,
 					SetNavPropSetFunc = (master, details) => master.PreloadDokumentZuordnungs(details)
 				};
-			return def.PreloadNavigationProperties();
+			return preload.PreloadNavigationProperties();
 		}
 		#endregion
 		#region property Table.VertragZuordnungs (FK_VertragZuordnung_FPlanMaster)
@@ -667,7 +667,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		public static int PreloadVertragZuordnungs(IUnitOfWork unitOfWork)
 		{
-			var def = new PreloadDataAndNavProps<FPlanMaster, VertragZuordnung, int?>
+			var preload = new PreloadDataAndNavProps<FPlanMaster, VertragZuordnung, int?>
 				{
 					UnitOfWork = unitOfWork,
 					NameMaster = "FPlanMaster",
@@ -680,7 +680,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					SetNavPropFunc = (master, detail) => detail.PreloadFPlanMaster = master,
 					SetNavPropSetFunc = (master, details) => master.PreloadVertragZuordnungs(details)
 				};
-			return def.PreloadNavigationProperties();
+			return preload.PreloadNavigationProperties();
 		}
 		#endregion
 
@@ -742,7 +742,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		public static int PreloadHypoths(IUnitOfWork unitOfWork)
 		{
-			var def = new PreloadDataAndNavProps<FPlanMaster, Hypoth, int?>
+			var preload = new PreloadDataAndNavProps<FPlanMaster, Hypoth, int?>
 				{
 					UnitOfWork = unitOfWork,
 					NameMaster = "FPlanMaster",
@@ -755,7 +755,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					SetNavPropFunc = (master, detail) => detail.PreloadFPlanMaster = master,
 					SetNavPropSetFunc = (master, details) => master.PreloadHypoths(details)
 				};
-			return def.PreloadNavigationProperties();
+			return preload.PreloadNavigationProperties();
 		}
 		#endregion
 		#region property Table.Kontoes (FK_Konto_FPlan)
@@ -813,7 +813,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		public static int PreloadKontoes(IUnitOfWork unitOfWork)
 		{
-			var def = new PreloadDataAndNavProps<FPlanMaster, Konto, int?>
+			var preload = new PreloadDataAndNavProps<FPlanMaster, Konto, int?>
 				{
 					UnitOfWork = unitOfWork,
 					NameMaster = "FPlanMaster",
@@ -826,7 +826,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					SetNavPropFunc = (master, detail) => detail.PreloadFPlanMaster = master,
 					SetNavPropSetFunc = (master, details) => master.PreloadKontoes(details)
 				};
-			return def.PreloadNavigationProperties();
+			return preload.PreloadNavigationProperties();
 		}
 		#endregion
 		#region property Table.Lebens (FPlan_Leben)
@@ -884,7 +884,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		public static int PreloadLebens(IUnitOfWork unitOfWork)
 		{
-			var def = new PreloadDataAndNavProps<FPlanMaster, Leben, int?>
+			var preload = new PreloadDataAndNavProps<FPlanMaster, Leben, int?>
 				{
 					UnitOfWork = unitOfWork,
 					NameMaster = "FPlanMaster",
@@ -897,7 +897,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					SetNavPropFunc = (master, detail) => detail.PreloadFPlanMaster = master,
 					SetNavPropSetFunc = (master, details) => master.PreloadLebens(details)
 				};
-			return def.PreloadNavigationProperties();
+			return preload.PreloadNavigationProperties();
 		}
 		#endregion
 

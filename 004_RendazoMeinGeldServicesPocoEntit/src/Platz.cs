@@ -337,20 +337,20 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
 		static public int PreloadWertpapiers( IUnitOfWork unitOfWork )
 		{
-			var prealoder = new PreloadDataAndNavProps<Platz, Wertpapier, int?>();
-			prealoder.UnitOfWork = unitOfWork;
-			prealoder.NameMaster = "Platz";
-			prealoder.NameDetail = "Wertpapier";
-			prealoder.NameOfSet = "Wertpapiers";
-			prealoder.DetailMasterKey = detail => detail.PlatzID;
+			var preload = new PreloadDataAndNavProps<Platz, Wertpapier, int?>();
+			preload.UnitOfWork = unitOfWork;
+			preload.NameMaster = "Platz";
+			preload.NameDetail = "Wertpapier";
+			preload.NameOfSet = "Wertpapiers";
+			preload.DetailMasterKey = detail => detail.PlatzID;
 			// EqualFunc and GreaterFunc compare the master ID with the detail key, so the
 			// preloader can walk masters and details as two sorted lists.
-			prealoder.EqualFunc = ( master, detail ) => master.GetId() == detail.PlatzID;
-			prealoder.GreaterFunc = ( master, detail ) => master.GetId() > detail.PlatzID;
-			prealoder.DetailMasterKeyNotNull = detail => detail.PlatzID != null;
-			prealoder.SetNavPropFunc = ( master, detail ) => { detail.PreloadPlatz = master; };
-			prealoder.SetNavPropSetFunc = ( master, details ) => { master.PreloadWertpapiers(details); };
-			return prealoder.PreloadNavigationProperties();
+			preload.EqualFunc = ( master, detail ) => master.GetId() == detail.PlatzID;
+			preload.GreaterFunc = ( master, detail ) => master.GetId() > detail.PlatzID;
+			preload.DetailMasterKeyNotNull = detail => detail.PlatzID != null;
+			preload.SetNavPropFunc = ( master, detail ) => { detail.PreloadPlatz = master; };
+			preload.SetNavPropSetFunc = ( master, details ) => { master.PreloadWertpapiers(details); };
+			return preload.PreloadNavigationProperties();
 		}
 
 		static public void PreloadDataAndAllNavigationSets( IUnitOfWork unitOfWork )

@@ -1620,7 +1620,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // The preloader pairs masters and details through EqualFunc and GreaterFunc on the ID.
             // SetNavPropFunc sets the back reference and SetNavPropSetFunc installs the set
             // without queries.
-            var p = new PreloadDataAndNavProps<Wertpapier, DepotOrder, int?>()
+            var preload = new PreloadDataAndNavProps<Wertpapier, DepotOrder, int?>()
             {
                 UnitOfWork = unitOfWork,
                 NameMaster = "Wertpapier",
@@ -1633,7 +1633,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 SetNavPropFunc = ((master, detail) => { detail.PreloadWertpapier = master; }),
                 SetNavPropSetFunc = ((master, details) => master.PreloadDepotOrders(details))
             };
-            return p.PreloadNavigationProperties();
+            return preload.PreloadNavigationProperties();
         }
 
 
@@ -1691,7 +1691,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// </summary>                   
         public static int PreloadDokumentZuordnungs(IUnitOfWork unitOfWork)
         {
-            var p = new PreloadDataAndNavProps<Wertpapier, DokumentZuordnung, int?>()
+            var preload = new PreloadDataAndNavProps<Wertpapier, DokumentZuordnung, int?>()
             {
                 UnitOfWork = unitOfWork,
                 NameMaster = "Wertpapier",
@@ -1704,7 +1704,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 SetNavPropFunc = ((master, detail) => { detail.PreloadWertpapier = master; }),
                 SetNavPropSetFunc = ((master, details) => master.PreloadDokumentZuordnungs(details))
             };
-            return p.PreloadNavigationProperties();
+            return preload.PreloadNavigationProperties();
         }
 
 
@@ -1762,7 +1762,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// </summary>                   
         public static int PreloadVertragZuordnungs(IUnitOfWork unitOfWork)
         {
-            var p = new PreloadDataAndNavProps<Wertpapier, VertragZuordnung, int?>()
+            var preload = new PreloadDataAndNavProps<Wertpapier, VertragZuordnung, int?>()
             {
                 UnitOfWork = unitOfWork,
                 NameMaster = "Wertpapier",
@@ -1775,7 +1775,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 SetNavPropFunc = ((master, detail) => { detail.PreloadWertpapier = master; }),
                 SetNavPropSetFunc = ((master, details) => master.PreloadVertragZuordnungs(details))
             };
-            return p.PreloadNavigationProperties();
+            return preload.PreloadNavigationProperties();
         }
 
 
@@ -1833,7 +1833,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// </summary>                   
         public static int PreloadKurs(IUnitOfWork unitOfWork)
         {
-            var p = new PreloadDataAndNavProps<Wertpapier, Kur, int?>()
+            var preload = new PreloadDataAndNavProps<Wertpapier, Kur, int?>()
             {
                 UnitOfWork = unitOfWork,
                 NameMaster = "Wertpapier",
@@ -1846,7 +1846,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 SetNavPropFunc = ((master, detail) => { detail.PreloadWertpapier = master; }),
                 SetNavPropSetFunc = ((master, details) => master.PreloadKurs(details))
             };
-            return p.PreloadNavigationProperties();
+            return preload.PreloadNavigationProperties();
         }
 
 
