@@ -412,14 +412,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
-            var navProps = new List<ILinkedEntity>();
+            var result = new List<ILinkedEntity>();
             if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 // Only links with an id are reported; reading Entity here may load the document
                 // from the repository.
                 if (DokumentID.HasValue)
                 {
-                    navProps.Add(new LinkedEntity()
+                    result.Add(new LinkedEntity()
                     {
                         Entity = Dokument,
                         IsSet = false,
@@ -430,7 +430,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 }
                 if (DokumentOrdnerID.HasValue)
                 {
-                    navProps.Add(new LinkedEntity()
+                    result.Add(new LinkedEntity()
                     {
                         Entity = DokumentOrdner,
                         IsSet = false,
@@ -440,7 +440,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     });
                 }
             }
-            return navProps;
+            return result;
         }
 
     }

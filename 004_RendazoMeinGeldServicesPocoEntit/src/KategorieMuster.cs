@@ -692,13 +692,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
         public override IEnumerable<ILinkedEntity> GetLinkedEntities(LinkedEntityType type, bool skipNullSets)
         {
-            var collection = new List<ILinkedEntity>();
+            var result = new List<ILinkedEntity>();
             if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
                 if (ParentId.HasValue)
                 {
                     // Getting ParentKategorie here may load the parent from the repository.
-                    collection.Add(new LinkedEntity() { Entity = ParentKategorie, IsSet = false, Name = "ParentKategorie", Id = ParentId, IdName = CFieldParentId });
+                    result.Add(new LinkedEntity() { Entity = ParentKategorie, IsSet = false, Name = "ParentKategorie", Id = ParentId, IdName = CFieldParentId });
                 }
             }
             if (type == LinkedEntityType.All || type == LinkedEntityType.Children)
@@ -709,11 +709,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 {
                     foreach (KategorieMuster item in ChildKategorieSet)
                     {
-                        collection.Add(new LinkedEntity() { Entity = item, IsSet = true, Name = "ChildKategorieSet" });
+                        result.Add(new LinkedEntity() { Entity = item, IsSet = true, Name = "ChildKategorieSet" });
                     }
                 }
             }
-            return collection;
+            return result;
         }
         #endregion
 

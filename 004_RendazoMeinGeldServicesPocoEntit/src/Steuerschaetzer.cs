@@ -3042,7 +3042,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		{
             // Only the parent account is reported. This record has no child sets, so skipNullSets
             // has no effect here.
-            var linkage = new List<ILinkedEntity>();
+            var result = new List<ILinkedEntity>();
             // all types, parents, refrences
 		    if (type == LinkedEntityType.All || type == LinkedEntityType.Parents)
             {
@@ -3050,9 +3050,9 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		        // getter, so it can be null when no UnitOfWork is attached or the account cannot
 		        // be found, while Id still carries the key.
 		        if (KontoID != null)
-                    linkage.Add(new LinkedEntity() { Entity = Konto, IsSet = false, Name = "Konto", Id = KontoID, IdName = CFieldKontoID });
+                    result.Add(new LinkedEntity() { Entity = Konto, IsSet = false, Name = "Konto", Id = KontoID, IdName = CFieldKontoID });
             }
-            return linkage;
+            return result;
 		}
 		#endregion
 	}
