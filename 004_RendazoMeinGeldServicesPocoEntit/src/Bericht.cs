@@ -3124,14 +3124,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         }
         #endregion
 
-        #region GetIds(string propertyName)
-        /// <summary>
-        /// Despite its name, the parameter is the stored ID string itself, not the name of a
-        /// property.
-        /// </summary>
-        public IList<int> GetIds(string propertyName)
+        #region GetIds(string ids)
+        public IList<int> GetIds(string ids)
         {
-            return IdHelper.GetIdsFromString(propertyName);
+            return IdHelper.GetIdsFromString(ids);
         }
         #endregion
 
