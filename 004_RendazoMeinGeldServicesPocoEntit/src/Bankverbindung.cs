@@ -134,7 +134,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public bool SetKontonummerSafe(string newContent, bool exceptOnCut)
         {
             bool cut;
-            string safeContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 50, out cut);
+            string safeContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CKontonummerMaxLength, out cut);
             if (cut && exceptOnCut)
             {
                 throw new StringPropertyToLongException
@@ -177,7 +177,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public bool SetBLZSafe(string newContent, bool exceptOnCut)
         {
             bool cut;
-            string safeContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 15, out cut);
+            string safeContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CBLZMaxLength, out cut);
             if (cut && exceptOnCut)
             {
                 throw new StringPropertyToLongException
@@ -220,7 +220,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public bool SetIBANSafe(string newContent, bool exceptOnCut)
         {
             bool cut;
-            string safeContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 50, out cut);
+            string safeContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CIBANMaxLength, out cut);
             if (cut && exceptOnCut)
             {
                 throw new StringPropertyToLongException
@@ -263,7 +263,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public bool SetBICSafe(string newContent, bool exceptOnCut)
         {
             bool cut;
-            string safeContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 15, out cut);
+            string safeContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CBICMaxLength, out cut);
             if (cut && exceptOnCut)
             {
                 throw new StringPropertyToLongException

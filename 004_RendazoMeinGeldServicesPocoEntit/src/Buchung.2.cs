@@ -541,16 +541,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             return SetEndToEndIDSafe(newContent, false);
         }
 
-        /// <summary>
-        /// The literal 150 here must stay equal to EndToEndIDMaxLength, or cutting and the setter's
-        /// check would disagree.
-        /// </summary>
         public bool SetEndToEndIDSafe(string newContent, bool exceptOnCut)
         {
             bool cut = false;
-            string cutContent = Utils.CutStringToLength(newContent, 150, out cut);
+            string cutContent = Utils.CutStringToLength(newContent, CEndToEndIDMaxLength, out cut);
             if (cut && exceptOnCut)
-                throw new StringPropertyToLongException() { PropertyName = EndToEndID, MaxLength = 150 };
+                throw new StringPropertyToLongException() { PropertyName = EndToEndID, MaxLength = CEndToEndIDMaxLength };
             EndToEndID = cutContent;
             return cut;
         }
@@ -588,15 +584,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             return SetCustomerReferenceSafe(newContent, false);
         }
 
-        /// <summary>
-        /// The cut length 150 is written inline and must match CustomerReferenceMaxLength.
-        /// </summary>
         public bool SetCustomerReferenceSafe(string newContent, bool exceptOnCut)
         {
             bool cut = false;
-            string cutContent = Utils.CutStringToLength(newContent, 150, out cut);
+            string cutContent = Utils.CutStringToLength(newContent, CCustomerReferenceMaxLength, out cut);
             if (cut && exceptOnCut)
-                throw new StringPropertyToLongException() { PropertyName = CustomerReference, MaxLength = 150 };
+                throw new StringPropertyToLongException() { PropertyName = CustomerReference, MaxLength = CCustomerReferenceMaxLength };
             CustomerReference = cutContent;
             return cut;
         }
@@ -634,15 +627,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             return SetMandateReferenceSafe(newContent, false);
         }
 
-        /// <summary>
-        /// The inline 150 must match MandateReferenceMaxLength.
-        /// </summary>
         public bool SetMandateReferenceSafe(string newContent, bool exceptOnCut)
         {
             bool cut = false;
-            string cutContent = Utils.CutStringToLength(newContent, 150, out cut);
+            string cutContent = Utils.CutStringToLength(newContent, CMandateReferenceMaxLength, out cut);
             if (cut && exceptOnCut)
-                throw new StringPropertyToLongException() { PropertyName = MandateReference, MaxLength = 150 };
+                throw new StringPropertyToLongException() { PropertyName = MandateReference, MaxLength = CMandateReferenceMaxLength };
             MandateReference = cutContent;
             return cut;
         }
@@ -680,15 +670,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             return SetCreditorIDSafe(newContent, false);
         }
 
-        /// <summary>
-        /// The inline 150 must match CreditorIDMaxLength.
-        /// </summary>
         public bool SetCreditorIDSafe(string newContent, bool exceptOnCut)
         {
             bool cut = false;
-            string cutContent = Utils.CutStringToLength(newContent, 150, out cut);
+            string cutContent = Utils.CutStringToLength(newContent, CCreditorIDMaxLength, out cut);
             if (cut && exceptOnCut)
-                throw new StringPropertyToLongException() { PropertyName = CreditorID, MaxLength = 150 };
+                throw new StringPropertyToLongException() { PropertyName = CreditorID, MaxLength = CCreditorIDMaxLength };
             CreditorID = cutContent;
             return cut;
         }
@@ -726,15 +713,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             return SetOriginatorIDSafe(newContent, false);
         }
 
-        /// <summary>
-        /// The inline 150 must match OriginatorIDMaxLength.
-        /// </summary>
         public bool SetOriginatorIDSafe(string newContent, bool exceptOnCut)
         {
             bool cut = false;
-            string cutContent = Utils.CutStringToLength(newContent, 150, out cut);
+            string cutContent = Utils.CutStringToLength(newContent, COriginatorIDMaxLength, out cut);
             if (cut && exceptOnCut)
-                throw new StringPropertyToLongException() { PropertyName = OriginatorID, MaxLength = 150 };
+                throw new StringPropertyToLongException() { PropertyName = OriginatorID, MaxLength = COriginatorIDMaxLength };
             OriginatorID = cutContent;
             return cut;
         }
@@ -772,15 +756,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             return SetDeviatingClientSafe(newContent, false);
         }
 
-        /// <summary>
-        /// The inline 150 must match DeviatingClientMaxLength.
-        /// </summary>
         public bool SetDeviatingClientSafe(string newContent, bool exceptOnCut)
         {
             bool cut = false;
-            string cutContent = Utils.CutStringToLength(newContent, 150, out cut);
+            string cutContent = Utils.CutStringToLength(newContent, CDeviatingClientMaxLength, out cut);
             if (cut && exceptOnCut)
-                throw new StringPropertyToLongException() { PropertyName = DeviatingClient, MaxLength = 150 };
+                throw new StringPropertyToLongException() { PropertyName = DeviatingClient, MaxLength = CDeviatingClientMaxLength };
             DeviatingClient = cutContent;
             return cut;
         }
@@ -963,15 +944,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             return SetDifferentOriginatorSafe(newContent, false);
         }
 
-        /// <summary>
-        /// The inline 150 must match DifferentOriginatorMaxLength.
-        /// </summary>
         public bool SetDifferentOriginatorSafe(string newContent, bool exceptOnCut)
         {
             bool cut = false;
-            string cutContent = Utils.CutStringToLength(newContent, 150, out cut);
+            string cutContent = Utils.CutStringToLength(newContent, CDifferentOriginatorMaxLength, out cut);
             if (cut && exceptOnCut)
-                throw new StringPropertyToLongException() { PropertyName = DifferentOriginator, MaxLength = 150 };
+                throw new StringPropertyToLongException() { PropertyName = DifferentOriginator, MaxLength = CDifferentOriginatorMaxLength };
             DifferentOriginator = cutContent;
             return cut;
         }

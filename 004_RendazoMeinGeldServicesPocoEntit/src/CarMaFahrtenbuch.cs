@@ -224,7 +224,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			string res = Util.CutStringToLength(newContent, CAnlassMaxLength, out isCut);
 			if(isCut && exceptOnCut)
 			{
-				throw new StringPropertyToLongException(){PropertyName = CFieldAnlass, MaxLength = 50};
+				throw new StringPropertyToLongException(){PropertyName = CFieldAnlass, MaxLength = CAnlassMaxLength};
 			}
 			Anlass = res;
 			return isCut;
@@ -278,7 +278,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			string res = Util.CutStringToLength(newContent, CAbfahrtsortMaxLength, out isCut);
 			if(isCut && exceptOnCut)
 			{
-				throw new StringPropertyToLongException(){PropertyName = CFieldAbfahrtsort, MaxLength = 50};
+				throw new StringPropertyToLongException(){PropertyName = CFieldAbfahrtsort, MaxLength = CAbfahrtsortMaxLength};
 			}
 			Abfahrtsort = res;
 			return isCut;
@@ -332,7 +332,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			string res = Util.CutStringToLength(newContent, CAnkunftsortMaxLength, out isCut);
 			if(isCut && exceptOnCut)
 			{
-				throw new StringPropertyToLongException(){PropertyName = CFieldAnkunftsort, MaxLength = 50};
+				throw new StringPropertyToLongException(){PropertyName = CFieldAnkunftsort, MaxLength = CAnkunftsortMaxLength};
 			}
 			Ankunftsort = res;
 			return isCut;
@@ -386,7 +386,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			string res = Util.CutStringToLength(newContent, CFahrtzweckMaxLength, out isCut);
 			if(isCut && exceptOnCut)
 			{
-				throw new StringPropertyToLongException(){PropertyName = CFieldFahrtzweck, MaxLength = 50};
+				throw new StringPropertyToLongException(){PropertyName = CFieldFahrtzweck, MaxLength = CFahrtzweckMaxLength};
 			}
 			Fahrtzweck = res;
 			return isCut;
@@ -511,7 +511,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			string res = Util.CutStringToLength(newContent, CBezeichnungMaxLength, out isCut);
 			if(isCut && exceptOnCut)
 			{
-				throw new StringPropertyToLongException(){PropertyName = CFieldBezeichnung, MaxLength = 250};
+				throw new StringPropertyToLongException(){PropertyName = CFieldBezeichnung, MaxLength = CBezeichnungMaxLength};
 			}
 			Bezeichnung = res;
 			return isCut;

@@ -960,13 +960,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       // The content is cut to 100 characters; the return value tells the caller whether anything
       // was lost. With exceptOnCut set, a cut content throws instead and the property stays
       // unchanged.
-      var cutContent = newContent.CutStringToLength(100, out newContentWasCut);
+      var cutContent = newContent.CutStringToLength(CKontonameMaxLength, out newContentWasCut);
 
       if (newContentWasCut && exceptOnCut)
       {
         var e = new StringPropertyToLongException();
         e.PropertyName = Kontoname;
-        e.MaxLength = 100;
+        e.MaxLength = CKontonameMaxLength;
         throw e;
       }
 
@@ -1046,13 +1046,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     {
       var newContentWasCut = false;
       // Same rule as for Kontoname, with a limit of 100 characters.
-      var cutContent = newContent.CutStringToLength(100, out newContentWasCut);
+      var cutContent = newContent.CutStringToLength(CWertpapierNameMaxLength, out newContentWasCut);
 
       if (newContentWasCut && exceptOnCut)
       {
         var e = new StringPropertyToLongException();
         e.PropertyName = WertpapierName;
-        e.MaxLength = 100;
+        e.MaxLength = CWertpapierNameMaxLength;
         throw e;
       }
 
@@ -1104,13 +1104,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     {
       var newContentWasCut = false;
       // Same rule as for Kontoname, with a limit of 100 characters.
-      var cutContent = newContent.CutStringToLength(100, out newContentWasCut);
+      var cutContent = newContent.CutStringToLength(CVerwendungszweckMaxLength, out newContentWasCut);
 
       if (newContentWasCut && exceptOnCut)
       {
         var e = new StringPropertyToLongException();
         e.PropertyName = Verwendungszweck;
-        e.MaxLength = 100;
+        e.MaxLength = CVerwendungszweckMaxLength;
         throw e;
       }
 
@@ -1153,13 +1153,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
       var newContentWasCut = false;
       // Same rule with a limit of 3 characters; for example "EURO" becomes "EUR" and the method
       // returns true.
-      var cutContent = newContent.CutStringToLength(3, out newContentWasCut);
+      var cutContent = newContent.CutStringToLength(CWaehrungKuerzelMaxLength, out newContentWasCut);
 
       if (newContentWasCut && exceptOnCut)
       {
         var e = new StringPropertyToLongException();
         e.PropertyName = WaehrungKuerzel;
-        e.MaxLength = 3;
+        e.MaxLength = CWaehrungKuerzelMaxLength;
         throw e;
       }
 
@@ -1197,13 +1197,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     {
       var newContentWasCut = false;
       // Same rule as for Kontoname, with a limit of 100 characters.
-      var cutContent = newContent.CutStringToLength(100, out newContentWasCut);
+      var cutContent = newContent.CutStringToLength(CKategorienameMaxLength, out newContentWasCut);
 
       if (newContentWasCut && exceptOnCut)
       {
         var e = new StringPropertyToLongException();
         e.PropertyName = Kategoriename;
-        e.MaxLength = 100;
+        e.MaxLength = CKategorienameMaxLength;
         throw e;
       }
 

@@ -1004,13 +1004,11 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     public bool SetUserBanknameSafe(string newContent, bool exceptOnCut)
     {
       bool lCutOccurred;
-      // The literal 50 matches UserBanknameMaxLength; both must change together or the setter
-      // check and this cut disagree.
-      string localNewContent = Utils.CutStringToLength(newContent, 50, out lCutOccurred);
+      string localNewContent = Utils.CutStringToLength(newContent, UserBanknameMaxLength, out lCutOccurred);
       // With exceptOnCut set, an overlong name throws before any assignment.
       if (lCutOccurred && exceptOnCut)
       {
-        throw new StringPropertyToLongException { PropertyName = this.UserBankname, MaxLength = 50 };
+        throw new StringPropertyToLongException { PropertyName = this.UserBankname, MaxLength = UserBanknameMaxLength };
       }
       this.UserBankname = localNewContent;
       // True when the name was longer than 50 characters, for example 60 characters are stored as

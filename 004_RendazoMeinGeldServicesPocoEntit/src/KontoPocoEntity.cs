@@ -479,13 +479,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // The text is cut first and the outcome judged afterwards. For example, "ABCDEFG" (7
             // characters) becomes "ABCDE" with lCut true, and "EUR" passes unchanged with lCut
             // false.
-            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 5, out lCut);
+            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, WaehrungSymbolMaxLength, out lCut);
             // The exception is thrown only when cutting happened and the caller asked for
             // strictness. Because it is raised before any assignment, the property keeps its
             // previous value and no undo entry is recorded.
             if (lCut && exceptOnCut)
             {
-                throw new StringPropertyToLongException(){PropertyName = nameof(WaehrungSymbol), MaxLength = 5};
+                throw new StringPropertyToLongException(){PropertyName = nameof(WaehrungSymbol), MaxLength = WaehrungSymbolMaxLength};
             }
             // Assigning through the property, not the field, keeps change detection, undo
             // recording, the length check and notification in one place.
@@ -592,12 +592,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             string lSafe;
             // With a limit of 11, a 14-character input keeps its first 11 characters and reports
             // lCut as true.
-            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 11, out lCut);
+            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, GKInterneIDMaxLength, out lCut);
             if (lCut && exceptOnCut)
             {
                 // Throwing before the assignment leaves GKInterneID untouched when strict mode
                 // rejects the input.
-                throw new StringPropertyToLongException(){PropertyName = nameof(GKInterneID), MaxLength = 11};
+                throw new StringPropertyToLongException(){PropertyName = nameof(GKInterneID), MaxLength = GKInterneIDMaxLength};
             }
             GKInterneID = lSafe;
             return lCut;
@@ -715,12 +715,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             string lSafe;
             // With a limit of 1, "ab" becomes "a" with lCut true. A single character or an empty
             // string passes unchanged.
-            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 1, out lCut);
+            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, ShortCutMaxLength, out lCut);
             if (lCut && exceptOnCut)
             {
                 // The exception carries the property name and limit, so the caller can report
                 // which field was too long without parsing text.
-                throw new StringPropertyToLongException(){PropertyName = nameof(ShortCut), MaxLength = 1};
+                throw new StringPropertyToLongException(){PropertyName = nameof(ShortCut), MaxLength = ShortCutMaxLength};
             }
             ShortCut = lSafe;
             return lCut;
@@ -871,10 +871,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             string lSafe;
             // An input of 11 characters or fewer passes unchanged. Longer input keeps its first 11
             // characters.
-            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 11, out lCut);
+            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, BICMaxLength, out lCut);
             if (lCut && exceptOnCut)
             {
-                throw new StringPropertyToLongException(){PropertyName = nameof(BIC), MaxLength = 11};
+                throw new StringPropertyToLongException(){PropertyName = nameof(BIC), MaxLength = BICMaxLength};
             }
             BIC = lSafe;
             return lCut;
@@ -915,10 +915,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             bool lCut;
             string lSafe;
             // A 300-character input becomes 255 characters with lCut true.
-            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 255, out lCut);
+            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, KontaktIDMaxLength, out lCut);
             if (lCut && exceptOnCut)
             {
-                throw new StringPropertyToLongException(){PropertyName = nameof(KontaktID), MaxLength = 255};
+                throw new StringPropertyToLongException(){PropertyName = nameof(KontaktID), MaxLength = KontaktIDMaxLength};
             }
             KontaktID = lSafe;
             return lCut;
@@ -959,10 +959,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             bool lCut;
             string lSafe;
             // Input over 255 characters is cut to 255 before the property setter sees it.
-            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 255, out lCut);
+            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, HBCINameMaxLength, out lCut);
             if (lCut && exceptOnCut)
             {
-                throw new StringPropertyToLongException(){PropertyName = nameof(HBCIName), MaxLength = 255};
+                throw new StringPropertyToLongException(){PropertyName = nameof(HBCIName), MaxLength = HBCINameMaxLength};
             }
             HBCIName = lSafe;
             return lCut;
@@ -1046,12 +1046,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             string lSafe;
             // With a limit of 50, a 60-character input keeps its first 50 characters and returns
             // true.
-            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 50, out lCut);
+            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, BankKontonummerMaxLength, out lCut);
             if (lCut && exceptOnCut)
             {
                 // In strict mode the stored account number stays as it was, because the exception
                 // precedes the assignment.
-                throw new StringPropertyToLongException(){PropertyName = nameof(BankKontonummer), MaxLength = 50};
+                throw new StringPropertyToLongException(){PropertyName = nameof(BankKontonummer), MaxLength = BankKontonummerMaxLength};
             }
             BankKontonummer = lSafe;
             return lCut;
@@ -1136,10 +1136,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             bool lCut;
             string lSafe;
             // Input over 100 characters is cut to 100. Shorter input is stored unchanged.
-            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 100, out lCut);
+            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, TANMediumMaxLength, out lCut);
             if (lCut && exceptOnCut)
             {
-                throw new StringPropertyToLongException(){PropertyName = nameof(TANMedium), MaxLength = 100};
+                throw new StringPropertyToLongException(){PropertyName = nameof(TANMedium), MaxLength = TANMediumMaxLength};
             }
             TANMedium = lSafe;
             return lCut;
@@ -1181,10 +1181,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             string lSafe;
             // This follows the same cut-then-decide order as the other safe setters. Nothing is
             // assigned until the strict check has passed.
-            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 100, out lCut);
+            lSafe = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, SicherheitsfunktionMaxLength, out lCut);
             if (lCut && exceptOnCut)
             {
-                throw new StringPropertyToLongException(){PropertyName = nameof(Sicherheitsfunktion), MaxLength = 100};
+                throw new StringPropertyToLongException(){PropertyName = nameof(Sicherheitsfunktion), MaxLength = SicherheitsfunktionMaxLength};
             }
             // Going through the property means an unchanged value, after cutting, records no undo
             // entry and raises no notification.

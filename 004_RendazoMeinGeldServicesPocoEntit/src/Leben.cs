@@ -483,9 +483,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public bool SetBezeichnungSafe(string newContent, bool exceptOnCut)
 		{
 			bool cut;
-			// The limit of 100 is written here a second time. It must stay the same as
-			// CBezeichnungMaxLength and BezeichnungMaxLength.
-			string result = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 100, out cut);
+			string result = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CBezeichnungMaxLength, out cut);
 	        
 			if (cut && exceptOnCut)
 			{
@@ -543,7 +541,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public bool SetInstitutSafe(string newContent, bool exceptOnCut)
 		{
 			bool cut;
-			string result = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 50, out cut);
+			string result = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CInstitutMaxLength, out cut);
 	        
 			if (cut && exceptOnCut)
 			{
@@ -1077,7 +1075,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public bool SetVerwendungszweckSafe(string newContent, bool exceptOnCut)
 		{
 			bool cut;
-			string result = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 255, out cut);
+			string result = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CVerwendungszweckMaxLength, out cut);
 	        
 			if (cut && exceptOnCut)
 			{

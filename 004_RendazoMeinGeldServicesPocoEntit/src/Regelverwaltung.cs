@@ -108,13 +108,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public bool SetBezeichnungSafe(string newContent, bool exceptOnCut)
 		{
 			bool isCut;
-			var contentValid = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 255, out isCut);
+			var contentValid = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CBezeichnungMaxLength, out isCut);
 			if (isCut && exceptOnCut)
 			{
 				throw new StringPropertyToLongException
 				{
 					PropertyName = CFieldBezeichnung,
-					MaxLength = 255
+					MaxLength = CBezeichnungMaxLength
 				};
 			}
 			Bezeichnung = contentValid;
@@ -144,13 +144,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 		public bool SetKontenlisteSafe(string newContent, bool exceptOnCut)
 		{
 			bool isCut;
-			var contentValid = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 255, out isCut);
+			var contentValid = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CKontenlisteMaxLength, out isCut);
 			if (isCut && exceptOnCut)
 			{
 				throw new StringPropertyToLongException
 				{
 					PropertyName = CFieldKontenliste,
-					MaxLength = 255
+					MaxLength = CKontenlisteMaxLength
 				};
 			}
 			Kontenliste = contentValid;

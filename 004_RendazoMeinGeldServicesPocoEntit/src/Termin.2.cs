@@ -607,13 +607,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             bool cut;
             var shortenedContent =
-                Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 50, out cut);
+                Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, TitelMaxLength, out cut);
 
             if (cut && exceptOnCut)
                 throw new StringPropertyToLongException
                 {
                     PropertyName = nameof(Titel),
-                    MaxLength = 50
+                    MaxLength = TitelMaxLength
                 };
 
             Titel = shortenedContent;
@@ -660,13 +660,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             bool cut;
             var shortenedContent =
-                Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 100, out cut);
+                Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, OrderIDMaxLength, out cut);
 
             if (cut && exceptOnCut)
                 throw new StringPropertyToLongException
                 {
                     PropertyName = nameof(OrderID),
-                    MaxLength = 100
+                    MaxLength = OrderIDMaxLength
                 };
 
             OrderID = shortenedContent;
@@ -873,13 +873,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             bool cut;
             var shortenedContent =
-                Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 50, out cut);
+                Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CEmpfKontonummerMaxLength, out cut);
 
             if (cut && exceptOnCut)
                 throw new StringPropertyToLongException
                 {
                     PropertyName = nameof(EmpfKontonummer),
-                    MaxLength = 50
+                    MaxLength = CEmpfKontonummerMaxLength
                 };
 
             EmpfKontonummer = shortenedContent;
@@ -912,13 +912,13 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         {
             bool cut;
             var shortenedContent =
-                Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 100, out cut);
+                Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CEmpfaengerMaxLength, out cut);
 
             if (cut && exceptOnCut)
                 throw new StringPropertyToLongException
                 {
                     PropertyName = nameof(Empfaenger),
-                    MaxLength = 100
+                    MaxLength = CEmpfaengerMaxLength
                 };
 
             Empfaenger = shortenedContent;

@@ -14,7 +14,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             var lengthCut = false;
             // The value is cut before the exception check. Without exceptOnCut, a value longer
             // than 100 characters is stored shortened and true is returned.
-            string newContentCut = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 100, out lengthCut);
+            string newContentCut = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, EmpfaengerkontoMaxLength, out lengthCut);
             
             // When the value was cut and exceptOnCut is set, the method throws before the
             // assignment, so Empfaengerkonto keeps its old value.
@@ -23,7 +23,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 throw new StringPropertyToLongException()
                 {
                     PropertyName = nameof(Empfaengerkonto),
-                    MaxLength = 100
+                    MaxLength = EmpfaengerkontoMaxLength
                 };
             }
 
@@ -484,8 +484,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 if (_textSchluessel != value)
                 {
                     BeginEdit(CFieldTextSchluessel);
-                    // The limit comes from TextSchluesselMaxLength, which is 100. That must stay
-                    // equal to the literal 100 used in SetTextSchluesselSafe.
                     CheckStringLength(TextSchluesselMaxLength, ref value, CFieldTextSchluessel);
                     _textSchluessel = value;
                     OnPropertyChanged(null, CFieldTextSchluessel);
@@ -517,9 +515,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public bool SetTextSchluesselSafe(string newContent, bool exceptOnCut)
         {
             var wasCut = false;
-            // The literal 100 matches TextSchluesselMaxLength; if one changes, the other must
-            // change too.
-            var tempNewContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 100, out wasCut);
+            var tempNewContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, TextSchluesselMaxLength, out wasCut);
             
             // When the value was cut and exceptOnCut is set, the method throws and TextSchluessel
             // keeps its old value.
@@ -528,7 +524,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 throw new StringPropertyToLongException()
                 {
                     PropertyName = nameof(TextSchluessel),
-                    MaxLength = 100
+                    MaxLength = TextSchluesselMaxLength
                 };
             }
             this.TextSchluessel = tempNewContent;
@@ -551,8 +547,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 if (_tsErgaenzung != value)
                 {
                     BeginEdit(CFieldTsErgaenzung);
-                    // The limit comes from TsErgaenzungMaxLength, which is 50. That must stay
-                    // equal to the literal 50 used in SetTsErgaenzungSafe.
                     CheckStringLength(TsErgaenzungMaxLength, ref value, CFieldTsErgaenzung);
                     _tsErgaenzung = value;
                     OnPropertyChanged(null, CFieldTsErgaenzung);
@@ -584,9 +578,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public bool SetTsErgaenzungSafe(string newContent, bool exceptOnCut)
         {
             var wasCut = false;
-            // The literal 50 matches TsErgaenzungMaxLength. For example, 60 characters are stored
-            // as the first 50 when exceptOnCut is false.
-            var tempNewContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 50, out wasCut);
+            // For example, 60 characters are stored as the first 50 when exceptOnCut is false.
+            var tempNewContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CTsErgaenzungMaxLength, out wasCut);
             
             // When the value was cut and exceptOnCut is set, the method throws and nothing is
             // assigned.
@@ -595,7 +588,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 throw new StringPropertyToLongException()
                 {
                     PropertyName = nameof(TsErgaenzung),
-                    MaxLength = 50
+                    MaxLength = CTsErgaenzungMaxLength
                 };
             }
             this.TsErgaenzung = tempNewContent;
@@ -919,8 +912,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 if (_creditorId != value)
                 {
                     BeginEdit(CFieldCreditorId);
-                    // The limit comes from CreditorIdMaxLength, which is 150, the same as the
-                    // literal used in SetCreditorIdSafe.
                     CheckStringLength(CreditorIdMaxLength, ref value, CFieldCreditorId);
                     _creditorId = value;
                     OnPropertyChanged(null, CFieldCreditorId);
@@ -952,9 +943,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public bool SetCreditorIdSafe(string newContent, bool exceptOnCut)
         {
             var wasCut = false;
-            // The literal 150 matches CreditorIdMaxLength; if one changes, the other must change
-            // too.
-            var tempNewContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 150, out wasCut);
+            var tempNewContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CCreditorIdMaxLength, out wasCut);
             
             // When the value was cut and exceptOnCut is set, the method throws before the
             // assignment.
@@ -963,7 +952,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 throw new StringPropertyToLongException()
                 {
                     PropertyName = nameof(CreditorId),
-                    MaxLength = 150
+                    MaxLength = CCreditorIdMaxLength
                 };
             }
             this.CreditorId = tempNewContent;
@@ -1022,8 +1011,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 if (_mandateId != value)
                 {
                     BeginEdit(CFieldMandateId);
-                    // The limit comes from MandateIdMaxLength, which is 150, the same as the
-                    // literal used in SetMandateIdSafe.
                     CheckStringLength(MandateIdMaxLength, ref value, CFieldMandateId);
                     _mandateId = value;
                     OnPropertyChanged(null, CFieldMandateId);
@@ -1055,9 +1042,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         public bool SetMandateIdSafe(string newContent, bool exceptOnCut)
         {
             var wasCut = false;
-            // The literal 150 matches MandateIdMaxLength; if one changes, the other must change
-            // too.
-            var tempNewContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, 150, out wasCut);
+            var tempNewContent = Rendazo.Utils.Classes.Utils.CutStringToLength(newContent, CMandateIdMaxLength, out wasCut);
             
             // When the value was cut and exceptOnCut is set, the method throws before the
             // assignment.
@@ -1066,7 +1051,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 throw new StringPropertyToLongException()
                 {
                     PropertyName = nameof(MandateId),
-                    MaxLength = 150
+                    MaxLength = CMandateIdMaxLength
                 };
             }
             this.MandateId = tempNewContent;
