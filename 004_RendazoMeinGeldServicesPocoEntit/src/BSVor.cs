@@ -2782,109 +2782,108 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             // setter, so each change is tracked by BeginEdit and OnPropertyChanged.
             set
             {
-                BSVor tilgFreiHypo = this;
                 _hypoTilgFrei = value;
 
                 double uf = FinanzGlobals.GlobalUFaktor;
                 // These three flags are fixed on every write-back regardless of what the
                 // calculation object says. Variabel matches the getter, which also always passes
                 // true.
-                tilgFreiHypo.TilgungsFrei = true;
-                tilgFreiHypo.Tilgungsdarlehen = false;
-                tilgFreiHypo.Variabel = true;
+                this.TilgungsFrei = true;
+                this.Tilgungsdarlehen = false;
+                this.Variabel = true;
                 // Uses the truncating variant, so an overlong name from the calculation object is
                 // cut to 100 characters instead of throwing. Institut and Verwendungszweck go
                 // through the plain setters and their CheckStringLength instead.
-                tilgFreiHypo.SetBezeichnungSafe(_hypoTilgFrei.HypoDarlehen.Bezeichnung);
-                tilgFreiHypo.Institut = _hypoTilgFrei.HypoDarlehen.Insitut;
-                tilgFreiHypo.Verwendungszweck = _hypoTilgFrei.HypoDarlehen.Verwendungszweck;
+                this.SetBezeichnungSafe(_hypoTilgFrei.HypoDarlehen.Bezeichnung);
+                this.Institut = _hypoTilgFrei.HypoDarlehen.Insitut;
+                this.Verwendungszweck = _hypoTilgFrei.HypoDarlehen.Verwendungszweck;
                 // The reverse of the getter's division. For example, with a factor of 2, a
                 // calculation amount of 50000 is stored as 100000. A double that is NaN, infinite
                 // or beyond the decimal range makes the decimal cast throw OverflowException,
                 // leaving the fields written so far already changed.
-                tilgFreiHypo.NominalBetrag = (decimal)_hypoTilgFrei.HypoDarlehen.NominalBetrag * (decimal)uf;
-                tilgFreiHypo.NominalZins = (decimal)_hypoTilgFrei.HypoDarlehen.NominalZins;
-                tilgFreiHypo.AnfangstilgungProz = (decimal)_hypoTilgFrei.HypoDarlehen.AnfangstilgungProz;
-                tilgFreiHypo.AnfangsTilgungDEM = (decimal)_hypoTilgFrei.HypoDarlehen.AnfangsTilgungDEM * (decimal)uf;
-                tilgFreiHypo.VertragAbDate = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.VertragAbDate);
-                tilgFreiHypo.ErsteRateDate = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.ErsteRateDate);
+                this.NominalBetrag = (decimal)_hypoTilgFrei.HypoDarlehen.NominalBetrag * (decimal)uf;
+                this.NominalZins = (decimal)_hypoTilgFrei.HypoDarlehen.NominalZins;
+                this.AnfangstilgungProz = (decimal)_hypoTilgFrei.HypoDarlehen.AnfangstilgungProz;
+                this.AnfangsTilgungDEM = (decimal)_hypoTilgFrei.HypoDarlehen.AnfangsTilgungDEM * (decimal)uf;
+                this.VertragAbDate = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.VertragAbDate);
+                this.ErsteRateDate = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.ErsteRateDate);
                 // Enums are stored as their int values, the inverse of the casts in the getter.
-                tilgFreiHypo.VMNRatenTermin = (int)_hypoTilgFrei.HypoDarlehen.VMNRatenTermin;
-                tilgFreiHypo.RatenTermin = (int)_hypoTilgFrei.HypoDarlehen.RatenTermin;
-                tilgFreiHypo.VerrechnungsDate = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.VerrechnungsDate);
-                tilgFreiHypo.VMNTermin = (int)_hypoTilgFrei.HypoDarlehen.VMNTermin;
-                tilgFreiHypo.Termin = (int)_hypoTilgFrei.HypoDarlehen.Termin;
-                tilgFreiHypo.Zinsfestschreibung = _hypoTilgFrei.HypoDarlehen.Zinsfestschreibung;
-                tilgFreiHypo.TilgFreiMonate = _hypoTilgFrei.HypoDarlehen.TilgFreiMonate;
-                tilgFreiHypo.DisagioBetrag = (decimal)_hypoTilgFrei.HypoDarlehen.DisagioBetrag * (decimal)uf;
-                tilgFreiHypo.DisagioProzent = (decimal)_hypoTilgFrei.HypoDarlehen.DisagioProzent;
-                tilgFreiHypo.MitFinanziert = _hypoTilgFrei.HypoDarlehen.MitFinanziert;
-                tilgFreiHypo.KontoFuehrungsgebuehr = (decimal)_hypoTilgFrei.HypoDarlehen.KontoFuehrungsgebuehr * (decimal)uf;
-                tilgFreiHypo.KontenGebMitFinanz = _hypoTilgFrei.HypoDarlehen.KontenGebMitFinanz;
-                tilgFreiHypo.KtoGebIntervall = (int)_hypoTilgFrei.HypoDarlehen.KontoGebIntervall;
-                tilgFreiHypo.KreditGebuehrDEM = (decimal)_hypoTilgFrei.HypoDarlehen.KreditGebuehrDEM * (decimal)uf;
-                tilgFreiHypo.KreditGebuehrProz = (decimal)_hypoTilgFrei.HypoDarlehen.KreditGebuehrProz;
-                tilgFreiHypo.KreditgebMitFinanz = _hypoTilgFrei.HypoDarlehen.KreditGebMitFinanz;
-                tilgFreiHypo.KreditGebAbschlag = _hypoTilgFrei.HypoDarlehen.KreditGebAbschlag;
-                tilgFreiHypo.CAPGebuehrDEM = (decimal)_hypoTilgFrei.HypoDarlehen.CAPGebuehrDEM * (decimal)uf;
-                tilgFreiHypo.CAPGebuehrProz = (decimal)_hypoTilgFrei.HypoDarlehen.CAPGebuehrProz;
-                tilgFreiHypo.CAPgebMitFinanz = _hypoTilgFrei.HypoDarlehen.CAPGebMitFinanz;
-                tilgFreiHypo.CAPGebAbschlag = _hypoTilgFrei.HypoDarlehen.CAPGebAbschlag;
-                tilgFreiHypo.ZinsEndfaellig = _hypoTilgFrei.HypoDarlehen.ZinsEndfaellig;
-                tilgFreiHypo.HoeheErsteRate = _hypoTilgFrei.HypoDarlehen.HoeheErsteRate;
-                tilgFreiHypo.ZinsKumulu = _hypoTilgFrei.HypoDarlehen.ZinsKumulu;
-                tilgFreiHypo.BereitZinsAt = _hypoTilgFrei.HypoDarlehen.BereitZinsAt;
-                tilgFreiHypo.RateRestschuld = _hypoTilgFrei.HypoDarlehen.RateRestschuld;
+                this.VMNRatenTermin = (int)_hypoTilgFrei.HypoDarlehen.VMNRatenTermin;
+                this.RatenTermin = (int)_hypoTilgFrei.HypoDarlehen.RatenTermin;
+                this.VerrechnungsDate = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.VerrechnungsDate);
+                this.VMNTermin = (int)_hypoTilgFrei.HypoDarlehen.VMNTermin;
+                this.Termin = (int)_hypoTilgFrei.HypoDarlehen.Termin;
+                this.Zinsfestschreibung = _hypoTilgFrei.HypoDarlehen.Zinsfestschreibung;
+                this.TilgFreiMonate = _hypoTilgFrei.HypoDarlehen.TilgFreiMonate;
+                this.DisagioBetrag = (decimal)_hypoTilgFrei.HypoDarlehen.DisagioBetrag * (decimal)uf;
+                this.DisagioProzent = (decimal)_hypoTilgFrei.HypoDarlehen.DisagioProzent;
+                this.MitFinanziert = _hypoTilgFrei.HypoDarlehen.MitFinanziert;
+                this.KontoFuehrungsgebuehr = (decimal)_hypoTilgFrei.HypoDarlehen.KontoFuehrungsgebuehr * (decimal)uf;
+                this.KontenGebMitFinanz = _hypoTilgFrei.HypoDarlehen.KontenGebMitFinanz;
+                this.KtoGebIntervall = (int)_hypoTilgFrei.HypoDarlehen.KontoGebIntervall;
+                this.KreditGebuehrDEM = (decimal)_hypoTilgFrei.HypoDarlehen.KreditGebuehrDEM * (decimal)uf;
+                this.KreditGebuehrProz = (decimal)_hypoTilgFrei.HypoDarlehen.KreditGebuehrProz;
+                this.KreditgebMitFinanz = _hypoTilgFrei.HypoDarlehen.KreditGebMitFinanz;
+                this.KreditGebAbschlag = _hypoTilgFrei.HypoDarlehen.KreditGebAbschlag;
+                this.CAPGebuehrDEM = (decimal)_hypoTilgFrei.HypoDarlehen.CAPGebuehrDEM * (decimal)uf;
+                this.CAPGebuehrProz = (decimal)_hypoTilgFrei.HypoDarlehen.CAPGebuehrProz;
+                this.CAPgebMitFinanz = _hypoTilgFrei.HypoDarlehen.CAPGebMitFinanz;
+                this.CAPGebAbschlag = _hypoTilgFrei.HypoDarlehen.CAPGebAbschlag;
+                this.ZinsEndfaellig = _hypoTilgFrei.HypoDarlehen.ZinsEndfaellig;
+                this.HoeheErsteRate = _hypoTilgFrei.HypoDarlehen.HoeheErsteRate;
+                this.ZinsKumulu = _hypoTilgFrei.HypoDarlehen.ZinsKumulu;
+                this.BereitZinsAt = _hypoTilgFrei.HypoDarlehen.BereitZinsAt;
+                this.RateRestschuld = _hypoTilgFrei.HypoDarlehen.RateRestschuld;
                 // Usance is assigned without the field-wise cast because the calculation side
                 // already carries a byte.
-                tilgFreiHypo.Usance = _hypoTilgFrei.HypoDarlehen.Usance;
-                tilgFreiHypo.Wertermittlung = (decimal)_hypoTilgFrei.HypoDarlehen.Wertermittlung * (decimal)uf;
-                tilgFreiHypo.Restschuldversicherung = (decimal)_hypoTilgFrei.HypoDarlehen.Restschuldversicherung * (decimal)uf;
-                tilgFreiHypo.SonstigeGebuehren = (decimal)_hypoTilgFrei.HypoDarlehen.SonstigeGebuehren * (decimal)uf;
-                tilgFreiHypo.LfdGeb = (decimal)_hypoTilgFrei.HypoDarlehen.LfdGeb * (decimal)uf;
-                tilgFreiHypo.LfdGebBeginn = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.LfdGebBeginn);
-                tilgFreiHypo.LfdGebIntervall = (int)_hypoTilgFrei.HypoDarlehen.LfdGebIntervall;
-                tilgFreiHypo.LfdGebMitFinaz = _hypoTilgFrei.HypoDarlehen.LfdGebMitFinaz;
-                tilgFreiHypo.LfdGeb2 = (decimal)_hypoTilgFrei.HypoDarlehen.LfdGeb2 * (decimal)uf;
-                tilgFreiHypo.LfdGebBeginn2 = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.LfdGebBeginn2);
-                tilgFreiHypo.LfdGebIntervall2 = (int)_hypoTilgFrei.HypoDarlehen.LfdGebIntervall2;
-                tilgFreiHypo.LfdGebMitFinaz2 = _hypoTilgFrei.HypoDarlehen.LfdGebMitFinaz2;
-                tilgFreiHypo.EinGeb = (decimal)_hypoTilgFrei.HypoDarlehen.EinGeb * (decimal)uf;
-                tilgFreiHypo.EinGebMitFinaz = _hypoTilgFrei.HypoDarlehen.EinGebMitFinanz;
-                tilgFreiHypo.EinGebZuschlag = _hypoTilgFrei.HypoDarlehen.EinGebZuschlag;
-                tilgFreiHypo.EinGeb2 = (decimal)_hypoTilgFrei.HypoDarlehen.EinGeb2 * (decimal)uf;
-                tilgFreiHypo.EinGebMitFinaz2 = _hypoTilgFrei.HypoDarlehen.EinGebMitFinanz2;
-                tilgFreiHypo.EinGebZuschlag2 = _hypoTilgFrei.HypoDarlehen.EinGebZuschlag2;
-                tilgFreiHypo.BereitstellungsZinsen = (decimal)_hypoTilgFrei.HypoDarlehen.BereitstellungsZinsen;
-                tilgFreiHypo.BZinsfreieMonate = _hypoTilgFrei.HypoDarlehen.BZinsfreieMonate;
-                tilgFreiHypo.TeilZuschlag = (decimal)_hypoTilgFrei.HypoDarlehen.TeilZuschlag;
-                tilgFreiHypo.TeilZinsZuschlag = (decimal)_hypoTilgFrei.HypoDarlehen.TeilZinsZuschlag;
-                tilgFreiHypo.Abloesung = _hypoTilgFrei.HypoDarlehen.Abloesung;
-                tilgFreiHypo.AbloeseDBIndex = _hypoTilgFrei.HypoDarlehen.AblDBIndex;
-                tilgFreiHypo.AbloeseTyp = _hypoTilgFrei.HypoDarlehen.AblTyp;
+                this.Usance = _hypoTilgFrei.HypoDarlehen.Usance;
+                this.Wertermittlung = (decimal)_hypoTilgFrei.HypoDarlehen.Wertermittlung * (decimal)uf;
+                this.Restschuldversicherung = (decimal)_hypoTilgFrei.HypoDarlehen.Restschuldversicherung * (decimal)uf;
+                this.SonstigeGebuehren = (decimal)_hypoTilgFrei.HypoDarlehen.SonstigeGebuehren * (decimal)uf;
+                this.LfdGeb = (decimal)_hypoTilgFrei.HypoDarlehen.LfdGeb * (decimal)uf;
+                this.LfdGebBeginn = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.LfdGebBeginn);
+                this.LfdGebIntervall = (int)_hypoTilgFrei.HypoDarlehen.LfdGebIntervall;
+                this.LfdGebMitFinaz = _hypoTilgFrei.HypoDarlehen.LfdGebMitFinaz;
+                this.LfdGeb2 = (decimal)_hypoTilgFrei.HypoDarlehen.LfdGeb2 * (decimal)uf;
+                this.LfdGebBeginn2 = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.LfdGebBeginn2);
+                this.LfdGebIntervall2 = (int)_hypoTilgFrei.HypoDarlehen.LfdGebIntervall2;
+                this.LfdGebMitFinaz2 = _hypoTilgFrei.HypoDarlehen.LfdGebMitFinaz2;
+                this.EinGeb = (decimal)_hypoTilgFrei.HypoDarlehen.EinGeb * (decimal)uf;
+                this.EinGebMitFinaz = _hypoTilgFrei.HypoDarlehen.EinGebMitFinanz;
+                this.EinGebZuschlag = _hypoTilgFrei.HypoDarlehen.EinGebZuschlag;
+                this.EinGeb2 = (decimal)_hypoTilgFrei.HypoDarlehen.EinGeb2 * (decimal)uf;
+                this.EinGebMitFinaz2 = _hypoTilgFrei.HypoDarlehen.EinGebMitFinanz2;
+                this.EinGebZuschlag2 = _hypoTilgFrei.HypoDarlehen.EinGebZuschlag2;
+                this.BereitstellungsZinsen = (decimal)_hypoTilgFrei.HypoDarlehen.BereitstellungsZinsen;
+                this.BZinsfreieMonate = _hypoTilgFrei.HypoDarlehen.BZinsfreieMonate;
+                this.TeilZuschlag = (decimal)_hypoTilgFrei.HypoDarlehen.TeilZuschlag;
+                this.TeilZinsZuschlag = (decimal)_hypoTilgFrei.HypoDarlehen.TeilZinsZuschlag;
+                this.Abloesung = _hypoTilgFrei.HypoDarlehen.Abloesung;
+                this.AbloeseDBIndex = _hypoTilgFrei.HypoDarlehen.AblDBIndex;
+                this.AbloeseTyp = _hypoTilgFrei.HypoDarlehen.AblTyp;
                 // Infos and Notizen are reset to an empty string, not null, when the calculation
                 // object carries none. A later getter call therefore passes an empty string rather
                 // than skipping them.
-                tilgFreiHypo.Infos = "";
+                this.Infos = "";
                 if (_hypoTilgFrei.HypoDarlehen.InFos != null)
                 {
-                    tilgFreiHypo.Infos = new string(_hypoTilgFrei.HypoDarlehen.InFos);
+                    this.Infos = new string(_hypoTilgFrei.HypoDarlehen.InFos);
                 }
-                tilgFreiHypo.Notizen = "";
+                this.Notizen = "";
                 if (_hypoTilgFrei.HypoDarlehen.Notizen != null)
                 {
-                    tilgFreiHypo.Notizen = _hypoTilgFrei.HypoDarlehen.Notizen;
+                    this.Notizen = _hypoTilgFrei.HypoDarlehen.Notizen;
                 }
-                tilgFreiHypo.TilgSofort = _hypoTilgFrei.HypoDarlehen.TilgSofort;
-                tilgFreiHypo.TilgVerrechDate = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.TilgVerrechDate);
-                tilgFreiHypo.TilgTermin = (int)_hypoTilgFrei.HypoDarlehen.TilgTermin;
-                tilgFreiHypo.TMNTermin = (int)_hypoTilgFrei.HypoDarlehen.TMNTermin;
+                this.TilgSofort = _hypoTilgFrei.HypoDarlehen.TilgSofort;
+                this.TilgVerrechDate = FinanzUtils.NoTime((DateTime)_hypoTilgFrei.HypoDarlehen.TilgVerrechDate);
+                this.TilgTermin = (int)_hypoTilgFrei.HypoDarlehen.TilgTermin;
+                this.TMNTermin = (int)_hypoTilgFrei.HypoDarlehen.TMNTermin;
 
                 // All existing detail rows are detached and, with a unit of work, deleted before
                 // the new ones are created. Reversing this order would delete the rows just added.
                 // Running the setter twice without deleting would duplicate every entry.
-                tilgFreiHypo.DeleteBSVorSonder();
-                tilgFreiHypo.DeleteBSVorFoerder();
+                this.DeleteBSVorSonder();
+                this.DeleteBSVorFoerder();
 
                 foreach (TSonderZahlung sond in _hypoTilgFrei.HypoDarlehen.SonderTilgung)
                 {
@@ -2899,7 +2898,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     // sComment is only overwritten when the source has one, leaving the new row's
                     // default otherwise. The subsidy loops below copy sComment unconditionally.
                     if (sond.rTSonderBetraege.sComment != null) neueSond.sComment = sond.rTSonderBetraege.sComment;
-                    tilgFreiHypo.BSVorSonders.Add(neueSond);
+                    this.BSVorSonders.Add(neueSond);
                 }
                 foreach (TFoerderZahlung post in _hypoTilgFrei.HypoDarlehen.DatumZinsen)
                 {
@@ -2910,7 +2909,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     neuePost.WohnPraem = (decimal)post.rTFoerderung.WohnPraem;
                     neuePost.Jahr = FinanzUtils.NoTime((DateTime)post.rTFoerderung.Jahr);
                     neuePost.sComment = post.rTFoerderung.sComment;
-                    tilgFreiHypo.BSVorFoerders.Add(neuePost);
+                    this.BSVorFoerders.Add(neuePost);
                 }
                 foreach (TFoerderZahlung post in _hypoTilgFrei.HypoDarlehen.TeilZahlungListe)
                 {
@@ -2919,7 +2918,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     neuePost.WohnPraem = (decimal)post.rTFoerderung.WohnPraem;
                     neuePost.Jahr = FinanzUtils.NoTime((DateTime)post.rTFoerderung.Jahr);
                     neuePost.sComment = post.rTFoerderung.sComment;
-                    tilgFreiHypo.BSVorFoerders.Add(neuePost);
+                    this.BSVorFoerders.Add(neuePost);
                 }
                 foreach (TFoerderZahlung post in _hypoTilgFrei.HypoDarlehen.DatumTilgung)
                 {
@@ -2928,7 +2927,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     neuePost.WohnPraem = (decimal)post.rTFoerderung.WohnPraem;
                     neuePost.Jahr = FinanzUtils.NoTime((DateTime)post.rTFoerderung.Jahr);
                     neuePost.sComment = post.rTFoerderung.sComment;
-                    tilgFreiHypo.BSVorFoerders.Add(neuePost);
+                    this.BSVorFoerders.Add(neuePost);
                 }
             }
         }

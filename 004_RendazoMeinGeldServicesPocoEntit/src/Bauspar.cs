@@ -1844,78 +1844,75 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				// without the factor.
 				double factorToEuro = FinanzGlobals.GlobalUFaktor;
 
-				// reference this to make it easier to read
-				Bauspar rDbBauspar = this;
-
 				// Create new BausparVertrag
 				_bauKredit = new KreditBauObject("BSV");
 				try {
 	
 
 				// Name
-				_bauKredit.Bezeichnung = rDbBauspar.Bezeichnung;
+				_bauKredit.Bezeichnung = this.Bezeichnung;
 				_bauKredit.BausparJost.FPlanBez = _bauKredit.Bezeichnung;
-				_bauKredit.DBIndex = rDbBauspar.BausparID;
-				_bauKredit.AnsparPhase.KreditBez = rDbBauspar.Institut + "(Sp)";
-				_bauKredit.KreditPhase.KreditBez = rDbBauspar.Institut + "(Kr)";
+				_bauKredit.DBIndex = this.BausparID;
+				_bauKredit.AnsparPhase.KreditBez = this.Institut + "(Sp)";
+				_bauKredit.KreditPhase.KreditBez = this.Institut + "(Kr)";
 
-				_bauKredit.BauDarlehen.Institut = rDbBauspar.Institut;
-				_bauKredit.BauDarlehen.Bausparnummer = rDbBauspar.Bausparnummer;
-				_bauKredit.BauDarlehen.Verwendungszweck = rDbBauspar.Verwendungszweck;
-				_bauKredit.BauDarlehen.Tarif = rDbBauspar.Tarif;
-				_bauKredit.BauDarlehen.AltKredit = rDbBauspar.AltKredit ?? default(Boolean);
+				_bauKredit.BauDarlehen.Institut = this.Institut;
+				_bauKredit.BauDarlehen.Bausparnummer = this.Bausparnummer;
+				_bauKredit.BauDarlehen.Verwendungszweck = this.Verwendungszweck;
+				_bauKredit.BauDarlehen.Tarif = this.Tarif;
+				_bauKredit.BauDarlehen.AltKredit = this.AltKredit ?? default(Boolean);
 				// NoTime is applied to every date going in and out, so the calculation object and
 				// the stored row only carry dates without a time part.
-				_bauKredit.BauDarlehen.BausparVertragDate = FinanzUtils.NoTime(rDbBauspar.BausparVertragDate.Value);
-				_bauKredit.BauDarlehen.BausparSumme = (double)rDbBauspar.BausparSumme.Value / factorToEuro;
-				_bauKredit.BauDarlehen.AbschlussGebuehrProz = (double)rDbBauspar.AbschlussGebuehrProz.Value;
-				_bauKredit.BauDarlehen.AbschlussGebuehrDEM = (double)rDbBauspar.AbschlussGebuehrDEM.Value / factorToEuro;
-				_bauKredit.BauDarlehen.AbschlussGebuehrMf = rDbBauspar.AblGebmf.Value;
-				_bauKredit.BauDarlehen.MindestguthabenProz = (double)rDbBauspar.MindestGuthabenProz.Value;
-				_bauKredit.BauDarlehen.MindestguthabenDEM = (double)rDbBauspar.MindestGuthabenDEM.Value / factorToEuro;
-				_bauKredit.BauDarlehen.BeginnDate = FinanzUtils.NoTime(rDbBauspar.BeginnDate.Value);
-				_bauKredit.BauDarlehen.Sparzins = (double)rDbBauspar.Sparzins.Value;
-				_bauKredit.BauDarlehen.MtlSparrate = (double)rDbBauspar.MtlSparrate.Value / factorToEuro;
-				_bauKredit.BauDarlehen.Soforteinzahlung = (double)rDbBauspar.Soforteinzahlung.Value / factorToEuro;
-				_bauKredit.BauDarlehen.KtoGebuehrSpar = (double)rDbBauspar.KtoGebuehrSpar.Value / factorToEuro;
-				_bauKredit.BauDarlehen.mitFinaziert = rDbBauspar.mitfinaziert.Value;
-				_bauKredit.BauDarlehen.Ende = FinanzUtils.NoTime(rDbBauspar.Ende.Value);
-				_bauKredit.BauDarlehen.EndeDateFest = rDbBauspar.EndeDateFest.Value;
-				_bauKredit.BauDarlehen.Mindestwartezeit = rDbBauspar.Mindestwartezeit.Value;
-				_bauKredit.BauDarlehen.WohnPraemBerechtigt = rDbBauspar.WohnPraemBerechtigt.Value;
-				_bauKredit.BauDarlehen.ZuteilungLautBSK = FinanzUtils.NoTime(rDbBauspar.ZuteilungLautBSK.Value);
-				_bauKredit.BauDarlehen.Nominalzins = (double)rDbBauspar.NominalZins.Value;
-				_bauKredit.BauDarlehen.MinTilBetrag = (double)rDbBauspar.MinTilBetrag.Value;
-				_bauKredit.BauDarlehen.DarlGebuehr = (double)rDbBauspar.DarlGebuehr.Value;
-				_bauKredit.BauDarlehen.Reschuldvers = (double)rDbBauspar.Reschuldvers.Value / factorToEuro;
-				_bauKredit.BauDarlehen.KtoGebuehrKredit = (double)rDbBauspar.KtoGebuehrKredit.Value / factorToEuro;
-				_bauKredit.BauDarlehen.RatenTermin = FinanzUtils.NoTime(rDbBauspar.Ratentermin.Value);
+				_bauKredit.BauDarlehen.BausparVertragDate = FinanzUtils.NoTime(this.BausparVertragDate.Value);
+				_bauKredit.BauDarlehen.BausparSumme = (double)this.BausparSumme.Value / factorToEuro;
+				_bauKredit.BauDarlehen.AbschlussGebuehrProz = (double)this.AbschlussGebuehrProz.Value;
+				_bauKredit.BauDarlehen.AbschlussGebuehrDEM = (double)this.AbschlussGebuehrDEM.Value / factorToEuro;
+				_bauKredit.BauDarlehen.AbschlussGebuehrMf = this.AblGebmf.Value;
+				_bauKredit.BauDarlehen.MindestguthabenProz = (double)this.MindestGuthabenProz.Value;
+				_bauKredit.BauDarlehen.MindestguthabenDEM = (double)this.MindestGuthabenDEM.Value / factorToEuro;
+				_bauKredit.BauDarlehen.BeginnDate = FinanzUtils.NoTime(this.BeginnDate.Value);
+				_bauKredit.BauDarlehen.Sparzins = (double)this.Sparzins.Value;
+				_bauKredit.BauDarlehen.MtlSparrate = (double)this.MtlSparrate.Value / factorToEuro;
+				_bauKredit.BauDarlehen.Soforteinzahlung = (double)this.Soforteinzahlung.Value / factorToEuro;
+				_bauKredit.BauDarlehen.KtoGebuehrSpar = (double)this.KtoGebuehrSpar.Value / factorToEuro;
+				_bauKredit.BauDarlehen.mitFinaziert = this.mitfinaziert.Value;
+				_bauKredit.BauDarlehen.Ende = FinanzUtils.NoTime(this.Ende.Value);
+				_bauKredit.BauDarlehen.EndeDateFest = this.EndeDateFest.Value;
+				_bauKredit.BauDarlehen.Mindestwartezeit = this.Mindestwartezeit.Value;
+				_bauKredit.BauDarlehen.WohnPraemBerechtigt = this.WohnPraemBerechtigt.Value;
+				_bauKredit.BauDarlehen.ZuteilungLautBSK = FinanzUtils.NoTime(this.ZuteilungLautBSK.Value);
+				_bauKredit.BauDarlehen.Nominalzins = (double)this.NominalZins.Value;
+				_bauKredit.BauDarlehen.MinTilBetrag = (double)this.MinTilBetrag.Value;
+				_bauKredit.BauDarlehen.DarlGebuehr = (double)this.DarlGebuehr.Value;
+				_bauKredit.BauDarlehen.Reschuldvers = (double)this.Reschuldvers.Value / factorToEuro;
+				_bauKredit.BauDarlehen.KtoGebuehrKredit = (double)this.KtoGebuehrKredit.Value / factorToEuro;
+				_bauKredit.BauDarlehen.RatenTermin = FinanzUtils.NoTime(this.Ratentermin.Value);
 				// The stored ints are cast straight to the enum types, so stored values must match
 				// the enum values. The setter writes them back with the reverse int cast.
-				_bauKredit.BauDarlehen.RateSchuessig = (TBuchungsArt)rDbBauspar.RateSchuessig.Value;
-				_bauKredit.BauDarlehen.RatenPeriode = (TBuchungsIntervall)rDbBauspar.RatenPeriode.Value;
-				_bauKredit.BauDarlehen.Zinverech = FinanzUtils.NoTime(rDbBauspar.Zinsverech.Value);
-				_bauKredit.BauDarlehen.VerrechSchuessig = (TBuchungsArt)rDbBauspar.VerrechSchuessig.Value;
-				_bauKredit.BauDarlehen.VerrechPeriode = (TBuchungsIntervall)rDbBauspar.VerrechPeriode.Value;
+				_bauKredit.BauDarlehen.RateSchuessig = (TBuchungsArt)this.RateSchuessig.Value;
+				_bauKredit.BauDarlehen.RatenPeriode = (TBuchungsIntervall)this.RatenPeriode.Value;
+				_bauKredit.BauDarlehen.Zinverech = FinanzUtils.NoTime(this.Zinsverech.Value);
+				_bauKredit.BauDarlehen.VerrechSchuessig = (TBuchungsArt)this.VerrechSchuessig.Value;
+				_bauKredit.BauDarlehen.VerrechPeriode = (TBuchungsIntervall)this.VerrechPeriode.Value;
 				// Ratenhoehe is an int column, so any fractional part is lost before the factor is
 				// applied. For example, with a factor of 2 a stored 301 gives 150.5. The setter
 				// never writes this value back and stores 0 instead.
-				_bauKredit.BauDarlehen.Ratenhoehe = (double)((int)rDbBauspar.Ratenhoehe.Value) / factorToEuro;
-				_bauKredit.BauDarlehen.Abloesung = rDbBauspar.Abloesung.Value;
-				_bauKredit.BauDarlehen.AblDBIndex = rDbBauspar.AbloeseDBID.Value;
-				_bauKredit.BauDarlehen.AblTyp = rDbBauspar.AbloeseTyp.Value;
+				_bauKredit.BauDarlehen.Ratenhoehe = (double)((int)this.Ratenhoehe.Value) / factorToEuro;
+				_bauKredit.BauDarlehen.Abloesung = this.Abloesung.Value;
+				_bauKredit.BauDarlehen.AblDBIndex = this.AbloeseDBID.Value;
+				_bauKredit.BauDarlehen.AblTyp = this.AbloeseTyp.Value;
 				// A null Infos or Notizen leaves the calculation object's default untouched. The
 				// setter then stores an empty string rather than null for these two fields.
-				if (rDbBauspar.Infos != null) {
-					_bauKredit.BauDarlehen.InFos = rDbBauspar.Infos.ToCharArray();
+				if (this.Infos != null) {
+					_bauKredit.BauDarlehen.InFos = this.Infos.ToCharArray();
 				}
-				if (rDbBauspar.Notizen != null) {
-					_bauKredit.BauDarlehen.Notizen = rDbBauspar.Notizen;
+				if (this.Notizen != null) {
+					_bauKredit.BauDarlehen.Notizen = this.Notizen;
 				}
-				_bauKredit.BauDarlehen.UseVorausdarlehen = rDbBauspar.UseVorausdarlehen.Value;
+				_bauKredit.BauDarlehen.UseVorausdarlehen = this.UseVorausdarlehen.Value;
 
 				// Sondereinzahlung (copy collection for easier access)
-				foreach (Rendazo.MeinGeld.Services.PocoEntities.BausparSonder rDbBausparSonder in rDbBauspar.BausparSonders) {
+				foreach (Rendazo.MeinGeld.Services.PocoEntities.BausparSonder rDbBausparSonder in this.BausparSonders) {
 					TSonderZahlung sonderZahlung = new TSonderZahlung(null);
 						// Anzahl is cast without a null check, and Betrag, Periode and Datum are
 						// read with .Value. Each special payment row must therefore have all four
@@ -1935,7 +1932,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				}
 
 				// Förderung (copy collection for easier access)
-				foreach (Rendazo.MeinGeld.Services.PocoEntities.BausparFoerder rDbBausparFoerder in rDbBauspar.BausparFoerders) {
+				foreach (Rendazo.MeinGeld.Services.PocoEntities.BausparFoerder rDbBausparFoerder in this.BausparFoerders) {
 					TFoerderZahlung foerder = new TFoerderZahlung(null);
 					foerder.rTFoerderung.WohnPraem = (double)rDbBausparFoerder.WohnPraem.Value / factorToEuro;
 					foerder.rTFoerderung.Jahr = FinanzUtils.NoTime(rDbBausparFoerder.Jahr.Value);
@@ -1949,14 +1946,14 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				// Without the advance loan flag, or with no advance loan rows, the object is built
 				// without an advance loan. Otherwise only the first BSVors row is used and any
 				// further rows are ignored. The setter always leaves exactly one row.
-				if (!rDbBauspar.UseVorausdarlehen.Value || rDbBauspar.BSVors == null || rDbBauspar.BSVors.Count == 0) {
+				if (!this.UseVorausdarlehen.Value || this.BSVors == null || this.BSVors.Count == 0) {
 					// BuildHypos runs last on both paths, so every value it depends on must be
 					// assigned before this call.
 					_bauKredit.BuildHypos();
 					return _bauKredit;
 				}
 
-				BSVor rDbVoraus = rDbBauspar.BSVors[0];
+				BSVor rDbVoraus = this.BSVors[0];
 				_bauKredit.VorausDarlehen = rDbVoraus.HypoTilgFrei;
 
 				_bauKredit.BuildHypos();
@@ -1971,7 +1968,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			// _bauKredit. Amounts are multiplied by the factor; see the getter for the matching
 			// division.
 			set{
-				Bauspar rBausp = this;
 				_bauKredit = value;
 				
 				double factorToEuro = FinanzGlobals.GlobalUFaktor;
@@ -1979,63 +1975,63 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				// The name goes through SetBezeichnungSafe, so an overlong name is cut to
 				// CBezeichnungMaxLength instead of reaching the length check in the property
 				// setter.
-				rBausp.SetBezeichnungSafe(_bauKredit.Bezeichnung);
-				rBausp.Institut = _bauKredit.BauDarlehen.Institut;
-				rBausp.Bausparnummer = _bauKredit.BauDarlehen.Bausparnummer;
-				rBausp.Tarif = _bauKredit.BauDarlehen.Tarif;
-				rBausp.Verwendungszweck = _bauKredit.BauDarlehen.Verwendungszweck;
-				rBausp.AltKredit = _bauKredit.BauDarlehen.AltKredit;
-				rBausp.BausparVertragDate = FinanzUtils.NoTime(_bauKredit.BauDarlehen.BausparVertragDate);
-				rBausp.BausparSumme = (decimal)_bauKredit.BauDarlehen.BausparSumme * (decimal)factorToEuro;
-				rBausp.AbschlussGebuehrProz = (decimal)_bauKredit.BauDarlehen.AbschlussGebuehrProz;
-				rBausp.AbschlussGebuehrDEM = (decimal)_bauKredit.BauDarlehen.AbschlussGebuehrDEM * (decimal)factorToEuro;
-				rBausp.AblGebmf = _bauKredit.BauDarlehen.AbschlussGebuehrMf;
-				rBausp.MindestGuthabenProz = (decimal)_bauKredit.BauDarlehen.MindestguthabenProz;
-				rBausp.MindestGuthabenDEM = (decimal)_bauKredit.BauDarlehen.MindestguthabenDEM * (decimal)factorToEuro;
-				rBausp.BeginnDate = FinanzUtils.NoTime(_bauKredit.BauDarlehen.BeginnDate);
-				rBausp.Sparzins = (decimal)_bauKredit.BauDarlehen.Sparzins;
-				rBausp.MtlSparrate = (decimal)_bauKredit.BauDarlehen.MtlSparrate * (decimal)factorToEuro;
-				rBausp.Soforteinzahlung = (decimal)_bauKredit.BauDarlehen.Soforteinzahlung * (decimal)factorToEuro;
-				rBausp.KtoGebuehrSpar = (decimal)_bauKredit.BauDarlehen.KtoGebuehrSpar * (decimal)factorToEuro;
-				rBausp.mitfinaziert = _bauKredit.BauDarlehen.mitFinaziert;
-				rBausp.Ende = FinanzUtils.NoTime(_bauKredit.BauDarlehen.Ende);
-				rBausp.EndeDateFest = _bauKredit.BauDarlehen.EndeDateFest;
-				rBausp.Mindestwartezeit = _bauKredit.BauDarlehen.Mindestwartezeit;
-				rBausp.WohnPraemBerechtigt = _bauKredit.BauDarlehen.WohnPraemBerechtigt;
-				rBausp.ZuteilungLautBSK = FinanzUtils.NoTime(_bauKredit.BauDarlehen.ZuteilungLautBSK);
-				rBausp.NominalZins = (decimal)_bauKredit.BauDarlehen.Nominalzins;
-				rBausp.MinTilBetrag = (decimal)_bauKredit.BauDarlehen.MinTilBetrag;
-				rBausp.DarlGebuehr = (decimal)_bauKredit.BauDarlehen.DarlGebuehr;
-				rBausp.Reschuldvers = (decimal)_bauKredit.BauDarlehen.Reschuldvers * (decimal)factorToEuro;
-				rBausp.KtoGebuehrKredit = (decimal)_bauKredit.BauDarlehen.KtoGebuehrKredit * (decimal)factorToEuro;
-				rBausp.Ratentermin = FinanzUtils.NoTime(_bauKredit.BauDarlehen.RatenTermin);
-				rBausp.RateSchuessig = (int)_bauKredit.BauDarlehen.RateSchuessig;
-				rBausp.RatenPeriode = (int)_bauKredit.BauDarlehen.RatenPeriode;
-				rBausp.Zinsverech = FinanzUtils.NoTime(_bauKredit.BauDarlehen.Zinverech);
-				rBausp.VerrechSchuessig = (int?)_bauKredit.BauDarlehen.VerrechSchuessig;
-				rBausp.VerrechPeriode = (int)_bauKredit.BauDarlehen.VerrechPeriode;
+				this.SetBezeichnungSafe(_bauKredit.Bezeichnung);
+				this.Institut = _bauKredit.BauDarlehen.Institut;
+				this.Bausparnummer = _bauKredit.BauDarlehen.Bausparnummer;
+				this.Tarif = _bauKredit.BauDarlehen.Tarif;
+				this.Verwendungszweck = _bauKredit.BauDarlehen.Verwendungszweck;
+				this.AltKredit = _bauKredit.BauDarlehen.AltKredit;
+				this.BausparVertragDate = FinanzUtils.NoTime(_bauKredit.BauDarlehen.BausparVertragDate);
+				this.BausparSumme = (decimal)_bauKredit.BauDarlehen.BausparSumme * (decimal)factorToEuro;
+				this.AbschlussGebuehrProz = (decimal)_bauKredit.BauDarlehen.AbschlussGebuehrProz;
+				this.AbschlussGebuehrDEM = (decimal)_bauKredit.BauDarlehen.AbschlussGebuehrDEM * (decimal)factorToEuro;
+				this.AblGebmf = _bauKredit.BauDarlehen.AbschlussGebuehrMf;
+				this.MindestGuthabenProz = (decimal)_bauKredit.BauDarlehen.MindestguthabenProz;
+				this.MindestGuthabenDEM = (decimal)_bauKredit.BauDarlehen.MindestguthabenDEM * (decimal)factorToEuro;
+				this.BeginnDate = FinanzUtils.NoTime(_bauKredit.BauDarlehen.BeginnDate);
+				this.Sparzins = (decimal)_bauKredit.BauDarlehen.Sparzins;
+				this.MtlSparrate = (decimal)_bauKredit.BauDarlehen.MtlSparrate * (decimal)factorToEuro;
+				this.Soforteinzahlung = (decimal)_bauKredit.BauDarlehen.Soforteinzahlung * (decimal)factorToEuro;
+				this.KtoGebuehrSpar = (decimal)_bauKredit.BauDarlehen.KtoGebuehrSpar * (decimal)factorToEuro;
+				this.mitfinaziert = _bauKredit.BauDarlehen.mitFinaziert;
+				this.Ende = FinanzUtils.NoTime(_bauKredit.BauDarlehen.Ende);
+				this.EndeDateFest = _bauKredit.BauDarlehen.EndeDateFest;
+				this.Mindestwartezeit = _bauKredit.BauDarlehen.Mindestwartezeit;
+				this.WohnPraemBerechtigt = _bauKredit.BauDarlehen.WohnPraemBerechtigt;
+				this.ZuteilungLautBSK = FinanzUtils.NoTime(_bauKredit.BauDarlehen.ZuteilungLautBSK);
+				this.NominalZins = (decimal)_bauKredit.BauDarlehen.Nominalzins;
+				this.MinTilBetrag = (decimal)_bauKredit.BauDarlehen.MinTilBetrag;
+				this.DarlGebuehr = (decimal)_bauKredit.BauDarlehen.DarlGebuehr;
+				this.Reschuldvers = (decimal)_bauKredit.BauDarlehen.Reschuldvers * (decimal)factorToEuro;
+				this.KtoGebuehrKredit = (decimal)_bauKredit.BauDarlehen.KtoGebuehrKredit * (decimal)factorToEuro;
+				this.Ratentermin = FinanzUtils.NoTime(_bauKredit.BauDarlehen.RatenTermin);
+				this.RateSchuessig = (int)_bauKredit.BauDarlehen.RateSchuessig;
+				this.RatenPeriode = (int)_bauKredit.BauDarlehen.RatenPeriode;
+				this.Zinsverech = FinanzUtils.NoTime(_bauKredit.BauDarlehen.Zinverech);
+				this.VerrechSchuessig = (int?)_bauKredit.BauDarlehen.VerrechSchuessig;
+				this.VerrechPeriode = (int)_bauKredit.BauDarlehen.VerrechPeriode;
 				// Ratenhoehe is not taken from the calculation object; it is always reset to 0
 				// here.
-				rBausp.Ratenhoehe = 0;
-				rBausp.Abloesung = _bauKredit.BauDarlehen.Abloesung;
-				rBausp.AbloeseDBID = (int)_bauKredit.BauDarlehen.AblDBIndex;
-				rBausp.AbloeseTyp = (int)_bauKredit.BauDarlehen.AblTyp;
+				this.Ratenhoehe = 0;
+				this.Abloesung = _bauKredit.BauDarlehen.Abloesung;
+				this.AbloeseDBID = (int)_bauKredit.BauDarlehen.AblDBIndex;
+				this.AbloeseTyp = (int)_bauKredit.BauDarlehen.AblTyp;
 
-				rBausp.Infos = "";
+				this.Infos = "";
 				if (_bauKredit.BauDarlehen.InFos != null) {
-					rBausp.Infos = new string(_bauKredit.BauDarlehen.InFos);
+					this.Infos = new string(_bauKredit.BauDarlehen.InFos);
 				}
 
-				rBausp.Notizen = "";
+				this.Notizen = "";
 				if (_bauKredit.BauDarlehen.Notizen != null) {
-					rBausp.Notizen = _bauKredit.BauDarlehen.Notizen;
+					this.Notizen = _bauKredit.BauDarlehen.Notizen;
 				}
 
-				rBausp.UseVorausdarlehen = _bauKredit.BauDarlehen.UseVorausdarlehen;
+				this.UseVorausdarlehen = _bauKredit.BauDarlehen.UseVorausdarlehen;
 
 				//cleanup
-				rBausp.DeleteBausparFoerder();
-				rBausp.DeleteBausparSonder();
+				this.DeleteBausparFoerder();
+				this.DeleteBausparSonder();
 								
 				// save sondereinzahlungen
 				Rendazo.MeinGeld.Services.PocoEntities.BausparSonder rDbBausparSonder;
@@ -2053,7 +2049,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					if (sonderZahlung.rTSonderBetraege.sComment != null) {
 						rDbBausparSonder.sComment = sonderZahlung.rTSonderBetraege.sComment;
 					}
-					rBausp.BausparSonders.Add(rDbBausparSonder);
+					this.BausparSonders.Add(rDbBausparSonder);
 				}
 
 				// save sondertilgungen
@@ -2071,7 +2067,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					if (sonderZahlung.rTSonderBetraege.sComment != null) {
 						rDbBausparSonder.sComment = sonderZahlung.rTSonderBetraege.sComment;
 					}
-					rBausp.BausparSonders.Add(rDbBausparSonder);
+					this.BausparSonders.Add(rDbBausparSonder);
 				}
 
 				// save foerderung
@@ -2086,15 +2082,15 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					rDbBausparFoerder.WohnPraem = (decimal)foerder.rTFoerderung.WohnPraem * (decimal)factorToEuro;
 					rDbBausparFoerder.Jahr = FinanzUtils.NoTime(foerder.rTFoerderung.Jahr);
 
-					rBausp.BausparFoerders.Add(rDbBausparFoerder);
+					this.BausparFoerders.Add(rDbBausparFoerder);
 				}
 
 				// The old advance loan rows are deleted before the single new row is added. BSVors
 				// must be loadable here, because DeleteBausparVoraus enumerates it.
-				rBausp.DeleteBausparVoraus();
+				this.DeleteBausparVoraus();
 
 				// save vorausdarlehen
-				rBausp.BSVors.Clear();
+				this.BSVors.Clear();
 
 				Rendazo.MeinGeld.Services.PocoEntities.BSVor rDbVoraus;
 				// One advance loan row is always written, even when UseVorausdarlehen is false.
@@ -2102,7 +2098,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				rDbVoraus = CreateBausparVoraus();
 				rDbVoraus.HypoTilgFrei = _bauKredit.VorausDarlehen;
 
-				rBausp.BSVors.Add(rDbVoraus);
+				this.BSVors.Add(rDbVoraus);
 
 			}
 		}

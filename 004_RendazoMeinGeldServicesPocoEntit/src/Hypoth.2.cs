@@ -26,50 +26,49 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 // of 2, a stored 200000 reads as 100000 and writes back as 200000. Rates and
                 // percentages are never scaled.
                 var uFaktor = FinanzGlobals.GlobalUFaktor;
-                var thisHypoth = this;
                 // A new object is created here only when no cached one exists; every field is then
                 // copied from this record.
                 this._hypoFest = new KreditHypoObject("Dummy", false);
                 try
                 {
-                this._hypoFest.Bezeichnung = thisHypoth.Bezeichnung;
-                this._hypoFest.DBIndex = thisHypoth.HypothID;
+                this._hypoFest.Bezeichnung = this.Bezeichnung;
+                this._hypoFest.DBIndex = this.HypothID;
                 this._hypoFest.Variabel = false;
-                this._hypoFest.HypoDarlehen.Bezeichnung = thisHypoth.Bezeichnung;
-                this._hypoFest.HypoDarlehen.Insitut = thisHypoth.Institut;
-                this._hypoFest.HypoDarlehen.Verwendungszweck = thisHypoth.Verwendungszweck;
+                this._hypoFest.HypoDarlehen.Bezeichnung = this.Bezeichnung;
+                this._hypoFest.HypoDarlehen.Insitut = this.Institut;
+                this._hypoFest.HypoDarlehen.Verwendungszweck = this.Verwendungszweck;
                 // A missing amount becomes zero before scaling, so a null never reaches the
                 // calculation.
-                this._hypoFest.HypoDarlehen.NominalBetrag = ((double) (thisHypoth.NominalBetrag ?? new decimal())) / uFaktor;
-                this._hypoFest.HypoDarlehen.NominalZins = (double) (thisHypoth.NominalZins ?? new decimal());
-                this._hypoFest.HypoDarlehen.AnfangstilgungProz = (double) (thisHypoth.AnfangstilgungProz ?? new decimal());
-                this._hypoFest.HypoDarlehen.AnfangsTilgungDEM = ((double) (thisHypoth.AnfangsTilgungDEM ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.NominalBetrag = ((double) (this.NominalBetrag ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.NominalZins = (double) (this.NominalZins ?? new decimal());
+                this._hypoFest.HypoDarlehen.AnfangstilgungProz = (double) (this.AnfangstilgungProz ?? new decimal());
+                this._hypoFest.HypoDarlehen.AnfangsTilgungDEM = ((double) (this.AnfangsTilgungDEM ?? new decimal())) / uFaktor;
                 // A missing date falls back to today, and the time part is stripped so day-based
                 // schedules are not thrown off by the clock time.
-                this._hypoFest.HypoDarlehen.VertragAbDate = FinanzUtils.NoTime(thisHypoth.VertragAbDate ?? DateTime.Today);
-                this._hypoFest.HypoDarlehen.ErsteRateDate = FinanzUtils.NoTime(thisHypoth.ErsteRateDate ?? DateTime.Today);
+                this._hypoFest.HypoDarlehen.VertragAbDate = FinanzUtils.NoTime(this.VertragAbDate ?? DateTime.Today);
+                this._hypoFest.HypoDarlehen.ErsteRateDate = FinanzUtils.NoTime(this.ErsteRateDate ?? DateTime.Today);
                 // A missing enum code falls back to the member with value 0.
-                this._hypoFest.HypoDarlehen.VMNRatenTermin = (TBuchungsArt) (thisHypoth.VMNRatenTermin ?? 0);
-                this._hypoFest.HypoDarlehen.RatenTermin = (TBuchungsIntervall) (thisHypoth.RatenTermin ?? 0);
-                this._hypoFest.HypoDarlehen.VerrechnungsDate = FinanzUtils.NoTime(thisHypoth.VerrechnungsDate ?? DateTime.Today);
-                this._hypoFest.HypoDarlehen.VMNTermin = (TBuchungsArt) (thisHypoth.VMNTermin ?? 0);
-                this._hypoFest.HypoDarlehen.Termin = (TBuchungsIntervall) (thisHypoth.Termin ?? 0);
-                this._hypoFest.HypoDarlehen.Zinsfestschreibung = thisHypoth.Zinsfestschriebung ?? 0;
-                this._hypoFest.HypoDarlehen.TilgFreiMonate = thisHypoth.TilgFreiMonate ?? 0;
-                this._hypoFest.HypoDarlehen.DisagioBetrag = ((double) (thisHypoth.DisagioBetrag ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.VMNRatenTermin = (TBuchungsArt) (this.VMNRatenTermin ?? 0);
+                this._hypoFest.HypoDarlehen.RatenTermin = (TBuchungsIntervall) (this.RatenTermin ?? 0);
+                this._hypoFest.HypoDarlehen.VerrechnungsDate = FinanzUtils.NoTime(this.VerrechnungsDate ?? DateTime.Today);
+                this._hypoFest.HypoDarlehen.VMNTermin = (TBuchungsArt) (this.VMNTermin ?? 0);
+                this._hypoFest.HypoDarlehen.Termin = (TBuchungsIntervall) (this.Termin ?? 0);
+                this._hypoFest.HypoDarlehen.Zinsfestschreibung = this.Zinsfestschriebung ?? 0;
+                this._hypoFest.HypoDarlehen.TilgFreiMonate = this.TilgFreiMonate ?? 0;
+                this._hypoFest.HypoDarlehen.DisagioBetrag = ((double) (this.DisagioBetrag ?? new decimal())) / uFaktor;
                 // Unlike its neighbours, this value and those cast without a fallback below are
                 // taken as they are, with no null default.
-                this._hypoFest.HypoDarlehen.DisagioProzent = (double) thisHypoth.DisagioProzent;
+                this._hypoFest.HypoDarlehen.DisagioProzent = (double) this.DisagioProzent;
                 // The yes/no flags default to true when unset, except ZinsKumulu and BereitZinsAt,
                 // which default to false.
-                this._hypoFest.HypoDarlehen.MitFinanziert = thisHypoth.MitFinanziert ?? true;
-                this._hypoFest.HypoDarlehen.KontoFuehrungsgebuehr = ((double) (thisHypoth.KontoFuehrungsgebuehr ?? new decimal())) / uFaktor;
-                this._hypoFest.HypoDarlehen.KontenGebMitFinanz = thisHypoth.KontenGebMitFinanz ?? true;
-                this._hypoFest.HypoDarlehen.KontoGebIntervall = (TBuchungsIntervall) thisHypoth.KtoGebIntervall;
-                this._hypoFest.HypoDarlehen.KreditGebuehrDEM = ((double) thisHypoth.KreditGebuehrDEM) / uFaktor;
-                this._hypoFest.HypoDarlehen.KreditGebuehrProz = (double) thisHypoth.KreditGebuehrProz;
-                this._hypoFest.HypoDarlehen.KreditGebMitFinanz = thisHypoth.KreditgebMitFinanz ?? true;
-                this._hypoFest.HypoDarlehen.KreditGebAbschlag = thisHypoth.KreditGebAbschlag ?? true;
+                this._hypoFest.HypoDarlehen.MitFinanziert = this.MitFinanziert ?? true;
+                this._hypoFest.HypoDarlehen.KontoFuehrungsgebuehr = ((double) (this.KontoFuehrungsgebuehr ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.KontenGebMitFinanz = this.KontenGebMitFinanz ?? true;
+                this._hypoFest.HypoDarlehen.KontoGebIntervall = (TBuchungsIntervall) this.KtoGebIntervall;
+                this._hypoFest.HypoDarlehen.KreditGebuehrDEM = ((double) this.KreditGebuehrDEM) / uFaktor;
+                this._hypoFest.HypoDarlehen.KreditGebuehrProz = (double) this.KreditGebuehrProz;
+                this._hypoFest.HypoDarlehen.KreditGebMitFinanz = this.KreditgebMitFinanz ?? true;
+                this._hypoFest.HypoDarlehen.KreditGebAbschlag = this.KreditGebAbschlag ?? true;
                 // The CAP fee and end-due interest settings are always forced to zero or false,
                 // whatever is stored. The setter writes the same constants back.
                 this._hypoFest.HypoDarlehen.CAPGebuehrDEM = 0.0;
@@ -77,62 +76,62 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 this._hypoFest.HypoDarlehen.CAPGebMitFinanz = false;
                 this._hypoFest.HypoDarlehen.CAPGebAbschlag = false;
                 this._hypoFest.HypoDarlehen.ZinsEndfaellig = false;
-                this._hypoFest.HypoDarlehen.HoeheErsteRate = thisHypoth.HoeheErsteRate ?? 0;
-                this._hypoFest.HypoDarlehen.ZinsKumulu = thisHypoth.ZinsKumulu ?? false;
-                this._hypoFest.HypoDarlehen.BereitZinsAt = thisHypoth.BereitZinsAt ?? false;
-                this._hypoFest.HypoDarlehen.Wertermittlung = ((double) (thisHypoth.Wertermittlung ?? new decimal())) / uFaktor;
-                this._hypoFest.HypoDarlehen.Restschuldversicherung = ((double) (thisHypoth.Restschuldversicherung ?? new decimal())) / uFaktor;
-                this._hypoFest.HypoDarlehen.SonstigeGebuehren = ((double) (thisHypoth.SonstigeGebuehren ?? new decimal())) / uFaktor;
-                this._hypoFest.HypoDarlehen.LfdGeb = ((double) (thisHypoth.LfdGeb ?? new decimal())) / uFaktor;
-                this._hypoFest.HypoDarlehen.LfdGebBeginn = FinanzUtils.NoTime(thisHypoth.LfdGebBeginn ?? DateTime.Today);
-                this._hypoFest.HypoDarlehen.LfdGebIntervall = (TBuchungsIntervall) (thisHypoth.LfdGebIntervall ?? 0);
-                this._hypoFest.HypoDarlehen.LfdGebMitFinaz = thisHypoth.LfdGebMitFinaz ?? true;
-                this._hypoFest.HypoDarlehen.LfdGeb2 = ((double) (thisHypoth.LfdGeb2 ?? new decimal())) / uFaktor;
-                this._hypoFest.HypoDarlehen.LfdGebBeginn2 = FinanzUtils.NoTime(thisHypoth.LfdGebBeginn2 ?? DateTime.Today);
-                this._hypoFest.HypoDarlehen.LfdGebIntervall2 = (TBuchungsIntervall) (thisHypoth.LfdGebIntervall2 ?? 0);
-                this._hypoFest.HypoDarlehen.LfdGebMitFinaz2 = thisHypoth.LfdGebMitFinaz2 ?? true;
-                this._hypoFest.HypoDarlehen.EinGeb = ((double) (thisHypoth.EinGeb ?? new decimal())) / uFaktor;
-                this._hypoFest.HypoDarlehen.EinGebMitFinanz = thisHypoth.EinGebMitFinaz ?? true;
-                this._hypoFest.HypoDarlehen.EinGebZuschlag = thisHypoth.EinGebZuschlag ?? true;
-                this._hypoFest.HypoDarlehen.EinGeb2 = ((double) (thisHypoth.EinGeb2 ?? new decimal())) / uFaktor;
-                this._hypoFest.HypoDarlehen.EinGebMitFinanz2 = thisHypoth.EinGebMitFinaz2 ?? true;
-                this._hypoFest.HypoDarlehen.EinGebZuschlag2 = thisHypoth.EinGebZuschlag2 ?? true;
-                this._hypoFest.HypoDarlehen.BereitstellungsZinsen = (double) (thisHypoth.BereitstellungsZinsen ?? new decimal());
-                this._hypoFest.HypoDarlehen.BZinsfreieMonate = thisHypoth.BZinsfreieMonate ?? 0;
-                this._hypoFest.HypoDarlehen.TeilZuschlag = (double) (thisHypoth.TeilZuschlag ?? new decimal());
-                this._hypoFest.HypoDarlehen.TeilZinsZuschlag = (double) (thisHypoth.TeilZinsZuschlag ?? new decimal());
-                this._hypoFest.HypoDarlehen.Abloesung = thisHypoth.Abloesung ?? true;
-                this._hypoFest.HypoDarlehen.AblDBIndex = thisHypoth.AbloeseDBID ?? 0;
-                this._hypoFest.HypoDarlehen.AblTyp = thisHypoth.AbloeseTyp ?? 0;
+                this._hypoFest.HypoDarlehen.HoeheErsteRate = this.HoeheErsteRate ?? 0;
+                this._hypoFest.HypoDarlehen.ZinsKumulu = this.ZinsKumulu ?? false;
+                this._hypoFest.HypoDarlehen.BereitZinsAt = this.BereitZinsAt ?? false;
+                this._hypoFest.HypoDarlehen.Wertermittlung = ((double) (this.Wertermittlung ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.Restschuldversicherung = ((double) (this.Restschuldversicherung ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.SonstigeGebuehren = ((double) (this.SonstigeGebuehren ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.LfdGeb = ((double) (this.LfdGeb ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.LfdGebBeginn = FinanzUtils.NoTime(this.LfdGebBeginn ?? DateTime.Today);
+                this._hypoFest.HypoDarlehen.LfdGebIntervall = (TBuchungsIntervall) (this.LfdGebIntervall ?? 0);
+                this._hypoFest.HypoDarlehen.LfdGebMitFinaz = this.LfdGebMitFinaz ?? true;
+                this._hypoFest.HypoDarlehen.LfdGeb2 = ((double) (this.LfdGeb2 ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.LfdGebBeginn2 = FinanzUtils.NoTime(this.LfdGebBeginn2 ?? DateTime.Today);
+                this._hypoFest.HypoDarlehen.LfdGebIntervall2 = (TBuchungsIntervall) (this.LfdGebIntervall2 ?? 0);
+                this._hypoFest.HypoDarlehen.LfdGebMitFinaz2 = this.LfdGebMitFinaz2 ?? true;
+                this._hypoFest.HypoDarlehen.EinGeb = ((double) (this.EinGeb ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.EinGebMitFinanz = this.EinGebMitFinaz ?? true;
+                this._hypoFest.HypoDarlehen.EinGebZuschlag = this.EinGebZuschlag ?? true;
+                this._hypoFest.HypoDarlehen.EinGeb2 = ((double) (this.EinGeb2 ?? new decimal())) / uFaktor;
+                this._hypoFest.HypoDarlehen.EinGebMitFinanz2 = this.EinGebMitFinaz2 ?? true;
+                this._hypoFest.HypoDarlehen.EinGebZuschlag2 = this.EinGebZuschlag2 ?? true;
+                this._hypoFest.HypoDarlehen.BereitstellungsZinsen = (double) (this.BereitstellungsZinsen ?? new decimal());
+                this._hypoFest.HypoDarlehen.BZinsfreieMonate = this.BZinsfreieMonate ?? 0;
+                this._hypoFest.HypoDarlehen.TeilZuschlag = (double) (this.TeilZuschlag ?? new decimal());
+                this._hypoFest.HypoDarlehen.TeilZinsZuschlag = (double) (this.TeilZinsZuschlag ?? new decimal());
+                this._hypoFest.HypoDarlehen.Abloesung = this.Abloesung ?? true;
+                this._hypoFest.HypoDarlehen.AblDBIndex = this.AbloeseDBID ?? 0;
+                this._hypoFest.HypoDarlehen.AblTyp = this.AbloeseTyp ?? 0;
                 // The early-repayment date and fee are copied only when a date is stored;
                 // otherwise the object keeps its own defaults for both.
-                if (thisHypoth.VorfaelligDate != null)
+                if (this.VorfaelligDate != null)
                 {
-                    this._hypoFest.HypoDarlehen.VorfaelligDate = FinanzUtils.NoTime(thisHypoth.VorfaelligDate ?? DateTime.Today);
-                    this._hypoFest.HypoDarlehen.VorfaelligGeb = ((double)(thisHypoth.VorfaelligGeb ?? new decimal())) / uFaktor;
+                    this._hypoFest.HypoDarlehen.VorfaelligDate = FinanzUtils.NoTime(this.VorfaelligDate ?? DateTime.Today);
+                    this._hypoFest.HypoDarlehen.VorfaelligGeb = ((double)(this.VorfaelligGeb ?? new decimal())) / uFaktor;
                 }
                 // Text fields are copied only when present, so a null leaves the object's default
                 // text in place.
-                if (thisHypoth.Infos != null)
+                if (this.Infos != null)
                 {
-                    this._hypoFest.HypoDarlehen.InFos = thisHypoth.Infos.ToCharArray();
+                    this._hypoFest.HypoDarlehen.InFos = this.Infos.ToCharArray();
                 }
-                if (thisHypoth.Notizen != null)
+                if (this.Notizen != null)
                 {
-                    this._hypoFest.HypoDarlehen.Notizen = thisHypoth.Notizen;
+                    this._hypoFest.HypoDarlehen.Notizen = this.Notizen;
                 }
-                this._hypoFest.HypoDarlehen.TilgSofort = thisHypoth.TilgSofort ?? true;
-                this._hypoFest.HypoDarlehen.TilgVerrechDate = FinanzUtils.NoTime(thisHypoth.TilgVerrechDate ?? DateTime.Today);
-                this._hypoFest.HypoDarlehen.TilgTermin = (TBuchungsIntervall) (thisHypoth.TilgTermin ?? 0);
-                this._hypoFest.HypoDarlehen.TMNTermin = (TBuchungsArt) (thisHypoth.TMNTermin ?? 0);
-                this._hypoFest.HypoDarlehen.RateRestschuld = thisHypoth.RateRestschuld ?? true;
-                this._hypoFest.HypoDarlehen.ZinsNachFest = (double) (thisHypoth.ZinsNachFest ?? new decimal());
+                this._hypoFest.HypoDarlehen.TilgSofort = this.TilgSofort ?? true;
+                this._hypoFest.HypoDarlehen.TilgVerrechDate = FinanzUtils.NoTime(this.TilgVerrechDate ?? DateTime.Today);
+                this._hypoFest.HypoDarlehen.TilgTermin = (TBuchungsIntervall) (this.TilgTermin ?? 0);
+                this._hypoFest.HypoDarlehen.TMNTermin = (TBuchungsArt) (this.TMNTermin ?? 0);
+                this._hypoFest.HypoDarlehen.RateRestschuld = this.RateRestschuld ?? true;
+                this._hypoFest.HypoDarlehen.ZinsNachFest = (double) (this.ZinsNachFest ?? new decimal());
                 // Convert.ToByte throws an OverflowException when the stored value is outside 0 to
                 // 255.
-                this._hypoFest.HypoDarlehen.Usance = Convert.ToByte(thisHypoth.Usance ?? 0);
+                this._hypoFest.HypoDarlehen.Usance = Convert.ToByte(this.Usance ?? 0);
                 // Each special repayment row becomes one entry, with its amount scaled by the
                 // factor. The rows are added in the collection's order.
-                foreach (HypothSonder sonder in (IEnumerable) thisHypoth.HypothSonders)
+                foreach (HypothSonder sonder in (IEnumerable) this.HypothSonders)
                 {
                     var sonderZahlung = new TSonderZahlung();
                     sonderZahlung.rTSonderBetraege.Anzahl = sonder.Anzahl ?? 0;
@@ -145,7 +144,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 // Only rows with Posten 2 or 3 are loaded, and any other value is skipped. Posten
                 // 2 goes to TeilZahlungListe and Posten 3 to DatumTilgung, matching the codes the
                 // setter writes. WohnPraem is not scaled by the factor in either direction.
-                foreach (HypothFoerder foerder in (IEnumerable) thisHypoth.HypothFoerders)
+                foreach (HypothFoerder foerder in (IEnumerable) this.HypothFoerders)
                 {
                     var num = foerder.Posten ?? 0;
                     if (num != 2 && num != 3)
@@ -179,7 +178,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             }
             set
             {
-                var thisHypoth = this;
                 // The given object becomes the cache, so the getter returns this same instance
                 // from now on.
                 this._hypoFest = value;
@@ -187,95 +185,95 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                 var darlehen = this._hypoFest.HypoDarlehen;
                 // This record is always stored as a fixed-rate loan that is neither a repayment
                 // loan nor repayment-free.
-                thisHypoth.Variabel = false;
-                thisHypoth.Tilgungsdarlehen = false;
-                thisHypoth.TilgungsFrei = false;
-                thisHypoth.SetBezeichnungSafe(darlehen.Bezeichnung);
-                thisHypoth.Institut = darlehen.Insitut;
-                thisHypoth.Verwendungszweck = darlehen.Verwendungszweck;
+                this.Variabel = false;
+                this.Tilgungsdarlehen = false;
+                this.TilgungsFrei = false;
+                this.SetBezeichnungSafe(darlehen.Bezeichnung);
+                this.Institut = darlehen.Insitut;
+                this.Verwendungszweck = darlehen.Verwendungszweck;
                 // Each double is converted to decimal before it is multiplied, so the product is
                 // exact in decimal. A value too large for decimal throws an OverflowException.
-                thisHypoth.NominalBetrag = (decimal) darlehen.NominalBetrag * (decimal) uFaktor;
-                thisHypoth.NominalZins = (decimal) darlehen.NominalZins;
-                thisHypoth.AnfangstilgungProz = (decimal) darlehen.AnfangstilgungProz;
-                thisHypoth.AnfangsTilgungDEM = (decimal) darlehen.AnfangsTilgungDEM * (decimal) uFaktor;
-                thisHypoth.VertragAbDate = FinanzUtils.NoTime(darlehen.VertragAbDate);
-                thisHypoth.ErsteRateDate = FinanzUtils.NoTime(darlehen.ErsteRateDate);
-                thisHypoth.VMNRatenTermin = (int) darlehen.VMNRatenTermin;
-                thisHypoth.RatenTermin = (int) darlehen.RatenTermin;
-                thisHypoth.VerrechnungsDate = FinanzUtils.NoTime(darlehen.VerrechnungsDate);
-                thisHypoth.VMNTermin = (int) darlehen.VMNTermin;
-                thisHypoth.Termin = (int) darlehen.Termin;
-                thisHypoth.Zinsfestschriebung = darlehen.Zinsfestschreibung;
-                thisHypoth.TilgFreiMonate = darlehen.TilgFreiMonate;
-                thisHypoth.DisagioBetrag = (decimal) darlehen.DisagioBetrag * (decimal) uFaktor;
-                thisHypoth.DisagioProzent = (decimal) darlehen.DisagioProzent;
-                thisHypoth.MitFinanziert = darlehen.MitFinanziert;
-                thisHypoth.KontoFuehrungsgebuehr = (decimal) darlehen.KontoFuehrungsgebuehr * (decimal) uFaktor;
-                thisHypoth.KontenGebMitFinanz = darlehen.KontenGebMitFinanz;
-                thisHypoth.KtoGebIntervall = (int) darlehen.KontoGebIntervall;
-                thisHypoth.KreditGebuehrDEM = (decimal) darlehen.KreditGebuehrDEM * (decimal) uFaktor;
-                thisHypoth.KreditGebuehrProz = (decimal) darlehen.KreditGebuehrProz;
-                thisHypoth.KreditgebMitFinanz = darlehen.KreditGebMitFinanz;
-                thisHypoth.KreditGebAbschlag = darlehen.KreditGebAbschlag;
-                thisHypoth.CAPGebuehrDEM = decimal.Zero;
-                thisHypoth.CAPGebuehrProz = decimal.Zero;
-                thisHypoth.CAPgebMitFinanz = false;
-                thisHypoth.CAPGebAbschlag = false;
-                thisHypoth.ZinsEndfaellig = false;
-                thisHypoth.HoeheErsteRate = darlehen.HoeheErsteRate;
-                thisHypoth.ZinsKumulu = darlehen.ZinsKumulu;
-                thisHypoth.BereitZinsAt = darlehen.BereitZinsAt;
-                thisHypoth.Wertermittlung = (decimal) darlehen.Wertermittlung * (decimal) uFaktor;
-                thisHypoth.Restschuldversicherung = (decimal) darlehen.Restschuldversicherung * (decimal) uFaktor;
-                thisHypoth.SonstigeGebuehren = (decimal) darlehen.SonstigeGebuehren * (decimal) uFaktor;
-                thisHypoth.LfdGeb = (decimal) darlehen.LfdGeb * (decimal) uFaktor;
-                thisHypoth.LfdGebBeginn = FinanzUtils.NoTime(darlehen.LfdGebBeginn);
-                thisHypoth.LfdGebIntervall = (int) darlehen.LfdGebIntervall;
-                thisHypoth.LfdGebMitFinaz = darlehen.LfdGebMitFinaz;
-                thisHypoth.LfdGeb2 = (decimal) darlehen.LfdGeb2 * (decimal) uFaktor;
-                thisHypoth.LfdGebBeginn2 = FinanzUtils.NoTime(darlehen.LfdGebBeginn2);
-                thisHypoth.LfdGebIntervall2 = (int) darlehen.LfdGebIntervall2;
-                thisHypoth.LfdGebMitFinaz2 = darlehen.LfdGebMitFinaz2;
-                thisHypoth.EinGeb = (decimal) darlehen.EinGeb * (decimal) uFaktor;
-                thisHypoth.EinGebMitFinaz = darlehen.EinGebMitFinanz;
-                thisHypoth.EinGebZuschlag = darlehen.EinGebZuschlag;
-                thisHypoth.EinGeb2 = (decimal) darlehen.EinGeb2 * (decimal) uFaktor;
-                thisHypoth.EinGebMitFinaz2 = darlehen.EinGebMitFinanz2;
-                thisHypoth.EinGebZuschlag2 = darlehen.EinGebZuschlag2;
-                thisHypoth.BereitstellungsZinsen = (decimal) darlehen.BereitstellungsZinsen;
-                thisHypoth.BZinsfreieMonate = darlehen.BZinsfreieMonate;
-                thisHypoth.TeilZuschlag = (decimal) darlehen.TeilZuschlag;
-                thisHypoth.TeilZinsZuschlag = (decimal) darlehen.TeilZinsZuschlag;
-                thisHypoth.Abloesung = darlehen.Abloesung;
-                thisHypoth.AbloeseDBID = darlehen.AblDBIndex;
-                thisHypoth.AbloeseTyp = darlehen.AblTyp;
+                this.NominalBetrag = (decimal) darlehen.NominalBetrag * (decimal) uFaktor;
+                this.NominalZins = (decimal) darlehen.NominalZins;
+                this.AnfangstilgungProz = (decimal) darlehen.AnfangstilgungProz;
+                this.AnfangsTilgungDEM = (decimal) darlehen.AnfangsTilgungDEM * (decimal) uFaktor;
+                this.VertragAbDate = FinanzUtils.NoTime(darlehen.VertragAbDate);
+                this.ErsteRateDate = FinanzUtils.NoTime(darlehen.ErsteRateDate);
+                this.VMNRatenTermin = (int) darlehen.VMNRatenTermin;
+                this.RatenTermin = (int) darlehen.RatenTermin;
+                this.VerrechnungsDate = FinanzUtils.NoTime(darlehen.VerrechnungsDate);
+                this.VMNTermin = (int) darlehen.VMNTermin;
+                this.Termin = (int) darlehen.Termin;
+                this.Zinsfestschriebung = darlehen.Zinsfestschreibung;
+                this.TilgFreiMonate = darlehen.TilgFreiMonate;
+                this.DisagioBetrag = (decimal) darlehen.DisagioBetrag * (decimal) uFaktor;
+                this.DisagioProzent = (decimal) darlehen.DisagioProzent;
+                this.MitFinanziert = darlehen.MitFinanziert;
+                this.KontoFuehrungsgebuehr = (decimal) darlehen.KontoFuehrungsgebuehr * (decimal) uFaktor;
+                this.KontenGebMitFinanz = darlehen.KontenGebMitFinanz;
+                this.KtoGebIntervall = (int) darlehen.KontoGebIntervall;
+                this.KreditGebuehrDEM = (decimal) darlehen.KreditGebuehrDEM * (decimal) uFaktor;
+                this.KreditGebuehrProz = (decimal) darlehen.KreditGebuehrProz;
+                this.KreditgebMitFinanz = darlehen.KreditGebMitFinanz;
+                this.KreditGebAbschlag = darlehen.KreditGebAbschlag;
+                this.CAPGebuehrDEM = decimal.Zero;
+                this.CAPGebuehrProz = decimal.Zero;
+                this.CAPgebMitFinanz = false;
+                this.CAPGebAbschlag = false;
+                this.ZinsEndfaellig = false;
+                this.HoeheErsteRate = darlehen.HoeheErsteRate;
+                this.ZinsKumulu = darlehen.ZinsKumulu;
+                this.BereitZinsAt = darlehen.BereitZinsAt;
+                this.Wertermittlung = (decimal) darlehen.Wertermittlung * (decimal) uFaktor;
+                this.Restschuldversicherung = (decimal) darlehen.Restschuldversicherung * (decimal) uFaktor;
+                this.SonstigeGebuehren = (decimal) darlehen.SonstigeGebuehren * (decimal) uFaktor;
+                this.LfdGeb = (decimal) darlehen.LfdGeb * (decimal) uFaktor;
+                this.LfdGebBeginn = FinanzUtils.NoTime(darlehen.LfdGebBeginn);
+                this.LfdGebIntervall = (int) darlehen.LfdGebIntervall;
+                this.LfdGebMitFinaz = darlehen.LfdGebMitFinaz;
+                this.LfdGeb2 = (decimal) darlehen.LfdGeb2 * (decimal) uFaktor;
+                this.LfdGebBeginn2 = FinanzUtils.NoTime(darlehen.LfdGebBeginn2);
+                this.LfdGebIntervall2 = (int) darlehen.LfdGebIntervall2;
+                this.LfdGebMitFinaz2 = darlehen.LfdGebMitFinaz2;
+                this.EinGeb = (decimal) darlehen.EinGeb * (decimal) uFaktor;
+                this.EinGebMitFinaz = darlehen.EinGebMitFinanz;
+                this.EinGebZuschlag = darlehen.EinGebZuschlag;
+                this.EinGeb2 = (decimal) darlehen.EinGeb2 * (decimal) uFaktor;
+                this.EinGebMitFinaz2 = darlehen.EinGebMitFinanz2;
+                this.EinGebZuschlag2 = darlehen.EinGebZuschlag2;
+                this.BereitstellungsZinsen = (decimal) darlehen.BereitstellungsZinsen;
+                this.BZinsfreieMonate = darlehen.BZinsfreieMonate;
+                this.TeilZuschlag = (decimal) darlehen.TeilZuschlag;
+                this.TeilZinsZuschlag = (decimal) darlehen.TeilZinsZuschlag;
+                this.Abloesung = darlehen.Abloesung;
+                this.AbloeseDBID = darlehen.AblDBIndex;
+                this.AbloeseTyp = darlehen.AblTyp;
                 // Written without a null check, so the record always gets a date and fee here,
                 // even when the getter skipped them.
-                thisHypoth.VorfaelligDate = FinanzUtils.NoTime(darlehen.VorfaelligDate);
-                thisHypoth.VorfaelligGeb = (decimal) darlehen.VorfaelligGeb * (decimal) uFaktor;
+                this.VorfaelligDate = FinanzUtils.NoTime(darlehen.VorfaelligDate);
+                this.VorfaelligGeb = (decimal) darlehen.VorfaelligGeb * (decimal) uFaktor;
                 // A null text from the object is stored as an empty string, never as null.
-                thisHypoth.Infos = "";
+                this.Infos = "";
                 if (darlehen.InFos != null)
                 {
-                    thisHypoth.Infos = new string(darlehen.InFos);
+                    this.Infos = new string(darlehen.InFos);
                 }
-                thisHypoth.Notizen = "";
+                this.Notizen = "";
                 if (darlehen.Notizen != null)
                 {
-                    thisHypoth.Notizen = darlehen.Notizen;
+                    this.Notizen = darlehen.Notizen;
                 }
-                thisHypoth.TilgSofort = darlehen.TilgSofort;
-                thisHypoth.TilgVerrechDate = FinanzUtils.NoTime(darlehen.TilgVerrechDate);
-                thisHypoth.TilgTermin = (int) darlehen.TilgTermin;
-                thisHypoth.TMNTermin = (int) darlehen.TMNTermin;
-                thisHypoth.RateRestschuld = darlehen.RateRestschuld;
-                thisHypoth.ZinsNachFest = (decimal) darlehen.ZinsNachFest;
-                thisHypoth.Usance = darlehen.Usance;
+                this.TilgSofort = darlehen.TilgSofort;
+                this.TilgVerrechDate = FinanzUtils.NoTime(darlehen.TilgVerrechDate);
+                this.TilgTermin = (int) darlehen.TilgTermin;
+                this.TMNTermin = (int) darlehen.TMNTermin;
+                this.RateRestschuld = darlehen.RateRestschuld;
+                this.ZinsNachFest = (decimal) darlehen.ZinsNachFest;
+                this.Usance = darlehen.Usance;
                 // The old child rows are removed first, so each write leaves only the current
                 // list. Leaving this out would pile up duplicate rows with every save.
-                thisHypoth.DeleteHypothSonder();
-                thisHypoth.DeleteHypothFoerder();
+                this.DeleteHypothSonder();
+                this.DeleteHypothFoerder();
                 foreach (TSonderZahlung sonderZahlung in (IEnumerable) darlehen.SonderTilgung)
                 {
                     // Setting Hypoth links the new row to this record. A row whose comment is null
@@ -289,7 +287,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     {
                         sonder.sComment = sonderZahlung.rTSonderBetraege.sComment;
                     }
-                    sonder.Hypoth = thisHypoth;
+                    sonder.Hypoth = this;
                 }
                 foreach (TFoerderZahlung foerderZahlung in (IEnumerable) darlehen.TeilZahlungListe)
                 {
@@ -298,7 +296,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     foerder.WohnPraem = (decimal) foerderZahlung.rTFoerderung.WohnPraem;
                     foerder.Jahr = FinanzUtils.NoTime(foerderZahlung.rTFoerderung.Jahr);
                     foerder.sComment = foerderZahlung.rTFoerderung.sComment;
-                    foerder.Hypoth = thisHypoth;
+                    foerder.Hypoth = this;
                 }
                 foreach (TFoerderZahlung foerderZahlung in (IEnumerable) darlehen.DatumTilgung)
                 {
@@ -307,7 +305,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
                     foerder.WohnPraem = (decimal) foerderZahlung.rTFoerderung.WohnPraem;
                     foerder.Jahr = FinanzUtils.NoTime(foerderZahlung.rTFoerderung.Jahr);
                     foerder.sComment = foerderZahlung.rTFoerderung.sComment;
-                    foerder.Hypoth = thisHypoth;
+                    foerder.Hypoth = this;
                 }
             }
         }

@@ -28,99 +28,98 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 						return _hypoTilgung;
 
 					double UFaktor = FinanzGlobals.GlobalUFaktor;
-					Hypoth rHypoth = this;
 
 					// The object is assigned to the field before it is filled. If any later step
 					// throws, the catch below clears the field again.
 					_hypoTilgung = new KreditTilgObject("Dummy",true);
-					this._hypoTilgung.Bezeichnung = rHypoth.Bezeichnung;
-					this._hypoTilgung.DBIndex = rHypoth.HypothID;
+					this._hypoTilgung.Bezeichnung = this.Bezeichnung;
+					this._hypoTilgung.DBIndex = this.HypothID;
 					this._hypoTilgung.Variabel = true;
-					this._hypoTilgung.HypoDarlehen.Bezeichnung = rHypoth.Bezeichnung;
-					this._hypoTilgung.HypoDarlehen.Insitut = rHypoth.Institut;
-					this._hypoTilgung.HypoDarlehen.Verwendungszweck = rHypoth.Verwendungszweck;
+					this._hypoTilgung.HypoDarlehen.Bezeichnung = this.Bezeichnung;
+					this._hypoTilgung.HypoDarlehen.Insitut = this.Institut;
+					this._hypoTilgung.HypoDarlehen.Verwendungszweck = this.Verwendungszweck;
 					// Stored amounts are divided by the global currency factor, and the setter
 					// multiplies them back. With a factor of 2, a stored 100000 becomes 50000 here
 					// and is written back as 100000.
-					this._hypoTilgung.HypoDarlehen.NominalBetrag = (Double)(rHypoth.NominalBetrag ?? 0M) / UFaktor;
+					this._hypoTilgung.HypoDarlehen.NominalBetrag = (Double)(this.NominalBetrag ?? 0M) / UFaktor;
 					// Percentages and rates are copied without the factor; only money amounts are
 					// scaled.
-					this._hypoTilgung.HypoDarlehen.NominalZins = (Double)(rHypoth.NominalZins ?? 0M);
-					this._hypoTilgung.HypoDarlehen.AnfangstilgungProz = (Double)(rHypoth.AnfangstilgungProz ?? 0M);
-					this._hypoTilgung.HypoDarlehen.AnfangsTilgungDEM = (Double)(rHypoth.AnfangsTilgungDEM ?? 0M) / UFaktor;
+					this._hypoTilgung.HypoDarlehen.NominalZins = (Double)(this.NominalZins ?? 0M);
+					this._hypoTilgung.HypoDarlehen.AnfangstilgungProz = (Double)(this.AnfangstilgungProz ?? 0M);
+					this._hypoTilgung.HypoDarlehen.AnfangsTilgungDEM = (Double)(this.AnfangsTilgungDEM ?? 0M) / UFaktor;
 					// A missing date becomes today, with the time part removed by NoTime, so the
 					// schedule always has a start date.
-					this._hypoTilgung.HypoDarlehen.VertragAbDate = FinanzUtils.NoTime(rHypoth.VertragAbDate ?? DateTime.Today);
-					this._hypoTilgung.HypoDarlehen.ErsteRateDate = FinanzUtils.NoTime(rHypoth.ErsteRateDate ?? DateTime.Today);
+					this._hypoTilgung.HypoDarlehen.VertragAbDate = FinanzUtils.NoTime(this.VertragAbDate ?? DateTime.Today);
+					this._hypoTilgung.HypoDarlehen.ErsteRateDate = FinanzUtils.NoTime(this.ErsteRateDate ?? DateTime.Today);
 					// A missing code becomes 0, cast to the enum; the enum value for 0 then acts
 					// as the default.
-					this._hypoTilgung.HypoDarlehen.VMNRatenTermin = (TBuchungsArt)(rHypoth.VMNRatenTermin ?? 0);
-					this._hypoTilgung.HypoDarlehen.RatenTermin = (TBuchungsIntervall)(rHypoth.RatenTermin ?? 0);
-					this._hypoTilgung.HypoDarlehen.VerrechnungsDate = FinanzUtils.NoTime(rHypoth.VerrechnungsDate ?? DateTime.Today);
-					this._hypoTilgung.HypoDarlehen.VMNTermin = (TBuchungsArt)(rHypoth.VMNTermin ?? 0);
-					this._hypoTilgung.HypoDarlehen.Termin = (TBuchungsIntervall)(rHypoth.Termin ?? 0);
-					this._hypoTilgung.HypoDarlehen.Zinsfestschreibung = rHypoth.Zinsfestschriebung ?? 0;
-					this._hypoTilgung.HypoDarlehen.TilgFreiMonate = rHypoth.TilgFreiMonate ?? 0;
+					this._hypoTilgung.HypoDarlehen.VMNRatenTermin = (TBuchungsArt)(this.VMNRatenTermin ?? 0);
+					this._hypoTilgung.HypoDarlehen.RatenTermin = (TBuchungsIntervall)(this.RatenTermin ?? 0);
+					this._hypoTilgung.HypoDarlehen.VerrechnungsDate = FinanzUtils.NoTime(this.VerrechnungsDate ?? DateTime.Today);
+					this._hypoTilgung.HypoDarlehen.VMNTermin = (TBuchungsArt)(this.VMNTermin ?? 0);
+					this._hypoTilgung.HypoDarlehen.Termin = (TBuchungsIntervall)(this.Termin ?? 0);
+					this._hypoTilgung.HypoDarlehen.Zinsfestschreibung = this.Zinsfestschriebung ?? 0;
+					this._hypoTilgung.HypoDarlehen.TilgFreiMonate = this.TilgFreiMonate ?? 0;
 					// From here on, most nullable fields are read with .Value. A null in any of
 					// them throws InvalidOperationException, which the catch below logs, and the
 					// getter then returns null.
-					this._hypoTilgung.HypoDarlehen.DisagioBetrag = (Double)rHypoth.DisagioBetrag.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.DisagioProzent = (Double)rHypoth.DisagioProzent.Value;
-					this._hypoTilgung.HypoDarlehen.MitFinanziert = rHypoth.MitFinanziert.Value;
-					this._hypoTilgung.HypoDarlehen.KontoFuehrungsgebuehr = (Double)rHypoth.KontoFuehrungsgebuehr.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.KontenGebMitFinanz = rHypoth.KontenGebMitFinanz.Value;
-					this._hypoTilgung.HypoDarlehen.KontoGebIntervall = (TBuchungsIntervall)rHypoth.KtoGebIntervall.Value;
-					this._hypoTilgung.HypoDarlehen.KreditGebuehrDEM = (Double)rHypoth.KreditGebuehrDEM.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.KreditGebuehrProz = (Double)rHypoth.KreditGebuehrProz.Value;
-					this._hypoTilgung.HypoDarlehen.KreditGebMitFinanz = rHypoth.KreditgebMitFinanz.Value;
-					this._hypoTilgung.HypoDarlehen.KreditGebAbschlag = rHypoth.KreditGebAbschlag.Value;
-					this._hypoTilgung.HypoDarlehen.CAPGebuehrDEM = (Double)rHypoth.CAPGebuehrDEM.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.CAPGebuehrProz = (Double)rHypoth.CAPGebuehrProz.Value;
-					this._hypoTilgung.HypoDarlehen.CAPGebMitFinanz = rHypoth.CAPgebMitFinanz.Value;
-					this._hypoTilgung.HypoDarlehen.CAPGebAbschlag = rHypoth.CAPGebAbschlag.Value;
-					this._hypoTilgung.HypoDarlehen.ZinsEndfaellig = rHypoth.ZinsEndfaellig.Value;
-					this._hypoTilgung.HypoDarlehen.BereitZinsAt = rHypoth.BereitZinsAt.Value;
-					this._hypoTilgung.HypoDarlehen.Wertermittlung = (Double)rHypoth.Wertermittlung.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.Restschuldversicherung = (Double)rHypoth.Restschuldversicherung.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.SonstigeGebuehren = (Double)rHypoth.SonstigeGebuehren.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.LfdGeb = (Double)rHypoth.LfdGeb.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.LfdGebBeginn = FinanzUtils.NoTime(rHypoth.LfdGebBeginn ?? DateTime.Today);
-					this._hypoTilgung.HypoDarlehen.LfdGebIntervall = (TBuchungsIntervall)rHypoth.LfdGebIntervall.Value;
-					this._hypoTilgung.HypoDarlehen.LfdGebMitFinaz = rHypoth.LfdGebMitFinaz.Value;
-					this._hypoTilgung.HypoDarlehen.LfdGeb2 = (Double)rHypoth.LfdGeb2.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.LfdGebBeginn2 = FinanzUtils.NoTime(rHypoth.LfdGebBeginn2 ?? DateTime.Today);
-					this._hypoTilgung.HypoDarlehen.LfdGebIntervall2 = (TBuchungsIntervall)rHypoth.LfdGebIntervall2.Value;
-					this._hypoTilgung.HypoDarlehen.LfdGebMitFinaz2 = rHypoth.LfdGebMitFinaz2.Value;
-					this._hypoTilgung.HypoDarlehen.EinGeb = (Double)rHypoth.EinGeb.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.EinGebMitFinanz = rHypoth.EinGebMitFinaz.Value;
-					this._hypoTilgung.HypoDarlehen.EinGebZuschlag = rHypoth.EinGebZuschlag.Value;
-					this._hypoTilgung.HypoDarlehen.EinGeb2 = (Double)rHypoth.EinGeb2.Value / UFaktor;
-					this._hypoTilgung.HypoDarlehen.EinGebMitFinanz2 = rHypoth.EinGebMitFinaz2.Value;
-					this._hypoTilgung.HypoDarlehen.EinGebZuschlag2 = rHypoth.EinGebZuschlag2.Value;
-					this._hypoTilgung.HypoDarlehen.BereitstellungsZinsen = (Double)rHypoth.BereitstellungsZinsen.Value;
-					this._hypoTilgung.HypoDarlehen.BZinsfreieMonate = rHypoth.BZinsfreieMonate.Value;
-					this._hypoTilgung.HypoDarlehen.TeilZuschlag = (Double)rHypoth.TeilZuschlag.Value;
-					this._hypoTilgung.HypoDarlehen.TeilZinsZuschlag = (Double)rHypoth.TeilZinsZuschlag.Value;
-					this._hypoTilgung.HypoDarlehen.Abloesung = rHypoth.Abloesung.Value;
-					this._hypoTilgung.HypoDarlehen.AblDBIndex = rHypoth.AbloeseDBID.Value;
-					this._hypoTilgung.HypoDarlehen.AblTyp = rHypoth.AbloeseTyp.Value;
-					this._hypoTilgung.HypoDarlehen.VorfaelligDate = FinanzUtils.NoTime(rHypoth.VorfaelligDate ?? DateTime.Today);
-					this._hypoTilgung.HypoDarlehen.VorfaelligGeb = (Double)rHypoth.VorfaelligGeb.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.DisagioBetrag = (Double)this.DisagioBetrag.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.DisagioProzent = (Double)this.DisagioProzent.Value;
+					this._hypoTilgung.HypoDarlehen.MitFinanziert = this.MitFinanziert.Value;
+					this._hypoTilgung.HypoDarlehen.KontoFuehrungsgebuehr = (Double)this.KontoFuehrungsgebuehr.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.KontenGebMitFinanz = this.KontenGebMitFinanz.Value;
+					this._hypoTilgung.HypoDarlehen.KontoGebIntervall = (TBuchungsIntervall)this.KtoGebIntervall.Value;
+					this._hypoTilgung.HypoDarlehen.KreditGebuehrDEM = (Double)this.KreditGebuehrDEM.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.KreditGebuehrProz = (Double)this.KreditGebuehrProz.Value;
+					this._hypoTilgung.HypoDarlehen.KreditGebMitFinanz = this.KreditgebMitFinanz.Value;
+					this._hypoTilgung.HypoDarlehen.KreditGebAbschlag = this.KreditGebAbschlag.Value;
+					this._hypoTilgung.HypoDarlehen.CAPGebuehrDEM = (Double)this.CAPGebuehrDEM.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.CAPGebuehrProz = (Double)this.CAPGebuehrProz.Value;
+					this._hypoTilgung.HypoDarlehen.CAPGebMitFinanz = this.CAPgebMitFinanz.Value;
+					this._hypoTilgung.HypoDarlehen.CAPGebAbschlag = this.CAPGebAbschlag.Value;
+					this._hypoTilgung.HypoDarlehen.ZinsEndfaellig = this.ZinsEndfaellig.Value;
+					this._hypoTilgung.HypoDarlehen.BereitZinsAt = this.BereitZinsAt.Value;
+					this._hypoTilgung.HypoDarlehen.Wertermittlung = (Double)this.Wertermittlung.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.Restschuldversicherung = (Double)this.Restschuldversicherung.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.SonstigeGebuehren = (Double)this.SonstigeGebuehren.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.LfdGeb = (Double)this.LfdGeb.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.LfdGebBeginn = FinanzUtils.NoTime(this.LfdGebBeginn ?? DateTime.Today);
+					this._hypoTilgung.HypoDarlehen.LfdGebIntervall = (TBuchungsIntervall)this.LfdGebIntervall.Value;
+					this._hypoTilgung.HypoDarlehen.LfdGebMitFinaz = this.LfdGebMitFinaz.Value;
+					this._hypoTilgung.HypoDarlehen.LfdGeb2 = (Double)this.LfdGeb2.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.LfdGebBeginn2 = FinanzUtils.NoTime(this.LfdGebBeginn2 ?? DateTime.Today);
+					this._hypoTilgung.HypoDarlehen.LfdGebIntervall2 = (TBuchungsIntervall)this.LfdGebIntervall2.Value;
+					this._hypoTilgung.HypoDarlehen.LfdGebMitFinaz2 = this.LfdGebMitFinaz2.Value;
+					this._hypoTilgung.HypoDarlehen.EinGeb = (Double)this.EinGeb.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.EinGebMitFinanz = this.EinGebMitFinaz.Value;
+					this._hypoTilgung.HypoDarlehen.EinGebZuschlag = this.EinGebZuschlag.Value;
+					this._hypoTilgung.HypoDarlehen.EinGeb2 = (Double)this.EinGeb2.Value / UFaktor;
+					this._hypoTilgung.HypoDarlehen.EinGebMitFinanz2 = this.EinGebMitFinaz2.Value;
+					this._hypoTilgung.HypoDarlehen.EinGebZuschlag2 = this.EinGebZuschlag2.Value;
+					this._hypoTilgung.HypoDarlehen.BereitstellungsZinsen = (Double)this.BereitstellungsZinsen.Value;
+					this._hypoTilgung.HypoDarlehen.BZinsfreieMonate = this.BZinsfreieMonate.Value;
+					this._hypoTilgung.HypoDarlehen.TeilZuschlag = (Double)this.TeilZuschlag.Value;
+					this._hypoTilgung.HypoDarlehen.TeilZinsZuschlag = (Double)this.TeilZinsZuschlag.Value;
+					this._hypoTilgung.HypoDarlehen.Abloesung = this.Abloesung.Value;
+					this._hypoTilgung.HypoDarlehen.AblDBIndex = this.AbloeseDBID.Value;
+					this._hypoTilgung.HypoDarlehen.AblTyp = this.AbloeseTyp.Value;
+					this._hypoTilgung.HypoDarlehen.VorfaelligDate = FinanzUtils.NoTime(this.VorfaelligDate ?? DateTime.Today);
+					this._hypoTilgung.HypoDarlehen.VorfaelligGeb = (Double)this.VorfaelligGeb.Value / UFaktor;
 					// Infos is stored as a string but held as a char array in the loan object; a
 					// null string leaves the array untouched.
-					if (rHypoth.Infos != null)
-						this._hypoTilgung.HypoDarlehen.InFos = rHypoth.Infos.ToCharArray();
-					if (rHypoth.Notizen != null)
-						this._hypoTilgung.HypoDarlehen.Notizen = rHypoth.Notizen;
-					this._hypoTilgung.HypoDarlehen.TilgSofort = rHypoth.TilgSofort.Value;
-					this._hypoTilgung.HypoDarlehen.TilgVerrechDate = FinanzUtils.NoTime(rHypoth.TilgVerrechDate ?? DateTime.Today);
-					this._hypoTilgung.HypoDarlehen.TilgTermin = (TBuchungsIntervall)rHypoth.TilgTermin.Value;
-					this._hypoTilgung.HypoDarlehen.TMNTermin = (TBuchungsArt)rHypoth.TMNTermin.Value;
-					this._hypoTilgung.HypoDarlehen.ZinsNachFest = (Double)rHypoth.ZinsNachFest.Value;
-					this._hypoTilgung.HypoDarlehen.Usance = rHypoth.Usance.Value;
+					if (this.Infos != null)
+						this._hypoTilgung.HypoDarlehen.InFos = this.Infos.ToCharArray();
+					if (this.Notizen != null)
+						this._hypoTilgung.HypoDarlehen.Notizen = this.Notizen;
+					this._hypoTilgung.HypoDarlehen.TilgSofort = this.TilgSofort.Value;
+					this._hypoTilgung.HypoDarlehen.TilgVerrechDate = FinanzUtils.NoTime(this.TilgVerrechDate ?? DateTime.Today);
+					this._hypoTilgung.HypoDarlehen.TilgTermin = (TBuchungsIntervall)this.TilgTermin.Value;
+					this._hypoTilgung.HypoDarlehen.TMNTermin = (TBuchungsArt)this.TMNTermin.Value;
+					this._hypoTilgung.HypoDarlehen.ZinsNachFest = (Double)this.ZinsNachFest.Value;
+					this._hypoTilgung.HypoDarlehen.Usance = this.Usance.Value;
 					// Each stored special repayment becomes one TSonderZahlung. Its amount is
 					// scaled by the factor, and a missing date becomes today.
-					foreach (var plan in rHypoth.HypothSonders)
+					foreach (var plan in this.HypothSonders)
 					{
 						var newSZ = new TSonderZahlung(null);
 						newSZ.rTSonderBetraege.Anzahl = plan.Anzahl.Value;
@@ -133,7 +132,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					// The subsidy rows share one table, and Posten picks the target list. 1 means
 					// interest dates, 2 means part payments and 3 means repayment dates. The
 					// setter writes the same codes back.
-					foreach (var plan in rHypoth.HypothFoerders)
+					foreach (var plan in this.HypothFoerders)
 					{
 						var newSZ = new TFoerderZahlung(null);
 
@@ -178,99 +177,98 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 			// instance with the given value.
 			set
 			{
-				Hypoth rHypoth = this;
 				_hypoTilgung = value;
 				HypothSonder plan;
 				Double UFaktor = FinanzGlobals.GlobalUFaktor;
 
 				// The stored record is always marked as a variable repayment loan, whatever the
 				// given object says.
-				rHypoth.TilgungsFrei = false;
-				rHypoth.Tilgungsdarlehen = true;
-				rHypoth.Variabel = true;
+				this.TilgungsFrei = false;
+				this.Tilgungsdarlehen = true;
+				this.Variabel = true;
 				// The name goes through SetBezeichnungSafe instead of a direct assignment to the
 				// property.
-				rHypoth.SetBezeichnungSafe(this._hypoTilgung.HypoDarlehen.Bezeichnung);
-				rHypoth.Institut = this._hypoTilgung.HypoDarlehen.Insitut;
-				rHypoth.Verwendungszweck = this._hypoTilgung.HypoDarlehen.Verwendungszweck;
+				this.SetBezeichnungSafe(this._hypoTilgung.HypoDarlehen.Bezeichnung);
+				this.Institut = this._hypoTilgung.HypoDarlehen.Insitut;
+				this.Verwendungszweck = this._hypoTilgung.HypoDarlehen.Verwendungszweck;
 				// The conversion to decimal comes before the multiplication by the factor, so the
 				// product is computed in decimal.
-				rHypoth.NominalBetrag = (Decimal)this._hypoTilgung.HypoDarlehen.NominalBetrag * (Decimal)UFaktor;
-				rHypoth.NominalZins = (Decimal)this._hypoTilgung.HypoDarlehen.NominalZins;
-				rHypoth.AnfangstilgungProz = (Decimal)this._hypoTilgung.HypoDarlehen.AnfangstilgungProz;
-				rHypoth.AnfangsTilgungDEM = (Decimal)this._hypoTilgung.HypoDarlehen.AnfangsTilgungDEM * (Decimal)UFaktor;
-				rHypoth.VertragAbDate = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.VertragAbDate);
-				rHypoth.ErsteRateDate = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.ErsteRateDate);
-				rHypoth.VMNRatenTermin = (Int32)this._hypoTilgung.HypoDarlehen.VMNRatenTermin;
-				rHypoth.RatenTermin = (Int32)this._hypoTilgung.HypoDarlehen.RatenTermin;
-				rHypoth.VerrechnungsDate = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.VerrechnungsDate);
-				rHypoth.VMNTermin = (Int32)this._hypoTilgung.HypoDarlehen.VMNTermin;
-				rHypoth.Termin = (Int32)this._hypoTilgung.HypoDarlehen.Termin;
-				rHypoth.Zinsfestschriebung = this._hypoTilgung.HypoDarlehen.Zinsfestschreibung;
-				rHypoth.TilgFreiMonate = this._hypoTilgung.HypoDarlehen.TilgFreiMonate;
-				rHypoth.DisagioBetrag = (Decimal)this._hypoTilgung.HypoDarlehen.DisagioBetrag * (Decimal)UFaktor;
-				rHypoth.DisagioProzent = (Decimal)this._hypoTilgung.HypoDarlehen.DisagioProzent;
-				rHypoth.MitFinanziert = this._hypoTilgung.HypoDarlehen.MitFinanziert;
-				rHypoth.KontoFuehrungsgebuehr = (Decimal)this._hypoTilgung.HypoDarlehen.KontoFuehrungsgebuehr * (Decimal)UFaktor;
-				rHypoth.KontenGebMitFinanz = this._hypoTilgung.HypoDarlehen.KontenGebMitFinanz;
-				rHypoth.KtoGebIntervall = (Int32)this._hypoTilgung.HypoDarlehen.KontoGebIntervall;
-				rHypoth.KreditGebuehrDEM = (Decimal)this._hypoTilgung.HypoDarlehen.KreditGebuehrDEM * (Decimal)UFaktor;
-				rHypoth.KreditGebuehrProz = (Decimal)this._hypoTilgung.HypoDarlehen.KreditGebuehrProz;
-				rHypoth.KreditgebMitFinanz = this._hypoTilgung.HypoDarlehen.KreditGebMitFinanz;
-				rHypoth.KreditGebAbschlag = this._hypoTilgung.HypoDarlehen.KreditGebAbschlag;
+				this.NominalBetrag = (Decimal)this._hypoTilgung.HypoDarlehen.NominalBetrag * (Decimal)UFaktor;
+				this.NominalZins = (Decimal)this._hypoTilgung.HypoDarlehen.NominalZins;
+				this.AnfangstilgungProz = (Decimal)this._hypoTilgung.HypoDarlehen.AnfangstilgungProz;
+				this.AnfangsTilgungDEM = (Decimal)this._hypoTilgung.HypoDarlehen.AnfangsTilgungDEM * (Decimal)UFaktor;
+				this.VertragAbDate = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.VertragAbDate);
+				this.ErsteRateDate = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.ErsteRateDate);
+				this.VMNRatenTermin = (Int32)this._hypoTilgung.HypoDarlehen.VMNRatenTermin;
+				this.RatenTermin = (Int32)this._hypoTilgung.HypoDarlehen.RatenTermin;
+				this.VerrechnungsDate = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.VerrechnungsDate);
+				this.VMNTermin = (Int32)this._hypoTilgung.HypoDarlehen.VMNTermin;
+				this.Termin = (Int32)this._hypoTilgung.HypoDarlehen.Termin;
+				this.Zinsfestschriebung = this._hypoTilgung.HypoDarlehen.Zinsfestschreibung;
+				this.TilgFreiMonate = this._hypoTilgung.HypoDarlehen.TilgFreiMonate;
+				this.DisagioBetrag = (Decimal)this._hypoTilgung.HypoDarlehen.DisagioBetrag * (Decimal)UFaktor;
+				this.DisagioProzent = (Decimal)this._hypoTilgung.HypoDarlehen.DisagioProzent;
+				this.MitFinanziert = this._hypoTilgung.HypoDarlehen.MitFinanziert;
+				this.KontoFuehrungsgebuehr = (Decimal)this._hypoTilgung.HypoDarlehen.KontoFuehrungsgebuehr * (Decimal)UFaktor;
+				this.KontenGebMitFinanz = this._hypoTilgung.HypoDarlehen.KontenGebMitFinanz;
+				this.KtoGebIntervall = (Int32)this._hypoTilgung.HypoDarlehen.KontoGebIntervall;
+				this.KreditGebuehrDEM = (Decimal)this._hypoTilgung.HypoDarlehen.KreditGebuehrDEM * (Decimal)UFaktor;
+				this.KreditGebuehrProz = (Decimal)this._hypoTilgung.HypoDarlehen.KreditGebuehrProz;
+				this.KreditgebMitFinanz = this._hypoTilgung.HypoDarlehen.KreditGebMitFinanz;
+				this.KreditGebAbschlag = this._hypoTilgung.HypoDarlehen.KreditGebAbschlag;
 				// The CAP fee fields are always reset to zero or false here, whatever the
 				// calculation object holds.
-				rHypoth.CAPGebuehrDEM = 0M;
-				rHypoth.CAPGebuehrProz = 0M;
-				rHypoth.CAPgebMitFinanz = false;
-				rHypoth.CAPGebAbschlag = false;
-				rHypoth.ZinsEndfaellig = this._hypoTilgung.HypoDarlehen.ZinsEndfaellig;
-				rHypoth.BereitZinsAt = this._hypoTilgung.HypoDarlehen.BereitZinsAt;
-				rHypoth.Wertermittlung = (Decimal)this._hypoTilgung.HypoDarlehen.Wertermittlung * (Decimal)UFaktor;
-				rHypoth.Restschuldversicherung = (Decimal)this._hypoTilgung.HypoDarlehen.Restschuldversicherung * (Decimal)UFaktor;
-				rHypoth.SonstigeGebuehren = (Decimal)this._hypoTilgung.HypoDarlehen.SonstigeGebuehren * (Decimal)UFaktor;
-				rHypoth.LfdGeb = (Decimal)this._hypoTilgung.HypoDarlehen.LfdGeb * (Decimal)UFaktor;
-				rHypoth.LfdGebBeginn = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.LfdGebBeginn);
-				rHypoth.LfdGebIntervall = (Int32)this._hypoTilgung.HypoDarlehen.LfdGebIntervall;
-				rHypoth.LfdGebMitFinaz = this._hypoTilgung.HypoDarlehen.LfdGebMitFinaz;
-				rHypoth.LfdGeb2 = (Decimal)this._hypoTilgung.HypoDarlehen.LfdGeb2 * (Decimal)UFaktor;
-				rHypoth.LfdGebBeginn2 = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.LfdGebBeginn2);
-				rHypoth.LfdGebIntervall2 = (Int32)this._hypoTilgung.HypoDarlehen.LfdGebIntervall2;
-				rHypoth.LfdGebMitFinaz2 = this._hypoTilgung.HypoDarlehen.LfdGebMitFinaz2;
-				rHypoth.EinGeb = (Decimal)this._hypoTilgung.HypoDarlehen.EinGeb * (Decimal)UFaktor;
-				rHypoth.EinGebMitFinaz = this._hypoTilgung.HypoDarlehen.EinGebMitFinanz;
-				rHypoth.EinGebZuschlag = this._hypoTilgung.HypoDarlehen.EinGebZuschlag;
-				rHypoth.EinGeb2 = (Decimal)this._hypoTilgung.HypoDarlehen.EinGeb2 * (Decimal)UFaktor;
-				rHypoth.EinGebMitFinaz2 = this._hypoTilgung.HypoDarlehen.EinGebMitFinanz2;
-				rHypoth.EinGebZuschlag2 = this._hypoTilgung.HypoDarlehen.EinGebZuschlag2;
-				rHypoth.BereitstellungsZinsen = (Decimal)this._hypoTilgung.HypoDarlehen.BereitstellungsZinsen;
-				rHypoth.BZinsfreieMonate = this._hypoTilgung.HypoDarlehen.BZinsfreieMonate;
-				rHypoth.TeilZuschlag = (Decimal)this._hypoTilgung.HypoDarlehen.TeilZuschlag;
-				rHypoth.TeilZinsZuschlag = (Decimal)this._hypoTilgung.HypoDarlehen.TeilZinsZuschlag;
-				rHypoth.Abloesung = this._hypoTilgung.HypoDarlehen.Abloesung;
-				rHypoth.AbloeseDBID = this._hypoTilgung.HypoDarlehen.AblDBIndex;
-				rHypoth.AbloeseTyp = this._hypoTilgung.HypoDarlehen.AblTyp;
-				rHypoth.VorfaelligDate = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.VorfaelligDate);
-				rHypoth.VorfaelligGeb = (Decimal)this._hypoTilgung.HypoDarlehen.VorfaelligGeb * (Decimal)UFaktor;
+				this.CAPGebuehrDEM = 0M;
+				this.CAPGebuehrProz = 0M;
+				this.CAPgebMitFinanz = false;
+				this.CAPGebAbschlag = false;
+				this.ZinsEndfaellig = this._hypoTilgung.HypoDarlehen.ZinsEndfaellig;
+				this.BereitZinsAt = this._hypoTilgung.HypoDarlehen.BereitZinsAt;
+				this.Wertermittlung = (Decimal)this._hypoTilgung.HypoDarlehen.Wertermittlung * (Decimal)UFaktor;
+				this.Restschuldversicherung = (Decimal)this._hypoTilgung.HypoDarlehen.Restschuldversicherung * (Decimal)UFaktor;
+				this.SonstigeGebuehren = (Decimal)this._hypoTilgung.HypoDarlehen.SonstigeGebuehren * (Decimal)UFaktor;
+				this.LfdGeb = (Decimal)this._hypoTilgung.HypoDarlehen.LfdGeb * (Decimal)UFaktor;
+				this.LfdGebBeginn = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.LfdGebBeginn);
+				this.LfdGebIntervall = (Int32)this._hypoTilgung.HypoDarlehen.LfdGebIntervall;
+				this.LfdGebMitFinaz = this._hypoTilgung.HypoDarlehen.LfdGebMitFinaz;
+				this.LfdGeb2 = (Decimal)this._hypoTilgung.HypoDarlehen.LfdGeb2 * (Decimal)UFaktor;
+				this.LfdGebBeginn2 = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.LfdGebBeginn2);
+				this.LfdGebIntervall2 = (Int32)this._hypoTilgung.HypoDarlehen.LfdGebIntervall2;
+				this.LfdGebMitFinaz2 = this._hypoTilgung.HypoDarlehen.LfdGebMitFinaz2;
+				this.EinGeb = (Decimal)this._hypoTilgung.HypoDarlehen.EinGeb * (Decimal)UFaktor;
+				this.EinGebMitFinaz = this._hypoTilgung.HypoDarlehen.EinGebMitFinanz;
+				this.EinGebZuschlag = this._hypoTilgung.HypoDarlehen.EinGebZuschlag;
+				this.EinGeb2 = (Decimal)this._hypoTilgung.HypoDarlehen.EinGeb2 * (Decimal)UFaktor;
+				this.EinGebMitFinaz2 = this._hypoTilgung.HypoDarlehen.EinGebMitFinanz2;
+				this.EinGebZuschlag2 = this._hypoTilgung.HypoDarlehen.EinGebZuschlag2;
+				this.BereitstellungsZinsen = (Decimal)this._hypoTilgung.HypoDarlehen.BereitstellungsZinsen;
+				this.BZinsfreieMonate = this._hypoTilgung.HypoDarlehen.BZinsfreieMonate;
+				this.TeilZuschlag = (Decimal)this._hypoTilgung.HypoDarlehen.TeilZuschlag;
+				this.TeilZinsZuschlag = (Decimal)this._hypoTilgung.HypoDarlehen.TeilZinsZuschlag;
+				this.Abloesung = this._hypoTilgung.HypoDarlehen.Abloesung;
+				this.AbloeseDBID = this._hypoTilgung.HypoDarlehen.AblDBIndex;
+				this.AbloeseTyp = this._hypoTilgung.HypoDarlehen.AblTyp;
+				this.VorfaelligDate = FinanzUtils.NoTime(this._hypoTilgung.HypoDarlehen.VorfaelligDate);
+				this.VorfaelligGeb = (Decimal)this._hypoTilgung.HypoDarlehen.VorfaelligGeb * (Decimal)UFaktor;
 				// Infos and Notizen start as empty strings, so a null in the object is stored as
 				// "" rather than null.
-				rHypoth.Infos = "";
+				this.Infos = "";
 				if (this._hypoTilgung.HypoDarlehen.InFos != null)
-					rHypoth.Infos = new String(this._hypoTilgung.HypoDarlehen.InFos);
-				rHypoth.Notizen = "";
+					this.Infos = new String(this._hypoTilgung.HypoDarlehen.InFos);
+				this.Notizen = "";
 				if (this._hypoTilgung.HypoDarlehen.Notizen != null)
-					rHypoth.Notizen = this._hypoTilgung.HypoDarlehen.Notizen;
-				rHypoth.TilgSofort = this._hypoTilgung.HypoDarlehen.TilgSofort;
-				rHypoth.TilgVerrechDate = this._hypoTilgung.HypoDarlehen.TilgVerrechDate;
-				rHypoth.TilgTermin = (Int32)this._hypoTilgung.HypoDarlehen.TilgTermin;
-				rHypoth.TMNTermin = (Int32)this._hypoTilgung.HypoDarlehen.TMNTermin;
-				rHypoth.ZinsNachFest = (Decimal)this._hypoTilgung.HypoDarlehen.ZinsNachFest;
-				rHypoth.Usance = (Byte)this._hypoTilgung.HypoDarlehen.Usance;
+					this.Notizen = this._hypoTilgung.HypoDarlehen.Notizen;
+				this.TilgSofort = this._hypoTilgung.HypoDarlehen.TilgSofort;
+				this.TilgVerrechDate = this._hypoTilgung.HypoDarlehen.TilgVerrechDate;
+				this.TilgTermin = (Int32)this._hypoTilgung.HypoDarlehen.TilgTermin;
+				this.TMNTermin = (Int32)this._hypoTilgung.HypoDarlehen.TMNTermin;
+				this.ZinsNachFest = (Decimal)this._hypoTilgung.HypoDarlehen.ZinsNachFest;
+				this.Usance = (Byte)this._hypoTilgung.HypoDarlehen.Usance;
 
 				// Existing special-repayment and subsidy rows are removed before the lists are
 				// written again. Without this step, each save would add duplicate rows.
-				rHypoth.DeleteHypothSonder();
-				rHypoth.DeleteHypothFoerder();
+				this.DeleteHypothSonder();
+				this.DeleteHypothFoerder();
 				foreach (TSonderZahlung sz in this._hypoTilgung.HypoDarlehen.SonderTilgung)
 				{
 					// Each new row is linked back through plan.Hypoth. The same link is set on the
@@ -283,7 +281,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					// A null comment keeps whatever CreateHypothSonder put into sComment.
 					if (sz.rTSonderBetraege.sComment != null)
 						plan.sComment = sz.rTSonderBetraege.sComment;
-					plan.Hypoth = rHypoth;
+					plan.Hypoth = this;
 				}
 
 				// Posten 1 marks the interest-date entries. It must match case 1 in the getter, or
@@ -297,7 +295,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					foerder.Jahr = FinanzUtils.NoTime(tf.rTFoerderung.Jahr);
 
 					foerder.sComment = tf.rTFoerderung.sComment;
-					foerder.Hypoth = rHypoth;
+					foerder.Hypoth = this;
 				}
 				// Posten 2 marks the part-payment entries and matches case 2 in the getter.
 				foreach (TFoerderZahlung tf in this._hypoTilgung.HypoDarlehen.TeilZahlungListe)
@@ -309,7 +307,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					foerder.Jahr = FinanzUtils.NoTime(tf.rTFoerderung.Jahr);
 
 					foerder.sComment = tf.rTFoerderung.sComment;
-					foerder.Hypoth = rHypoth;
+					foerder.Hypoth = this;
 				}
 				// Posten 3 marks the repayment-date entries and matches case 3 in the getter.
 				foreach (TFoerderZahlung tf in this._hypoTilgung.HypoDarlehen.DatumTilgung)
@@ -321,7 +319,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					foerder.Jahr = FinanzUtils.NoTime(tf.rTFoerderung.Jahr);
 
 					foerder.sComment = tf.rTFoerderung.sComment;
-					foerder.Hypoth = rHypoth;
+					foerder.Hypoth = this;
 				}
 			}
 

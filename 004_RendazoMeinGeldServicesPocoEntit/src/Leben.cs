@@ -96,69 +96,68 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				// not scaled.
 				double Faktor = FinanzGlobals.GlobalUFaktor; // Nur die Poco-Klasse und die Darlehensklassen dürfen/müssen mit dem Faktor rechnen
 
-				Leben m = this;
 				_lebensKredit = new KreditLebenObject("LV");
 				try
 				{
 
-				_lebensKredit.Bezeichnung = m.Bezeichnung;
-				_lebensKredit.LebenData.Bezeichnung = m.Bezeichnung;
-				_lebensKredit.DBIndex = m.LebensID;
+				_lebensKredit.Bezeichnung = this.Bezeichnung;
+				_lebensKredit.LebenData.Bezeichnung = this.Bezeichnung;
+				_lebensKredit.DBIndex = this.LebensID;
 
-				_lebensKredit.LebenData.Insitut = m.Institut;
+				_lebensKredit.LebenData.Insitut = this.Institut;
 
 				// LebenData
-				_lebensKredit.LebenData.Verwendungszweck = m.Verwendungszweck;
+				_lebensKredit.LebenData.Verwendungszweck = this.Verwendungszweck;
 				// The casts of the nullable columns throw InvalidOperationException if any of them
 				// is null. All these fields must be set before this getter is read.
-				_lebensKredit.LebenData.NominalBetrag = (double)m.NominalBetrag / Faktor;
-				_lebensKredit.LebenData.NominalZins = (double)m.NominalZins;
-				_lebensKredit.LebenData.DatumAuszahlung = FinanzUtils.NoTime((DateTime)m.DatumAuszahlung);
-				_lebensKredit.LebenData.LaufZeit = (int)m.LaufZeit;
-				_lebensKredit.LebenData.DatumVertragEnde = FinanzUtils.NoTime((DateTime)m.DatumVertragEnde);
-				_lebensKredit.LebenData.DatumStart = FinanzUtils.NoTime((DateTime)m.DatumStart);
-				_lebensKredit.LebenData.VMNTermin = (TBuchungsArt)m.VMNTermin;
-				_lebensKredit.LebenData.Termin = (TBuchungsIntervall)m.Termin;
-				_lebensKredit.LebenData.ZinsFestSchreibung = (int)m.ZinsFestSchreibung;
-				_lebensKredit.LebenData.ZinsNachFest = (double)m.ZinsNachFest;
+				_lebensKredit.LebenData.NominalBetrag = (double)this.NominalBetrag / Faktor;
+				_lebensKredit.LebenData.NominalZins = (double)this.NominalZins;
+				_lebensKredit.LebenData.DatumAuszahlung = FinanzUtils.NoTime((DateTime)this.DatumAuszahlung);
+				_lebensKredit.LebenData.LaufZeit = (int)this.LaufZeit;
+				_lebensKredit.LebenData.DatumVertragEnde = FinanzUtils.NoTime((DateTime)this.DatumVertragEnde);
+				_lebensKredit.LebenData.DatumStart = FinanzUtils.NoTime((DateTime)this.DatumStart);
+				_lebensKredit.LebenData.VMNTermin = (TBuchungsArt)this.VMNTermin;
+				_lebensKredit.LebenData.Termin = (TBuchungsIntervall)this.Termin;
+				_lebensKredit.LebenData.ZinsFestSchreibung = (int)this.ZinsFestSchreibung;
+				_lebensKredit.LebenData.ZinsNachFest = (double)this.ZinsNachFest;
 
-				_lebensKredit.LebenData.BeitragsBetrag = (double)m.BeitragsBetrag / Faktor;
-				_lebensKredit.LebenData.BeitragZahlungen = (TBuchungsIntervall)m.BeitragZahlungen;
-				_lebensKredit.LebenData.BeitragDynJahre = (int)m.DynJahre;
-				_lebensKredit.LebenData.BeitragDynProz = (double)m.DynProzent;
-				_lebensKredit.LebenData.BeitragSofort = (double)m.BeitragSofort / Faktor;
+				_lebensKredit.LebenData.BeitragsBetrag = (double)this.BeitragsBetrag / Faktor;
+				_lebensKredit.LebenData.BeitragZahlungen = (TBuchungsIntervall)this.BeitragZahlungen;
+				_lebensKredit.LebenData.BeitragDynJahre = (int)this.DynJahre;
+				_lebensKredit.LebenData.BeitragDynProz = (double)this.DynProzent;
+				_lebensKredit.LebenData.BeitragSofort = (double)this.BeitragSofort / Faktor;
 
-				_lebensKredit.LebenData.DatumBeitragVon = FinanzUtils.NoTime((DateTime)m.DatumBetragVon);
-				_lebensKredit.LebenData.DatumBeitragBis = FinanzUtils.NoTime((DateTime)m.DatumBetragBis);
+				_lebensKredit.LebenData.DatumBeitragVon = FinanzUtils.NoTime((DateTime)this.DatumBetragVon);
+				_lebensKredit.LebenData.DatumBeitragBis = FinanzUtils.NoTime((DateTime)this.DatumBetragBis);
 
-				_lebensKredit.LebenData.DisagioDEM = (double)m.DisagioDEM / Faktor;
-				_lebensKredit.LebenData.DisagioProz = (double)m.DisagioProz;
-				_lebensKredit.LebenData.DisagioMitFinanziert = (bool)m.DisagioMitFinanz;
+				_lebensKredit.LebenData.DisagioDEM = (double)this.DisagioDEM / Faktor;
+				_lebensKredit.LebenData.DisagioProz = (double)this.DisagioProz;
+				_lebensKredit.LebenData.DisagioMitFinanziert = (bool)this.DisagioMitFinanz;
 
-				_lebensKredit.LebenData.KontengebMitFin = (bool)m.KontengebMitFin;
-				_lebensKredit.LebenData.KontoFuehrungsgebuehr = (double)m.KontoFuehrungsgebuehr / Faktor;
+				_lebensKredit.LebenData.KontengebMitFin = (bool)this.KontengebMitFin;
+				_lebensKredit.LebenData.KontoFuehrungsgebuehr = (double)this.KontoFuehrungsgebuehr / Faktor;
 
-				_lebensKredit.LebenData.KreditgebMitFinanz = (bool)m.KreditgebMitFinanz;
-				_lebensKredit.LebenData.KreditGebuehrDEM = (double)m.KreditGebuehrDEM / Faktor;
-				_lebensKredit.LebenData.KreditGebuehrProz = (double)m.KreditGebuehrProz;
+				_lebensKredit.LebenData.KreditgebMitFinanz = (bool)this.KreditgebMitFinanz;
+				_lebensKredit.LebenData.KreditGebuehrDEM = (double)this.KreditGebuehrDEM / Faktor;
+				_lebensKredit.LebenData.KreditGebuehrProz = (double)this.KreditGebuehrProz;
 
-				_lebensKredit.LebenData.BereitstellungsZinsen = (double)m.BereitstellungsZinsen;
-				_lebensKredit.LebenData.ZinsfreieMonate = (int)m.ZinsfreieMonate;
+				_lebensKredit.LebenData.BereitstellungsZinsen = (double)this.BereitstellungsZinsen;
+				_lebensKredit.LebenData.ZinsfreieMonate = (int)this.ZinsfreieMonate;
 
-				_lebensKredit.LebenData.TeilZuschlag = (double)m.TeilZuschlag;
-				_lebensKredit.LebenData.TeilZinsZuschlag = (double)m.TeilZinsZuschlag;
+				_lebensKredit.LebenData.TeilZuschlag = (double)this.TeilZuschlag;
+				_lebensKredit.LebenData.TeilZinsZuschlag = (double)this.TeilZinsZuschlag;
 
-				_lebensKredit.LebenData.Abloesung = (bool)m.Abloesung;
-				_lebensKredit.LebenData.AblDBIndex = (int)m.AbloeseDBID;
-				_lebensKredit.LebenData.AblTyp = (int)m.AbloeseTyp;
+				_lebensKredit.LebenData.Abloesung = (bool)this.Abloesung;
+				_lebensKredit.LebenData.AblDBIndex = (int)this.AbloeseDBID;
+				_lebensKredit.LebenData.AblTyp = (int)this.AbloeseTyp;
 
-				if (m.Infos != null) _lebensKredit.LebenData.InFos = m.Infos.ToCharArray();
-				if (m.Notizen != null)
-					_lebensKredit.LebenData.Notizen = m.Notizen;
-				_lebensKredit.LebenData.BereitZinsAt = (bool)m.BereitZinsAt;
+				if (this.Infos != null) _lebensKredit.LebenData.InFos = this.Infos.ToCharArray();
+				if (this.Notizen != null)
+					_lebensKredit.LebenData.Notizen = this.Notizen;
+				_lebensKredit.LebenData.BereitZinsAt = (bool)this.BereitZinsAt;
 
 				// Förderplan
-				foreach (LebensFoerder f in m.LebensFoerders)
+				foreach (LebensFoerder f in this.LebensFoerders)
 				{
 					TFoerderZahlung FZ = new TFoerderZahlung(null);
 
@@ -190,72 +189,70 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 				// same instance and does not rebuild from the stored fields.
 				_lebensKredit = value;
 
-				Leben m = this;
-
 				// The name is cut to 100 characters rather than rejected, so a longer name from
 				// the calculation never throws here.
-				m.SetBezeichnungSafe(_lebensKredit.LebenData.Bezeichnung);
+				this.SetBezeichnungSafe(_lebensKredit.LebenData.Bezeichnung);
 
-				m.Institut = _lebensKredit.LebenData.Insitut;
+				this.Institut = _lebensKredit.LebenData.Insitut;
 
 				// LebenData
-				m.Verwendungszweck = _lebensKredit.LebenData.Verwendungszweck;
-				m.NominalBetrag = (decimal)_lebensKredit.LebenData.NominalBetrag * (decimal)Faktor;
-				m.NominalZins = (decimal)_lebensKredit.LebenData.NominalZins;
-				m.DatumAuszahlung = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumAuszahlung);
-				m.LaufZeit = _lebensKredit.LebenData.LaufZeit;
-				m.DatumVertragEnde = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumVertragEnde);
-				m.DatumStart = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumStart);
-				m.VMNTermin = (int)_lebensKredit.LebenData.VMNTermin;
-				m.Termin = (int)_lebensKredit.LebenData.Termin;
-				m.ZinsFestSchreibung = _lebensKredit.LebenData.ZinsFestSchreibung;
-				m.ZinsNachFest = (decimal)_lebensKredit.LebenData.ZinsNachFest;
+				this.Verwendungszweck = _lebensKredit.LebenData.Verwendungszweck;
+				this.NominalBetrag = (decimal)_lebensKredit.LebenData.NominalBetrag * (decimal)Faktor;
+				this.NominalZins = (decimal)_lebensKredit.LebenData.NominalZins;
+				this.DatumAuszahlung = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumAuszahlung);
+				this.LaufZeit = _lebensKredit.LebenData.LaufZeit;
+				this.DatumVertragEnde = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumVertragEnde);
+				this.DatumStart = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumStart);
+				this.VMNTermin = (int)_lebensKredit.LebenData.VMNTermin;
+				this.Termin = (int)_lebensKredit.LebenData.Termin;
+				this.ZinsFestSchreibung = _lebensKredit.LebenData.ZinsFestSchreibung;
+				this.ZinsNachFest = (decimal)_lebensKredit.LebenData.ZinsNachFest;
 
-				m.BeitragsBetrag = (decimal)_lebensKredit.LebenData.BeitragsBetrag * (decimal)Faktor;
-				m.BeitragZahlungen = (int)_lebensKredit.LebenData.BeitragZahlungen;
-				m.DynJahre = _lebensKredit.LebenData.BeitragDynJahre;
-				m.DynProzent = (decimal)_lebensKredit.LebenData.BeitragDynProz;
-				m.BeitragSofort = (decimal)_lebensKredit.LebenData.BeitragSofort * (decimal)Faktor;
+				this.BeitragsBetrag = (decimal)_lebensKredit.LebenData.BeitragsBetrag * (decimal)Faktor;
+				this.BeitragZahlungen = (int)_lebensKredit.LebenData.BeitragZahlungen;
+				this.DynJahre = _lebensKredit.LebenData.BeitragDynJahre;
+				this.DynProzent = (decimal)_lebensKredit.LebenData.BeitragDynProz;
+				this.BeitragSofort = (decimal)_lebensKredit.LebenData.BeitragSofort * (decimal)Faktor;
 
-				m.DatumBetragVon = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumBeitragVon);
-				m.DatumBetragBis = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumBeitragBis);
+				this.DatumBetragVon = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumBeitragVon);
+				this.DatumBetragBis = FinanzUtils.NoTime(_lebensKredit.LebenData.DatumBeitragBis);
 
-				m.DisagioDEM = (decimal)_lebensKredit.LebenData.DisagioDEM * (decimal)Faktor;
-				m.DisagioProz = (decimal)_lebensKredit.LebenData.DisagioProz;
-				m.DisagioMitFinanz = _lebensKredit.LebenData.DisagioMitFinanziert;
+				this.DisagioDEM = (decimal)_lebensKredit.LebenData.DisagioDEM * (decimal)Faktor;
+				this.DisagioProz = (decimal)_lebensKredit.LebenData.DisagioProz;
+				this.DisagioMitFinanz = _lebensKredit.LebenData.DisagioMitFinanziert;
 
-				m.KontengebMitFin = _lebensKredit.LebenData.KontengebMitFin;
-				m.KontoFuehrungsgebuehr = (decimal)_lebensKredit.LebenData.KontoFuehrungsgebuehr * (decimal)Faktor;
+				this.KontengebMitFin = _lebensKredit.LebenData.KontengebMitFin;
+				this.KontoFuehrungsgebuehr = (decimal)_lebensKredit.LebenData.KontoFuehrungsgebuehr * (decimal)Faktor;
 
-				m.KreditgebMitFinanz = _lebensKredit.LebenData.KreditgebMitFinanz;
-				m.KreditGebuehrDEM = (decimal)_lebensKredit.LebenData.KreditGebuehrDEM * (decimal)Faktor;
-				m.KreditGebuehrProz = (decimal)_lebensKredit.LebenData.KreditGebuehrProz;
+				this.KreditgebMitFinanz = _lebensKredit.LebenData.KreditgebMitFinanz;
+				this.KreditGebuehrDEM = (decimal)_lebensKredit.LebenData.KreditGebuehrDEM * (decimal)Faktor;
+				this.KreditGebuehrProz = (decimal)_lebensKredit.LebenData.KreditGebuehrProz;
 
-				m.BereitstellungsZinsen = (decimal)_lebensKredit.LebenData.BereitstellungsZinsen;
-				m.ZinsfreieMonate = _lebensKredit.LebenData.ZinsfreieMonate;
+				this.BereitstellungsZinsen = (decimal)_lebensKredit.LebenData.BereitstellungsZinsen;
+				this.ZinsfreieMonate = _lebensKredit.LebenData.ZinsfreieMonate;
 
-				m.TeilZuschlag = (decimal)_lebensKredit.LebenData.TeilZuschlag;
-				m.TeilZinsZuschlag = (decimal)_lebensKredit.LebenData.TeilZinsZuschlag;
+				this.TeilZuschlag = (decimal)_lebensKredit.LebenData.TeilZuschlag;
+				this.TeilZinsZuschlag = (decimal)_lebensKredit.LebenData.TeilZinsZuschlag;
 
-				m.Abloesung = _lebensKredit.LebenData.Abloesung;
-				m.AbloeseDBID = (int)_lebensKredit.LebenData.AblDBIndex;
-				m.AbloeseTyp = (int)_lebensKredit.LebenData.AblTyp;
+				this.Abloesung = _lebensKredit.LebenData.Abloesung;
+				this.AbloeseDBID = (int)_lebensKredit.LebenData.AblDBIndex;
+				this.AbloeseTyp = (int)_lebensKredit.LebenData.AblTyp;
 
 				// A null in the calculation object is stored as an empty string, never as null.
-				m.Infos = "";
+				this.Infos = "";
 				if (_lebensKredit.LebenData.InFos != null)
-					m.Infos = new string(_lebensKredit.LebenData.InFos);
-				m.Notizen = "";
+					this.Infos = new string(_lebensKredit.LebenData.InFos);
+				this.Notizen = "";
 				if (_lebensKredit.LebenData.Notizen != null)
-					m.Notizen = _lebensKredit.LebenData.Notizen;
-				m.BereitZinsAt = _lebensKredit.LebenData.BereitZinsAt;
+					this.Notizen = _lebensKredit.LebenData.Notizen;
+				this.BereitZinsAt = _lebensKredit.LebenData.BereitZinsAt;
 
 				// Förderplan
 				LebensFoerder f;
 				// The yearly entries are replaced, not merged. All existing entries are detached,
 				// and deleted if there is a unit of work, before the new list is added, so writing
 				// the same object twice never duplicates rows.
-				m.DeleteLebensFoerder();  // alte löschen
+				this.DeleteLebensFoerder();  // alte löschen
 				foreach (TFoerderZahlung FZ in _lebensKredit.LebenData.TeilZahlungListe)
 				{
 					f = CreateLebensFoerder();
@@ -264,7 +261,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 					f.Jahr = FinanzUtils.NoTime(FZ.rTFoerderung.Jahr);
 					f.sComment = FZ.rTFoerderung.sComment;
 
-					m.LebensFoerders.Add(f);
+					this.LebensFoerders.Add(f);
 				}
 			}
 		}
