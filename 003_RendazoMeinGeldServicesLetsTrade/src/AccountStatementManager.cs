@@ -134,7 +134,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             {
                 response = new AcctStatementResponsesImpl
                 {
-                    TransactionResult = 1,
+                    TransactionResult = TransactionConst.Fehler,
                     Message = HinweisProvider.GetText(HinweisKonstanten.HErstDokumentenordnerAuswaehlen)
                 };
                 return response;
@@ -145,7 +145,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             {
                 response = new AcctStatementResponsesImpl
                 {
-                    TransactionResult = 1,
+                    TransactionResult = TransactionConst.Fehler,
                     Message = HinweisProvider.GetText(HinweisKonstanten.HDokumentenordnerNichtGueltig)
                 };
                 return response;
@@ -248,7 +248,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
         /// </summary>
         static bool ErrorOccured(IBaseResponse transaction)
         {
-            return transaction.TransactionResult == 1 || transaction.TransactionResult == 2;
+            return transaction.TransactionResult == TransactionConst.Fehler || transaction.TransactionResult == TransactionConst.AuthentifizierungAbgebrochen;
         }
 
         IAcctStatementResponses GetAcctStatement(Konto account, string kontoauszugsFormatPdf, string kontoauszugsFormatBuchungen, int acctStatementNo, int year)
@@ -260,7 +260,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             if (adapter == null)
             {
                 var response = new AcctStatementResponsesImpl();
-                response.TransactionResult = 1;
+                response.TransactionResult = TransactionConst.Fehler;
                 response.Message = MeinGeldKonstanten.SignatureCheckFaild;
                 return response;
             }
@@ -307,7 +307,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
                 else
                 {
                     result = new AcctStatementResponsesImpl();
-                    result.TransactionResult = 1;
+                    result.TransactionResult = TransactionConst.Fehler;
                     result.Message = "Format 3 und 1 für Kontoauszug nicht vorhanden!";
                 }
             }

@@ -317,7 +317,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
             ErrorMessage = ContactSetupGuideResponse.Message;
             // Any TransactionResult other than 0 counts as an error, and the message is taken from
             // the same response.
-            ErrorOccured = ContactSetupGuideResponse.TransactionResult != 0;
+            ErrorOccured = ContactSetupGuideResponse.TransactionResult != TransactionConst.Erfolgreich;
 
             if (ProcessCompleted && raiseProcessCompletedEvent)
             {
@@ -1558,7 +1558,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
 
                     // TransactionResult 1 or 2 only leads to a log entry. The chain goes on either
                     // way.
-                    if (requestHelper == null || requestHelper.TransactionResult == 1 || requestHelper.TransactionResult == 2)
+                    if (requestHelper == null || requestHelper.TransactionResult == TransactionConst.Fehler || requestHelper.TransactionResult == TransactionConst.AuthentifizierungAbgebrochen)
                     {
                         DefaultLogging.LogExceptionMessage(requestHelper == null ? "MakeTransactions: (requestHelper == null)" : "MakeTransactions: Error");
                     }
@@ -1640,7 +1640,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
                     helper.Konto.IsTransactionAvailable(TransactionType.GetBalancesOfPrepaidCardsServerBased))
                 {
                     var response = helper.TransactionServicesHelper.Bestandsabfrage(helper.Konto, helper.Model.DialogParameters);
-                    if (response == null || response.TransactionResult == 1)
+                    if (response == null || response.TransactionResult == TransactionConst.Fehler)
                     {
                         // A missing response or TransactionResult 1 turns off the automatic
                         // holdings query for this account.
@@ -1804,7 +1804,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup.Model
 
                     // TransactionResult 1 and 2 are treated as failure, and the contact is not
                     // saved from such a response.
-                    if (balanceResponse.TransactionResult != 1 && balanceResponse.TransactionResult != 2)
+                    if (balanceResponse.TransactionResult != TransactionConst.Fehler && balanceResponse.TransactionResult != TransactionConst.AuthentifizierungAbgebrochen)
                     {
                         konto.CheckAndSaveContact(balanceResponse, false);
                     }

@@ -27,7 +27,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
 			return HandleErrorAsync(new BaseResponseImpl
 			{
 				DialogBeginSuccess = true,
-				TransactionResult = 1,
+				TransactionResult = TransactionConst.Fehler,
 				Message = $"Dieser Geschäftsvorfall wird für das Konto {Konto.Kontoname} nicht unterstützt."
 			});
 		}

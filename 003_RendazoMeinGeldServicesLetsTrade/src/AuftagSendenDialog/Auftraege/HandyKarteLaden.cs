@@ -148,7 +148,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
       {
         // Without an adapter an error response with TransactionResult 1 is returned instead of
         // throwing, so callers treat it like a bank error.
-        return new BaseResponseImpl { TransactionResult = 1, Message = MeinGeldKonstanten.SignatureCheckFaild };
+        return new BaseResponseImpl { TransactionResult = TransactionConst.Fehler, Message = MeinGeldKonstanten.SignatureCheckFaild };
       }
 
       ILoadPrepaidCellPhoneRequest request = imgAdap.CreateLoadPrepaidCellPhoneRequest();
@@ -174,7 +174,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
       // On a null response the error text from the adapter becomes the message.
       if (response == null)
       {
-        return new BaseResponseImpl { TransactionResult = 1, Message = error };
+        return new BaseResponseImpl { TransactionResult = TransactionConst.Fehler, Message = error };
       }
 
       request.Dispose();

@@ -100,13 +100,13 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
 						return HandleErrorAsync(new BaseResponseImpl
 						{
 							Message = $"Die Datentresordatei \"{datentresor.GetDatentresorDatei()}\" konnte nicht gefunden werden!{Environment.NewLine}Die richtige Datentresordatei können Sie unter \"Einstellungen -> Programmeinstellungen -> Datentresor\" hinterlegen.",
-							TransactionResult = 1
+							TransactionResult = TransactionConst.Fehler
 						});
 					case 4:
 						return HandleErrorAsync(new BaseResponseImpl
 						{
 							Message = $"Das Kennwort für die Datentresordatei \"{datentresor.GetDatentresorDatei()}\" ist falsch!",
-							TransactionResult = 1
+							TransactionResult = TransactionConst.Fehler
 						});
 					default:
 						return HandleExceptionAsync(new Exception("Datentresor konnte nicht geöffnet werden."));

@@ -45,7 +45,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
                 response = await GetSepaBankseitigeEmpfaenger(transactionService).ConfigureAwait(false);
                 if (response == null)
                 {
-                    return await HandleErrorAsync(new BaseResponseImpl { TransactionResult = 1, Message = "response is NULL" }).ConfigureAwait(false);
+                    return await HandleErrorAsync(new BaseResponseImpl { TransactionResult = TransactionConst.Fehler, Message = "response is NULL" }).ConfigureAwait(false);
                 }
 
                 var ltResult = GetTransactionResult(response);

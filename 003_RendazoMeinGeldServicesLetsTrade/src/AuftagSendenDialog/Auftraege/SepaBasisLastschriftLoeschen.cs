@@ -28,7 +28,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
       {
         return new BaseResponseImpl()
         {
-          TransactionResult = 1,
+          TransactionResult = TransactionConst.Fehler,
           Message = MeinGeldKonstanten.SignatureCheckFaild
         };
       }

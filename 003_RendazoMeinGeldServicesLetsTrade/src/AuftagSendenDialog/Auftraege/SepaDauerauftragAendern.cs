@@ -40,7 +40,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             {
                 return new SinglePostingResponseImpl
                 {
-                    TransactionResult = 1,
+                    TransactionResult = TransactionConst.Fehler,
                     Message = MeinGeldKonstanten.SignatureCheckFaild
                 };
             }

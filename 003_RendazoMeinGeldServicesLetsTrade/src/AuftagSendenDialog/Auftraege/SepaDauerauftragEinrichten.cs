@@ -31,7 +31,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
       if (imgAdap == null)
       {
         SinglePostingResponseImpl httpResponse = new SinglePostingResponseImpl();
-        httpResponse.TransactionResult = 1;
+        httpResponse.TransactionResult = TransactionConst.Fehler;
         httpResponse.Message = MeinGeldKonstanten.SignatureCheckFaild;
         return httpResponse;
       }

@@ -112,7 +112,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
                 
                 try
                 {
-                    response.TransactionResult = 1;
+                    response.TransactionResult = TransactionConst.Fehler;
                     response.Message = Services.MeinGeldKonstanten.SignatureCheckFaild;
                 }
                 catch

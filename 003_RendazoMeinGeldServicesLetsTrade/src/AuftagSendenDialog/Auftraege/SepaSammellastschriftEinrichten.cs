@@ -151,7 +151,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
       {
         return new MultiTransactionsResponseImpl()
         {
-          TransactionResult = 1,
+          TransactionResult = TransactionConst.Fehler,
           Message = MeinGeldKonstanten.SignatureCheckFaild
         };
       }

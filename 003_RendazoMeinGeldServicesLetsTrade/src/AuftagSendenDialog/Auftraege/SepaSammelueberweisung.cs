@@ -72,7 +72,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
                 var response = new MultiTransactionsResponseImpl();
                 try
                 {
-                    response.TransactionResult = 1;
+                    response.TransactionResult = TransactionConst.Fehler;
                     response.Message = Services.MeinGeldKonstanten.SignatureCheckFaild;
                 }
                 catch

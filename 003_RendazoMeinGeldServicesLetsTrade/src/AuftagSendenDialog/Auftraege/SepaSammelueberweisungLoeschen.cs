@@ -25,7 +25,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             var adapter = LetsTradeApp.Instance.GetAdapter();
             if (adapter == null)
             {
-                return new BaseResponseImpl { TransactionResult = 1, Message = Services.MeinGeldKonstanten.SignatureCheckFaild };
+                return new BaseResponseImpl { TransactionResult = TransactionConst.Fehler, Message = Services.MeinGeldKonstanten.SignatureCheckFaild };
             }
 
             using (var request = adapter.CreateMultiTransactionRequest())

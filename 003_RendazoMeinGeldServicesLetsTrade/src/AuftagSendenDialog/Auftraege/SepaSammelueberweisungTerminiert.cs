@@ -90,7 +90,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             {
                 // Without an adapter, an error response is returned instead of an exception, so
                 // the caller takes its normal error path.
-                return new MultiTransactionsResponseImpl { TransactionResult = 1, Message = Services.MeinGeldKonstanten.SignatureCheckFaild };
+                return new MultiTransactionsResponseImpl { TransactionResult = TransactionConst.Fehler, Message = Services.MeinGeldKonstanten.SignatureCheckFaild };
             }
 
             using (var request = adapter.CreateMultiTransactionRequest())

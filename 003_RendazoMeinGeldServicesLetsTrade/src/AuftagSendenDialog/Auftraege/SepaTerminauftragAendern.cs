@@ -25,7 +25,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             {
                 return new BaseResponseImpl
                 {
-                    TransactionResult = 1,
+                    TransactionResult = TransactionConst.Fehler,
                     Message = MeinGeldKonstanten.SignatureCheckFaild
                 };
             }
@@ -39,7 +39,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             {
                 return new BaseResponseImpl
                 {
-                    TransactionResult = 1,
+                    TransactionResult = TransactionConst.Fehler,
                     Message = statusText
                 };
             }

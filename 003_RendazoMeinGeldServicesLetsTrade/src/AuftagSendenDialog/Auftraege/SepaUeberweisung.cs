@@ -32,7 +32,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
         
         try
         {
-            httpResponse.TransactionResult = 1;
+            httpResponse.TransactionResult = TransactionConst.Fehler;
             httpResponse.Message = MeinGeldKonstanten.SignatureCheckFaild;
         }
         catch

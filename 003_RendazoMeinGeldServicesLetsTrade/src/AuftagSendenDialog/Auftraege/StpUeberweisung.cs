@@ -30,7 +30,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             if (adapterInterface == null)
             {
                 var result = new SinglePostingResponseImpl();
-                result.TransactionResult = 1;
+                result.TransactionResult = TransactionConst.Fehler;
                 result.Message = MeinGeldKonstanten.SignatureCheckFaild;
                 return result;
             }
@@ -71,7 +71,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             if (response == null)
             {
                 var result = new SinglePostingResponseImpl();
-                result.TransactionResult = 1;
+                result.TransactionResult = TransactionConst.Fehler;
                 result.Message = message;
                 return result;
             }

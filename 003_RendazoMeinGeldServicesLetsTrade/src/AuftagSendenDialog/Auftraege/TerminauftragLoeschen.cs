@@ -36,7 +36,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             if (response == null)
             {
                 var result = new BaseResponseImpl();
-                result.TransactionResult = 1;
+                result.TransactionResult = TransactionConst.Fehler;
                 result.Message = message;
                 return result;
             }

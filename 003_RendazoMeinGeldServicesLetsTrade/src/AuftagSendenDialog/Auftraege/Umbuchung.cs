@@ -26,7 +26,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             if (adapterInterface == null)
             {
                 var result = new SinglePostingResponseImpl();
-                result.TransactionResult = 1;
+                result.TransactionResult = TransactionConst.Fehler;
                 result.Message = MeinGeldKonstanten.SignatureCheckFaild;
                 return result;
             }
