@@ -184,13 +184,13 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup
         /// </summary>
         public void MoveToAccountType(int kontotypId)
         {
-            const int ruhbrikInhandGeld = 2;
+            const int schrittSonstigeKontoarten = 2;
             var seiteInhandGeld = WizardPages
                 .Select(c => c.DataContext as OtherAccountTypesViewModel)
                 .FirstOrDefault(e => e != null);
             seiteInhandGeld?.SetSelectedKontoart(kontotypId);
             seiteInhandGeld?.InitPage();
-            MoveToPage<OtherAccountTypesPage>(ruhbrikInhandGeld, 5);
+            MoveToPage<OtherAccountTypesPage>(schrittSonstigeKontoarten, 5);
         }
 
         /// <summary>
