@@ -683,96 +683,96 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
             else if (this.IstGegenbuchungErwartet(buchung) && this.IstGegenbuchungErwartet(erwartete))
             {
               // Führt das alles auf die erste Buchung zusammen, wäre zwar besser ist aber zu viel Aufwand
-              Buchung gegenbuchung1 = erwartete.GegenBuchung;
+              Buchung gegenbuchungErwartet = erwartete.GegenBuchung;
               // Counter-booking of the bank booking; it is deleted after its data is moved.
-              Buchung gegenbuchung2 = buchung.GegenBuchung;
+              Buchung gegenbuchungBank = buchung.GegenBuchung;
 
               // Keine Kennzeichnung, bzw Soll-Kennzeichnung durch Ist ersetzen
-              if (gegenbuchung1.KennzeichnungID == null || gegenbuchung1.KennzeichnungID == 0)
+              if (gegenbuchungErwartet.KennzeichnungID == null || gegenbuchungErwartet.KennzeichnungID == 0)
               {
-                gegenbuchung1.KennzeichnungID = gegenbuchung2.KennzeichnungID;
+                gegenbuchungErwartet.KennzeichnungID = gegenbuchungBank.KennzeichnungID;
               }
 
               // Wenn Soll keine Kategorie enthält oder ungesetzt ist, dann Kategorien von Ist nehmen
-              if ((gegenbuchung1.KategorieID1 + gegenbuchung1.KategorieID2 + gegenbuchung1.KategorieID3 + gegenbuchung1.KategorieID4 + gegenbuchung1.KategorieID5) == 0)
+              if ((gegenbuchungErwartet.KategorieID1 + gegenbuchungErwartet.KategorieID2 + gegenbuchungErwartet.KategorieID3 + gegenbuchungErwartet.KategorieID4 + gegenbuchungErwartet.KategorieID5) == 0)
               {
-                gegenbuchung1.KategorieID1 = gegenbuchung2.KategorieID1;
-                gegenbuchung1.KategorieID2 = gegenbuchung2.KategorieID2;
-                gegenbuchung1.KategorieID3 = gegenbuchung2.KategorieID3;
-                gegenbuchung1.KategorieID4 = gegenbuchung2.KategorieID4;
-                gegenbuchung1.KategorieID5 = gegenbuchung2.KategorieID5;
+                gegenbuchungErwartet.KategorieID1 = gegenbuchungBank.KategorieID1;
+                gegenbuchungErwartet.KategorieID2 = gegenbuchungBank.KategorieID2;
+                gegenbuchungErwartet.KategorieID3 = gegenbuchungBank.KategorieID3;
+                gegenbuchungErwartet.KategorieID4 = gegenbuchungBank.KategorieID4;
+                gegenbuchungErwartet.KategorieID5 = gegenbuchungBank.KategorieID5;
               }
               // Wenn Soll keine Mehrwertsteuer enthält dann von Ist nehmen
-              if (gegenbuchung1.MWSTSatz == 0 && gegenbuchung2.MWSTSatz > 0)
+              if (gegenbuchungErwartet.MWSTSatz == 0 && gegenbuchungBank.MWSTSatz > 0)
               {
-                gegenbuchung1.MWSTSatz = gegenbuchung2.MWSTSatz;
+                gegenbuchungErwartet.MWSTSatz = gegenbuchungBank.MWSTSatz;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.Notiz))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.Notiz))
               {
-                gegenbuchung1.Notiz = gegenbuchung2.Notiz;
+                gegenbuchungErwartet.Notiz = gegenbuchungBank.Notiz;
               }
 
-              if (string.IsNullOrEmpty(gegenbuchung1.EndToEndID))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.EndToEndID))
               {
-                gegenbuchung1.EndToEndID = gegenbuchung2.EndToEndID;
+                gegenbuchungErwartet.EndToEndID = gegenbuchungBank.EndToEndID;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.CustomerReference))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.CustomerReference))
               {
-                gegenbuchung1.CustomerReference = gegenbuchung2.CustomerReference;
+                gegenbuchungErwartet.CustomerReference = gegenbuchungBank.CustomerReference;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.MandateReference))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.MandateReference))
               {
-                gegenbuchung1.MandateReference = gegenbuchung2.MandateReference;
+                gegenbuchungErwartet.MandateReference = gegenbuchungBank.MandateReference;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.CreditorID))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.CreditorID))
               {
-                gegenbuchung1.CreditorID = gegenbuchung2.CreditorID;
+                gegenbuchungErwartet.CreditorID = gegenbuchungBank.CreditorID;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.OriginatorID))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.OriginatorID))
               {
-                gegenbuchung1.OriginatorID = gegenbuchung2.OriginatorID;
+                gegenbuchungErwartet.OriginatorID = gegenbuchungBank.OriginatorID;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.DeviatingClient))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.DeviatingClient))
               {
-                gegenbuchung1.DeviatingClient = gegenbuchung2.DeviatingClient;
+                gegenbuchungErwartet.DeviatingClient = gegenbuchungBank.DeviatingClient;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.DifferentOriginator))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.DifferentOriginator))
               {
-                gegenbuchung1.DifferentOriginator = gegenbuchung2.DifferentOriginator;
+                gegenbuchungErwartet.DifferentOriginator = gegenbuchungBank.DifferentOriginator;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.TextSchluessel))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.TextSchluessel))
               {
-                gegenbuchung1.TextSchluessel = gegenbuchung2.TextSchluessel;
-                gegenbuchung1.TSErgaenzung = gegenbuchung2.TSErgaenzung;
+                gegenbuchungErwartet.TextSchluessel = gegenbuchungBank.TextSchluessel;
+                gegenbuchungErwartet.TSErgaenzung = gegenbuchungBank.TSErgaenzung;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.BuchNummer))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.BuchNummer))
               {
-                gegenbuchung1.BuchNummer = gegenbuchung2.BuchNummer;
+                gegenbuchungErwartet.BuchNummer = gegenbuchungBank.BuchNummer;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.KontoauszugNr))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.KontoauszugNr))
               {
-                gegenbuchung1.KontoauszugNr = gegenbuchung2.KontoauszugNr;
+                gegenbuchungErwartet.KontoauszugNr = gegenbuchungBank.KontoauszugNr;
               }
-              if (string.IsNullOrEmpty(gegenbuchung1.Verwendungszweck))
+              if (string.IsNullOrEmpty(gegenbuchungErwartet.Verwendungszweck))
               {
-                gegenbuchung1.Verwendungszweck = gegenbuchung2.Verwendungszweck;
+                gegenbuchungErwartet.Verwendungszweck = gegenbuchungBank.Verwendungszweck;
               }
 
               // Bugfix #1220
-              foreach (DokumentZuordnung dokumentZuordnung in gegenbuchung2.DokumentZuordnungSet.ToList())
+              foreach (DokumentZuordnung dokumentZuordnung in gegenbuchungBank.DokumentZuordnungSet.ToList())
               {
-                dokumentZuordnung.Buchung = gegenbuchung1;
+                dokumentZuordnung.Buchung = gegenbuchungErwartet;
               }
 
               // dopplungen ausmerzen
-              gegenbuchung1.EliminateDuplicateDokumentZuordnungen();
+              gegenbuchungErwartet.EliminateDuplicateDokumentZuordnungen();
 
-              gegenbuchung1.AnzahlDokumente = gegenbuchung1.DokumentZuordnungSet.Any() ? gegenbuchung1.DokumentZuordnungSet.Count : 0;
+              gegenbuchungErwartet.AnzahlDokumente = gegenbuchungErwartet.DokumentZuordnungSet.Any() ? gegenbuchungErwartet.DokumentZuordnungSet.Count : 0;
               erwartete.changed = true;
 
               // Unlink before deleting, so the counter-booking no longer points back.
-              gegenbuchung2.GegenBuchungID = null;
-              this.UnitOfWork.GetRepository<Buchung>().Delete(gegenbuchung2);
+              gegenbuchungBank.GegenBuchungID = null;
+              this.UnitOfWork.GetRepository<Buchung>().Delete(gegenbuchungBank);
             }
             else if (IstGegenbuchungReal(buchung) && IstGegenbuchungReal(erwartete))
             {
