@@ -169,9 +169,9 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface
         {
             var viewModel = (sender as FrameworkElement)?.DataContext as AccountSetupWizardViewModel;
 
-            // Cancel is set from AllowClose; with no matching view model, closing is not
+            // Cancel is set from PreventClose; with no matching view model, closing is not
             // cancelled.
-            e.Cancel = viewModel?.AllowClose() ?? false;
+            e.Cancel = viewModel?.PreventClose() ?? false;
         }
 
 

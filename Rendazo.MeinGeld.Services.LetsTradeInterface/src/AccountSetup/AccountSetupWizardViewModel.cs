@@ -39,7 +39,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup
         private readonly DispatcherFrame _frame;
         private bool _changeAccessType;
         /// <summary>
-        /// While true, next, back and cancel are disabled and AllowClose returns true; set during
+        /// While true, next, back and cancel are disabled and PreventClose returns true; set during
         /// account creation and cleared when CreateAccountsCompleted fires.
         /// </summary>
         private bool _disableNavigation;
@@ -689,7 +689,7 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AccountSetup
         /// <summary>
         /// Returns true only while account creation is running.
         /// </summary>
-        public bool AllowClose()
+        public bool PreventClose()
         {
             return _disableNavigation;
         }
