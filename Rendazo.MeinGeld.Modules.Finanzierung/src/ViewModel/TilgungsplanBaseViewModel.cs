@@ -84,12 +84,12 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
         {
             SelectedAnsicht.BuildPlan(600);
 
-            double nominalzins = 0.0;
-            double effzinsAlt = 0.0;
+            double nominalbetrag = 0.0;
+            double gesAuszahlung = 0.0;
             double restschuld = 0.0;
             double gesamtaufwand = 0.0;
             double zinsen = 0.0;
-            double effAuszahlung = 0.0;
+            double gesKZins = 0.0;
             double disagio = 0.0;
             double gebuehren = 0.0;
             double ns = 0.0;
@@ -97,12 +97,12 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             string fname = String.Empty;
             string fseg = String.Empty;
 
-            SelectedAnsicht.GetSummary(ref nominalzins, ref effzinsAlt, ref restschuld, ref gesamtaufwand, ref zinsen
-                , ref effAuszahlung, ref disagio, ref gebuehren, ref ns, ref nsa, ref fname, ref fseg);
+            SelectedAnsicht.GetSummary(ref nominalbetrag, ref gesAuszahlung, ref restschuld, ref gesamtaufwand, ref zinsen
+                , ref gesKZins, ref disagio, ref gebuehren, ref ns, ref nsa, ref fname, ref fseg);
 
-            // EffAuszahlung receives the effzinsAlt output, not effAuszahlung; the effAuszahlung,
-            // disagio, ns, nsa, fname and fseg outputs are left unused here.
-            EffAuszahlung = effzinsAlt;
+            // EffAuszahlung receives the total payout; the gesKZins, disagio, ns, nsa, fname and
+            // fseg outputs are left unused here.
+            EffAuszahlung = gesAuszahlung;
             Gesamtaufwand = gesamtaufwand;
             Restschuld = restschuld;
             Gebuehren = gebuehren;
@@ -135,12 +135,12 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
         /// </summary>
         public override void Drucken(object o)
         {
-            double nominalzins = 0.0;
-            double effzinsAlt = 0.0;
+            double nominalbetrag = 0.0;
+            double gesAuszahlung = 0.0;
             double restschuld = 0.0;
             double gesamtaufwand = 0.0;
             double zinsen = 0.0;
-            double effAuszahlung = 0.0;
+            double gesKZins = 0.0;
             double disagio = 0.0;
             double gebuehren = 0.0;
             double ns = 0.0;
@@ -148,14 +148,14 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
             string fname = "";
             string fseg = "";
 
-            SelectedAnsicht.GetSummary(ref nominalzins, ref effzinsAlt, ref restschuld, ref gesamtaufwand,
-                ref zinsen, ref effAuszahlung, ref disagio, ref gebuehren, ref ns, ref nsa , ref fname, ref fseg);
+            SelectedAnsicht.GetSummary(ref nominalbetrag, ref gesAuszahlung, ref restschuld, ref gesamtaufwand,
+                ref zinsen, ref gesKZins, ref disagio, ref gebuehren, ref ns, ref nsa , ref fname, ref fseg);
 
             var rh = new PrintHelper
             {
                 Name = SelectedAnsicht.KreditBez,
                 Typ = GetBausteinDescription(SelectedAnsicht),
-                Nominalbetrag = Double.Parse(nominalzins.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture),//NOMINALZINSSATZ
+                Nominalbetrag = Double.Parse(nominalbetrag.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture),
                 EffAuszahlung = EffAuszahlung,
                 Gesamtaufwand = Gesamtaufwand,
                 Disagio = disagio,
