@@ -44,14 +44,14 @@ namespace Rendazo.MeinGeld.Services.LetsTradeInterface.AuftagSendenDialog.Auftra
             {
                 // The main appointment and each child wait in UnknownWaitForAccept until the bank
                 // confirms the scheduled batch.
-                var mainTermin = Termin.CreateTermin(OrderType.SepaSameDay, Buchungsstandort.Extern, Korb, true);
+                var mainTermin = Termin.CreateTermin(OrderType.MultiRemittance, Buchungsstandort.Extern, Korb, true);
                 terminRepository.Add(mainTermin);
                 mainTermin.TerminStatus = TerminStatus.UnknownWaitForAccept;
 
                 // ToList takes a snapshot, so the work entries can be deleted while the loop runs.
                 foreach (var workungskorb in Korb.SammlerSet.ToList())
                 {
-                    var termin = Termin.CreateTermin(OrderType.SepaSameDay, Buchungsstandort.Extern, workungskorb, true);
+                    var termin = Termin.CreateTermin(OrderType.MultiRemittance, Buchungsstandort.Extern, workungskorb, true);
                     mainTermin.SammlerSet.Add(termin);
                     // The child is linked to the main appointment both through its collection and
                     // through its SammlerId.
