@@ -103,11 +103,12 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
             }
             set
             {
-                // This setter only stores the flag and notifies. Rentenbeitragstyp is not written,
-                // so the next read recomputes the flag from Rentenbeitragstyp.
+                // Writes 1 for true and 0 for false, so the getter reads the flag back; the
+                // Rentenbeitragstyp setter opens the edit and raises its own notification.
                 if (value != _rentenversicherungsTarif)
                 {
                     _rentenversicherungsTarif = value;
+                    Rentenbeitragstyp = _rentenversicherungsTarif ? (int?)1 : 0;
                     OnPropertyChanged();
                 }
             }

@@ -141,6 +141,17 @@ namespace Rendazo.MeinGeld.Tests.Entities
         }
 
         [Fact]
+        public void Gehaltsrechner_RentenversicherungsTarif_KeepsFalse()
+        {
+            var rechner = new Gehaltsrechner();
+            Assert.True(rechner.RentenversicherungsTarif);
+
+            rechner.RentenversicherungsTarif = false;
+
+            Assert.False(rechner.RentenversicherungsTarif);
+        }
+
+        [Fact]
         public void LogDBPflege_Log_AddsAnEntryUnlessLoggingIsOff()
         {
             using (var store = new TestStore())
