@@ -49,9 +49,8 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 
         public override int GetId()
         {
-            // Convert.ToInt32 on a DateTime throws InvalidCastException, so calling this method
-            // always throws.
-            return Convert.ToInt32(Datum);
+            // The key is the date: its day number (days since 1 January 0001) serves as the id.
+            return (int)(Datum.Ticks / TimeSpan.TicksPerDay);
         }
 
         public virtual DateTime Datum

@@ -152,6 +152,22 @@ namespace Rendazo.MeinGeld.Tests.Entities
         }
 
         [Fact]
+        public void PEX_IsSavedAndReadBackByItsDate()
+        {
+            using (var store = new TestStore())
+            {
+                var pex = store.UnitOfWork.CreateObject<PEX>();
+                pex.Datum = new DateTime(2024, 3, 1);
+                pex.Jahr1 = 12.5m;
+                store.UnitOfWork.GetRepository<PEX>().Add(pex);
+                store.UnitOfWork.Save();
+
+                var gelesen = Assert.Single(store.NeueArbeitseinheit().GetRepository<PEX>().GetAll());
+                Assert.Equal(12.5m, gelesen.Jahr1);
+            }
+        }
+
+        [Fact]
         public void LogDBPflege_Log_AddsAnEntryUnlessLoggingIsOff()
         {
             using (var store = new TestStore())
