@@ -14,17 +14,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
 	/// Owning contract by BausparID. It is nullable, so orphan rows are possible.
 	/// </summary>
 	System.Nullable<int> BausparID { get; set; }
-	System.Nullable<int> Posten { get; set; }
-	System.Nullable<System.DateTime> Datum { get; set; }
-	System.Nullable<decimal> Betrag { get; set; }
-	System.Nullable<int> Periode { get; set; }
-	System.Nullable<int> Anzahl { get; set; }
-	string sComment { get; set; }
-	/// <summary>
-	/// Length-checked setter for the comment. exceptOnCut chooses between an error and shortening.
-	/// </summary>
-	bool SetsCommentSafe(string newContent);
-	bool SetsCommentSafe(string newContent, bool exceptOnCut);
 	/// <summary>
 	/// Concurrency time stamp.
 	/// </summary>

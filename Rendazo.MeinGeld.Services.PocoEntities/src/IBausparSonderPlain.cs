@@ -7,8 +7,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
     public partial interface IBausparSonderPlain
     {
         #region Properties
-        int BausparSonderID { get; set; }
-        int? BausparID { get; set; }
         int? Posten { get; set; }
         System.DateTime? Datum { get; set; }
         decimal? Betrag { get; set; }
@@ -24,7 +22,6 @@ namespace Rendazo.MeinGeld.Services.PocoEntities
         /// <param name="exceptOnCut">Soll eine Exception Werfen, falls der Inhalt gekürzt werden müsste</param>
         /// <returns>True gibt zurück, dass der Inhalt für diese Eigenschaft um mindestens 1 Zeichen abgeschnitten wurde, False bedeutet, dass der Inhalt unverändert in die Eigenschaft übertragen wurde</returns>
         bool SetsCommentSafe(string newContent, bool exceptOnCut);
-        byte[] SSMA_TimeStamp { get; set; }
         #endregion
     }
 
