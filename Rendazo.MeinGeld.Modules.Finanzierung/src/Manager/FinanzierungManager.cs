@@ -70,9 +70,8 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
                 return SplitResult.KeineKreditBuchungsart;
             }
 
-            // konto.FPlanMaster and FPlan are dereferenced without a null check, so a booking
-            // account with no financing plan throws here rather than returning KeinKredit.
-            if (konto.FPlanMaster.FPlan.FPlanKredite.Count > 0)
+            // A booking account with no financing plan ends in KeinKredit.
+            if (konto.FPlanMaster?.FPlan.FPlanKredite.Count > 0)
             {
                 double tilgung = 0.0;
                 double zins = 0.0;

@@ -97,6 +97,24 @@ namespace Rendazo.MeinGeld.Tests.Finanzierung
         }
 
         [Fact]
+        public void SplittBuchung_KontoOhneHypothek_KeinKredit()
+        {
+            using (var store = new TestStore())
+            {
+                var konto = store.UnitOfWork.CreateObject<Konto>();
+                var buchung = store.UnitOfWork.CreateObject<Buchung>();
+                buchung.Konto = konto;
+                buchung.Valuta = Vertrag.AddMonths(1);
+                buchung.Betrag = -583.33m;
+                var manager = DataProviderContainer.Resolve<IFinanzierungManager>();
+
+                // ein Konto ohne Finanzierungsplan
+                Assert.Equal(SplitResult.KeinKredit, manager.SplittBuchung(buchung, konto, out Collection<Buchung> splittBuchungen, store.UnitOfWork));
+                Assert.Empty(splittBuchungen);
+            }
+        }
+
+        [Fact]
         public void GetBuchungenFuture_NaechsteRatenDesKreditsAbDemDatum()
         {
             using (var store = new TestStore())
