@@ -347,7 +347,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
         private IHypo GetHypo(Konto k, IUnitOfWork unitOfWork)
         {
             IHypo hypoKredit = null;
-            var hypoth = unitOfWork.GetRepository<Hypoth>().FirstOrDefault(h => h.HypothID == k.KreditId);
+            var hypoth = unitOfWork.GetRepository<Hypoth>().FirstOrDefault(h => h.HypothID == k.KreditId && (int)h.KreditType == k.KreditTyp);
             if (hypoth != null)
             {
                 if (hypoth.KreditType == BausteinType.HypothekDarlehen)

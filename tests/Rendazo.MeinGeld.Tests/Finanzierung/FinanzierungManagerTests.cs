@@ -111,6 +111,16 @@ namespace Rendazo.MeinGeld.Tests.Finanzierung
                 // ein Konto ohne Finanzierungsplan
                 Assert.Equal(SplitResult.KeinKredit, manager.SplittBuchung(buchung, konto, out Collection<Buchung> splittBuchungen, store.UnitOfWork));
                 Assert.Empty(splittBuchungen);
+
+                // ein Konto, verknüpft mit einer Lebensversicherung, deren Nummer die der Hypothek des Plans ist
+                var plan = Plan(store.UnitOfWork, "Haus");
+                var hypothek = Hypothek(store.UnitOfWork, plan);
+                store.UnitOfWork.Save();
+                konto.FPlanMaster = plan;
+                konto.KreditId = hypothek.HypothID;
+                konto.KreditTyp = (int)BausteinType.Lebensversicherung;
+                Assert.Equal(SplitResult.KeinKredit, manager.SplittBuchung(buchung, konto, out splittBuchungen, store.UnitOfWork));
+                Assert.Empty(splittBuchungen);
             }
         }
 
