@@ -496,7 +496,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
             terminEinzahlung.TypeEnum = OrderType.KreditAuto;
             terminEinzahlung.LocationEnum = Buchungsstandort.Aufteilen;
             // Building savings accounts get only the first order, on day 1. Other loans also get a
-            // second order on day 2, which has no StartDatum set.
+            // second order on day 2.
             if (konto.KreditTyp == (int)BausteinType.Bausparvertrag)
             {
                 return;
@@ -509,6 +509,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Manager
             terminZinsen.WocheMonat = true;
             terminZinsen.Turnus = -1;
             terminZinsen.AnfangsTag = 2;
+            terminZinsen.StartDatum = startDatum;
             terminZinsen.TypeEnum = OrderType.KreditAuto;
             terminZinsen.LocationEnum = Buchungsstandort.Aufteilen;
         }

@@ -163,6 +163,7 @@ namespace Rendazo.MeinGeld.Tests.Finanzierung
                 Assert.Equal(2, auftraege.Count);
                 Assert.All(auftraege, t => Assert.Equal(OrderType.KreditAuto, t.TypeEnum));
                 Assert.All(auftraege, t => Assert.Equal(Buchungsstandort.Aufteilen, t.LocationEnum));
+                Assert.All(auftraege, t => Assert.Equal(DateTime.Today, t.StartDatum));
                 var saldo = uow.GetRepository<Buchung>().Single(b => b.Konto == konto);
                 Assert.Equal("Eröffnungssaldo: Restschuld", saldo.Verwendungszweck);
                 Assert.Equal(DateTime.Today, saldo.Valuta);
