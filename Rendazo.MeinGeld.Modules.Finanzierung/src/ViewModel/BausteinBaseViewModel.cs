@@ -399,11 +399,11 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 			switch ( intervall )
 			{
 				case TBuchungsIntervall.Jaehrlich:
-					BuchungsIntervall = 12;
+					BuchungsIntervall = 1;
 					break;
 
 				case TBuchungsIntervall.HalbJaehrlich:
-					BuchungsIntervall = 6;
+					BuchungsIntervall = 2;
 					break;
 
 				case TBuchungsIntervall.Quartal:
@@ -411,14 +411,14 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
 					break;
 
 				case TBuchungsIntervall.Monatlich:
-					BuchungsIntervall = 2;
+					BuchungsIntervall = 12;
 					break;
 
 				case TBuchungsIntervall.Tag:
-					BuchungsIntervall = 1;
+					BuchungsIntervall = 12;
 					break;
 
-				// An unknown interval is treated like Jahr.
+				// Any other interval is treated like Monatlich.
 				default:
 					BuchungsIntervall = 12;
 					break;
