@@ -14,21 +14,21 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
     public class RateIntervallViewModel : DialogBaseViewModel
     {
         /// <summary>
-        /// Number of months per interval; divides the yearly rate. 12 matches the yearly interval
+        /// Number of payments per year; divides the yearly rate. 1 matches the yearly interval
         /// set in the constructor.
         /// </summary>
-        private int FFaktor = 12;
+        private int FFaktor = 1;
         private readonly double MinValue;
         public RateIntervallViewModel(double oldvalue, double minvalue)
         {
             Intervall = TBuchungsIntervall.Jaehrlich;
             // Both guard flags are raised so the two initial assignments do not recompute each
-            // other; the per-interval value is set explicitly from oldvalue / 12.
+            // other; the per-interval value is set explicitly from oldvalue / FFaktor.
             _rateProJahrTag = true;
             _rateProMonatTag = true;
             MinValue = minvalue;
             RateProJahr = oldvalue;
-            RateProMonat = oldvalue / 12;
+            RateProMonat = oldvalue / FFaktor;
             _rateProJahrTag = false;
             _rateProMonatTag = false;
         }
@@ -110,19 +110,19 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs
                 switch (_intervall)
                 {
                     case TBuchungsIntervall.Jaehrlich:
-                        FFaktor = 12;
+                        FFaktor = 1;
                         break;
                     case TBuchungsIntervall.HalbJaehrlich:
-                        FFaktor = 6;
+                        FFaktor = 2;
                         break;
                     case TBuchungsIntervall.Quartal:
                         FFaktor = 4;
                         break;
                     case TBuchungsIntervall.Monat14Tage:
-                        FFaktor = 2;
+                        FFaktor = 6;
                         break;
                     case TBuchungsIntervall.Monatlich:
-                        FFaktor = 1;
+                        FFaktor = 12;
                         break;
                 }
 
