@@ -49,6 +49,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.BearbeitenDialog.ViewMod
             set
             {
                 _currentTilgungssatz = value;
+                OnPropertyChanged(null, nameof(CurrentTilgungssatz));
                 // The null check is needed because this setter can run before the constructor has
                 // created the commands.
                 TilgungssatzAendernCommand?.RaiseCanExecuteChanged();
