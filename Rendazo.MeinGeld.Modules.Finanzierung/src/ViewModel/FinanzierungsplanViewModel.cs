@@ -146,6 +146,12 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.ViewModel
                     tilgungItem.Datum = FinanzUtils.IntDateToDateTime(o1.rFPZahlungDetail.lStart360);
                     tilgungItem.Belastung = zahlung.rFPZahlung.rRate;
                     tilgungItem.Kapitalrest = -zahlung.rFPZahlung.rKapitalRest;
+                    // The print (Drucken) shows the plan's columns in detail mode too.
+                    tilgungItem.Zahlung = zahlung.rFPZahlung.rRate;
+                    tilgungItem.Disagio = Math.Abs(zahlung.rFPZahlung.rGeb);
+                    tilgungItem.Auszahlung = -zahlung.rFPZahlung.rAuszahlung;
+                    tilgungItem.Zins = -zahlung.rFPZahlung.rZins;
+                    tilgungItem.Tilgung = -zahlung.rFPZahlung.rTilg;
                     Collection.Add(tilgungItem);
                 }
             }
