@@ -77,7 +77,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
             {
                 // Zeiträume enden am 30.12. oder im Abstand davor, so dass ein Jahr aufgeht.
                 FinanzUtils.DecodeIntDate(erste, out var jahr, out _, out _);
-                ende = (jahr - 1) * 360 + 360;
+                ende = (jahr - 1) * 360 + 390;
                 while (ende - laenge >= erste)
                 {
                     ende -= laenge;

@@ -6,7 +6,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
 
     /// <summary>
     /// Tageszahlen der Kreditberechnung: jedes Jahr hat 360 Tage, jeder Monat 30 (30/360). Die
-    /// Tageszahl eines Datums ist Jahr * 360 + (Monat - 1) * 30 + Tag, der 31. zählt als 30.
+    /// Tageszahl eines Datums ist Jahr * 360 + Monat * 30 + Tag, der 31. zählt als 30.
     /// </summary>
     public static class FinanzUtils
     {
@@ -18,7 +18,7 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
         public static int DateToInt(this DateTime datum)
         {
             var tag = datum.Day == DateTime.DaysInMonth(datum.Year, datum.Month) ? 30 : datum.Day;
-            return datum.Year * 360 + (datum.Month - 1) * 30 + tag;
+            return datum.Year * 360 + datum.Month * 30 + tag;
         }
 
         /// <summary>
@@ -26,10 +26,10 @@ namespace Rendazo.MeinGeld.Services.PocoEntitiesInterfaces.Finanzierung
         /// </summary>
         public static void DecodeIntDate(int datum, out int jahr, out int monat, out int tag)
         {
-            jahr = (datum - 1) / 360;
+            jahr = (datum - 31) / 360;
             var rest = datum - jahr * 360;
-            monat = (rest - 1) / 30 + 1;
-            tag = rest - (monat - 1) * 30;
+            monat = (rest - 1) / 30;
+            tag = rest - monat * 30;
         }
 
         /// <summary>

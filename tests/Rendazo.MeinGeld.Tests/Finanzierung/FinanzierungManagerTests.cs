@@ -167,9 +167,9 @@ namespace Rendazo.MeinGeld.Tests.Finanzierung
                 var saldo = uow.GetRepository<Buchung>().Single(b => b.Konto == konto);
                 Assert.Equal("Eröffnungssaldo: Restschuld", saldo.Verwendungszweck);
                 Assert.Equal(DateTime.Today, saldo.Valuta);
-                // die Restschuld des Kredits von heute (bis auf den Tag, den der Manager am Monatsende anders zählt)
+                // die Restschuld des Kredits von heute: Manager und Rechenkern zählen die Tage gleich
                 var restschuld = Math.Abs(hypothek.Kredit.GetRestschuldKTO(FinanzUtils.DateToInt(DateTime.Today)));
-                Assert.InRange((double)Math.Abs(saldo.Betrag), restschuld - 600, restschuld + 600);
+                Assert.InRange((double)Math.Abs(saldo.Betrag), restschuld - 0.01, restschuld + 0.01);
                 Assert.True(restschuld < 100000);
             }
         }
