@@ -44,6 +44,7 @@ namespace Rendazo.MeinGeld.Modules.Finanzierung.Dialogs.BearbeitenDialog.ViewMod
             set
             {
                 _currentZinssatz = value;
+                OnPropertyChanged(null, nameof(CurrentZinssatz));
                 ZinssatzAendernCommand?.RaiseCanExecuteChanged();
             }
         }
